@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+
+namespace BELVEVAN.APIServices.APIModels.RequestModels
+{
+    /// <summary>
+    /// Payload to add or edit a customer admin; person, companies and personTypes nest related
+    /// records in the same body.
+    /// </summary>
+    public class AddCustomerAdminRequestModel
+    {
+        public int companyAdminID { get; set; }
+        public bool isActive { get; set; }
+        public string userID { get; set; }
+        public int companyID { get; set; }
+        public int locationID { get; set; }
+        public int personID { get; set; }
+        public int personTypeID { get; set; }
+        public string nameFirst { get; set; }
+        public string nameMiddle { get; set; }
+        public string nameLast { get; set; }
+        public string suffix { get; set; }
+        public string title { get; set; }
+        public string userName { get; set; }
+        public string password { get; set; }
+        public string email { get; set; }
+        public string modifiedId { get; set; }
+        public Person person { get; set; }
+        public List<CustomerAdminCompany> companies { get; set; }
+        public List<PersonType> personTypes { get; set; }
+        public int stateID { get; set; }
+        public int countryID { get; set; }
+        public string phoneNumber { get; set; }
+    }
+
+
+    public class Group
+    {
+        public bool disabled { get; set; }
+        public string name { get; set; }
+    }
+
+    /// <summary>
+    /// Minimal person record nested in admin requests.
+    /// </summary>
+    public class Person
+    {
+        public int personTypeID { get; set; }
+        public string name { get; set; }
+        public bool isActive { get; set; }
+    }
+}

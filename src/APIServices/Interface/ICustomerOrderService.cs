@@ -1,0 +1,15 @@
+using BELVEVAN.APIServices.APIModels.RequestModels;
+using BELVEVAN.APIServices.APIModels.ResponseModels;
+using BELVEVAN.CustomControls;
+using BELVEVAN.Models;
+
+namespace BELVEVAN.APIServices.Interface
+{
+    public class ICustomerOrderService
+    {
+        public ICustomerOrderService()
+        {
+
+        }
+    }
+}

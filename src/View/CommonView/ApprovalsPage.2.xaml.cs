@@ -1,0 +1,19 @@
+using BELVEVAN.Models.ComponentModel;
+using BELVEVAN.Serveice;
+using BELVEVAN.View.Popup;
+using static BELVEVAN.GeneralModel;
+
+namespace BELVEVAN.View.CommonView;
+
+public partial class ApprovalsPage : ContentPage
+{    
+    private sealed partial class dx
+    {
+        /// <summary>
+        /// Performs no work of its own; only field initializers run on construction.
+        /// </summary>
+        public dx()
+        {
+        }
+    }
+}

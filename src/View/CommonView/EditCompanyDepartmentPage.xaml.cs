@@ -1,0 +1,12 @@
+using BELVEVAN.LanguageResources;
+
+namespace BELVEVAN.View.CommonView;
+
+public partial class EditCompanyDepartmentPage : ContentPage
+{
+    public EditCompanyDepartmentPage()
+    {
+        // Builds the XAML-declared view model that every field and command binds to.
+        InitializeComponent();
+    }
+}

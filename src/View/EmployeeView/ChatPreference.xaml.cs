@@ -1,0 +1,15 @@
+#nullable disable
+using BELVEVAN.ViewModel.EmployeeViewModel;
+using Microsoft.Maui.Controls;
+
+namespace BELVEVAN.View.EmployeeView
+{
+    public partial class ChatPreference : ContentPage
+    {
+        public ChatPreference()
+        {
+            // Also creates a new CommunicationViewModel as BindingContext, declared in XAML.
+            InitializeComponent();
+        }
+    }
+}
