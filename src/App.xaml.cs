@@ -7,6 +7,8 @@ namespace BELVEVAN;
 
 public partial class App : Application
 {
+    public static IServiceProvider ServiceProvider { get; set; }
+
     public App()
     {
         // UserAppTheme is forced to Light here and re-forced on every RequestedThemeChanged, so a

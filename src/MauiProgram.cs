@@ -1,18 +1,17 @@
 using CommunityToolkit.Maui;
-using BELVEVAN.Services;
 using BELVEVAN.View;
-using BELVEVAN.View.MasterPage;
 using BELVEVAN.ViewModel;
 using Microsoft.AppCenter;
 using Plugin.Media;
 using CommunityToolkit.Maui.Views;
+using BELVEVAN.Helper;
+using Microsoft.Extensions.Configuration;
 
 #if ANDROID
 using Android.Graphics;
 using Microsoft.Maui.Platform;
 using Microsoft.Maui.Controls.Compatibility.Platform.Android;
 using Color = Android.Graphics.Color;
-using Microsoft.Extensions.Configuration;
 #endif
 
 namespace BELVEVAN
@@ -22,6 +21,7 @@ namespace BELVEVAN
         public static MauiApp CreateMauiApp()
         {
             var builder = MauiApp.CreateBuilder();
+            builder.Configuration.AddJsonStream(typeof(MauiProgram).Assembly.GetManifestResourceStream(Constants.KeyFileName));
             builder
                 .UseMauiApp<App>()
                 .UseMauiCommunityToolkit()
@@ -87,7 +87,9 @@ namespace BELVEVAN
                 });
 #endif
 
-            return builder.Build();
+            var app = builder.Build();
+            App.ServiceProvider = app.Services;
+            return app;
         }
     }
 }

@@ -684,6 +684,7 @@ namespace BELVEVAN.Helper
         /// </summary>
         public static void HideKeyboard()
         {
+#if ANDROID
             if (Microsoft.Maui.ApplicationModel.Platform.AppContext.GetSystemService(Android.Content.Context.InputMethodService) is Android.Views.InputMethods.InputMethodManager imm)
             {
                 var activity = Microsoft.Maui.ApplicationModel.Platform.CurrentActivity;
@@ -697,6 +698,7 @@ namespace BELVEVAN.Helper
                 }
                 activity?.Window?.DecorView.ClearFocus();
             }
+#endif
         }
 
     }

@@ -1,6 +1,5 @@
 using BELVEVAN.APIServices.APIModels.RequestModels;
 using BELVEVAN.APIServices.APIModels.ResponseModels;
-using BELVEVAN.CustomControls;
 using BELVEVAN.Models;
 
 namespace BELVEVAN.APIServices.Interface

@@ -1,5 +1,4 @@
 using BELVEVAN.APIServices.APIModels.ResponseModels;
-using BELVEVAN.Model.CustomerAdminModel;
 using BELVEVAN.Model.EmployeeModel;
 using BELVEVAN.Models;
 

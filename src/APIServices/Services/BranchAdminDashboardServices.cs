@@ -51,7 +51,7 @@ namespace BELVEVAN.APIServices.Services
                 string jsonString = JsonConvert.SerializeObject(acceptedOrRejectedRequest);
                 // The query key is spelled "subreasonId", in lower case, and DeleteCustomerOrder
                 // uses the same spelling.
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/UpdateCancelledReason?orderId={orderId}&reasonId={reasonId}&subreasonId={subReasonId}", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/UpdateCancelledReason?orderId={orderId}&reasonId={reasonId}&subreasonId={subReasonId}", true, accessToken);
 
                 if (response.IsSuccess && response.Data != null)
                 {
@@ -79,7 +79,7 @@ namespace BELVEVAN.APIServices.Services
                 var url = $"/api/GetSubReason?reasonId={reasonId}";
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest(url, withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest(url, true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<ReasonAndSubReasonResponse>(response.Data);
@@ -107,7 +107,7 @@ namespace BELVEVAN.APIServices.Services
                 var accessToken = Utility.GetAccessToken();
 
                 string jsonString = JsonConvert.SerializeObject(assignOrderEmployees);
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/SendOrderRequestToEmployee?orderId={orderId}&locationId={locationId}", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/SendOrderRequestToEmployee?orderId={orderId}&locationId={locationId}", true, accessToken);
 
                 if (response.IsSuccess && response.Data != null)
                 {
@@ -138,7 +138,7 @@ namespace BELVEVAN.APIServices.Services
 
                 // Serializing null yields the text "null", which is sent as the POST body.
                 string jsonString = JsonConvert.SerializeObject(null);
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/UpdateOrderCounts?orderId={orderID}&minEmployeeCount={minimumCount}&reqEmployeeCount={requiredCount}", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/UpdateOrderCounts?orderId={orderID}&minEmployeeCount={minimumCount}&reqEmployeeCount={requiredCount}", true, accessToken);
 
                 // Only the status is checked here. Response.Data is never read.
                 if (response.IsSuccess)
@@ -166,7 +166,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetOrderMinAndReqCount?orderId={orderID}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetOrderMinAndReqCount?orderId={orderID}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     // Deserializing the literal "null" would replace the default object with null,
@@ -193,7 +193,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetBranchByAdmin", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetBranchByAdmin", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<AssignedBranchForBranchAdminResponseModel>(response.Data);
@@ -218,7 +218,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetBranch", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetBranch", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     data = JsonConvert.DeserializeObject<GetBranchResponseModel>(response.Data);
@@ -246,7 +246,7 @@ namespace BELVEVAN.APIServices.Services
 
                 // Unlike the other order lists, this one sends no LocationID. Only the company
                 // filters it.
-                var response = await serviceHelper.GetRequest($"/api/GetUnassignedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={searchValue}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetUnassignedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={searchValue}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     unassignedResponse = JsonConvert.DeserializeObject<UnassignedAndUnacceptedResponse>(response.Data);
@@ -271,7 +271,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetCancelledAndMissedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={searchValue}&LocationID={LocationId}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetCancelledAndMissedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={searchValue}&LocationID={LocationId}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     cancelledResponse = JsonConvert.DeserializeObject<CancelledResponse>(response.Data);
@@ -296,7 +296,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetUnacceptedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={searchValue}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone(), withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetUnacceptedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={searchValue}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     unacceptedOrdersResponse = JsonConvert.DeserializeObject<UnassignedAndUnacceptedResponse>(response.Data);
@@ -326,7 +326,7 @@ namespace BELVEVAN.APIServices.Services
 
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetInprocessOrders?StartDate={url}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetInprocessOrders?StartDate={url}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<InProcAndCompOrderResponse>(response.Data);
@@ -355,7 +355,7 @@ namespace BELVEVAN.APIServices.Services
 
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetCompletedOrders?StartDate={url}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetCompletedOrders?StartDate={url}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<InProcAndCompOrderResponse>(response.Data);
@@ -382,7 +382,7 @@ namespace BELVEVAN.APIServices.Services
 
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetApprovedOrdersUpdated?{url}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetApprovedOrdersUpdated?{url}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<ApprovedOrderResponse>(response.Data);
@@ -409,7 +409,7 @@ namespace BELVEVAN.APIServices.Services
 
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"{url}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"{url}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<CompletedOrder>(response.Data);
@@ -434,7 +434,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetAdminAccessList", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetAdminAccessList", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<AccessListResponseModel>(response.Data);
@@ -460,7 +460,7 @@ namespace BELVEVAN.APIServices.Services
 
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest(url, withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest(url, true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<IsCheckInResponse>(response.Data);
@@ -487,7 +487,7 @@ namespace BELVEVAN.APIServices.Services
                 var url = "/api/GetReason";
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest(url, withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest(url, true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<ReasonAndSubReasonResponse>(response.Data);
@@ -515,7 +515,7 @@ namespace BELVEVAN.APIServices.Services
                 var accessToken = Utility.GetAccessToken();
 
                 string jsonString = JsonConvert.SerializeObject(orderId);
-                var response = await serviceHelper.PostRequest(jsonString, $"{url}", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"{url}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<ApprovedCustomerOrderResponse>(response.Data);
@@ -540,7 +540,7 @@ namespace BELVEVAN.APIServices.Services
                 var accessToken = Utility.GetAccessToken();
 
                 string jsonString = JsonConvert.SerializeObject(updateContainerRequest);
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/UpdateContainerItem", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/UpdateContainerItem", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<UpdateContResponse>(response.Data);
@@ -575,7 +575,7 @@ namespace BELVEVAN.APIServices.Services
 
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest(url, withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest(url, true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<InnerEmployeeModel>(response.Data);
@@ -607,7 +607,7 @@ namespace BELVEVAN.APIServices.Services
 
                 string jsonString = JsonConvert.SerializeObject(acceptedOrRejectedRequest);
                 // The bool is formatted by string interpolation as "True" or "False".
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/DeleteOrderByCustomer?orderId={orderId}&isComplete={IsComplete}&reasonId={reasonId}&subreasonId={subReasonId}", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/DeleteOrderByCustomer?orderId={orderId}&isComplete={IsComplete}&reasonId={reasonId}&subreasonId={subReasonId}", true, accessToken);
 
                 if (response.IsSuccess && response.Data != null)
                 {
@@ -634,7 +634,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetUnAssignedEmployee?orderId={orderID}&SearchValue={searchValue}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetUnAssignedEmployee?orderId={orderID}&SearchValue={searchValue}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     unassignedEmployeeResponse = JsonConvert.DeserializeObject<GetUnassignedEmployeeResponse>(response.Data);
@@ -659,7 +659,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetContainersByOrderId?orderId={orderID}&IsAcceptedOrder={isAccepted}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetContainersByOrderId?orderId={orderID}&IsAcceptedOrder={isAccepted}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     getContainerTypeListResponse = JsonConvert.DeserializeObject<GetContainerTypeListResponse>(response.Data);
@@ -684,7 +684,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/AddContainer?orderId={orderId}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/AddContainer?orderId={orderId}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<GetContainerResponse>(response.Data);
@@ -709,7 +709,7 @@ namespace BELVEVAN.APIServices.Services
                 var accessToken = Utility.GetAccessToken();
 
                 string jsonString = JsonConvert.SerializeObject(addContainerReq);
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/AddContainer", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/AddContainer", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<AddContainerResp>(response.Data);
@@ -734,7 +734,7 @@ namespace BELVEVAN.APIServices.Services
                 var url = $"/api/GetViewOrderInnerData?orderId={orderId}&orderContainerItemId={orderContainerItemId}";
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest(url, withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest(url, true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<ViewOrderInnerData>(response.Data);
@@ -759,7 +759,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetAllBranch", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetAllBranch", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<GetAllBranchModel>(response.Data);
@@ -785,7 +785,7 @@ namespace BELVEVAN.APIServices.Services
                 var url = $"searchValue={searchKey}&startDate={startDate}&endDate={endDate}&companyId={companyID}&LocationID={locationId}&timeZoneOffset=" + Utility.GetTimeZone();
 
                 var accessToken = Utility.GetAccessToken();
-                var response = await serviceHelper.GetRequest($"/api/GetOrderIndexData?{url}", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetOrderIndexData?{url}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<CustomerOrderResponse>(response.Data);
@@ -839,7 +839,7 @@ namespace BELVEVAN.APIServices.Services
                 var accessToken = Utility.GetAccessToken();
 
                 string jsonString = JsonConvert.SerializeObject(null);
-                var response = await serviceHelper.GetRequest($"/api/DocumentsTypeList", withBearer: true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/DocumentsTypeList", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<DocumentTypeListResponse>(response.Data);
@@ -866,7 +866,7 @@ namespace BELVEVAN.APIServices.Services
                 var accessToken = Utility.GetAccessToken();
 
                 string jsonString = JsonConvert.SerializeObject(null);
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/LoadDataDocuments?employeeId={employeeID}", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/LoadDataDocuments?employeeId={employeeID}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     var details = JsonConvert.DeserializeObject<DocumentReponse>(response.Data);
@@ -896,7 +896,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
                 string jsonString = JsonConvert.SerializeObject(editDoc);
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/EditDocuments", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/EditDocuments", true, accessToken);
 
 
                 if (response.IsSuccess && response.Data != null)
@@ -925,7 +925,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
                 var jsonString = JsonConvert.SerializeObject(null);
-                var response = await serviceHelper.PostRequest(jsonString, $"/api/DeleteDocument?id={attachmentId}", withBearer: true, accessToken);
+                var response = await serviceHelper.PostRequest(jsonString, $"/api/DeleteDocument?id={attachmentId}", true, accessToken);
 
 
                 if (response.IsSuccess && response.Data != null)

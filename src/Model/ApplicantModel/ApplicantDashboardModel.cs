@@ -1,7 +1,6 @@
 using BELVEVAN.APIServices.APIModels.RequestModels;
 using BELVEVAN.APIServices.APIModels.ResponseModels;
 using System.Collections.ObjectModel;
-using BELVEVAN.CustomValidations;
 
 namespace BELVEVAN.Model.ApplicantModel
 {

@@ -12,7 +12,6 @@ using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.Helper;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Model.EmployeeModel;
-using BELVEVAN.Models.VehicleModels;
 using BELVEVAN.Views;
 
 namespace BELVEVAN.Models.EmployeeModels

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TypeList = BELVEVAN.APIServices.APIModels.ResponseModels.TypeList;
 
 namespace BELVEVAN.APIServices.APIModels.RequestModels
 {

@@ -1,4 +1,3 @@
-using Android.Provider;
 using System;
 
 namespace BELVEVAN.APIServices.APIModels.RequestModels

@@ -1,4 +1,3 @@
-using BELVEVAN.CustomControls;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

@@ -6,11 +6,7 @@ namespace BELVEVAN.APIServices.APIModels.ResponseModels
     {
         public int Code { get; set; }
         public string Message { get; set; }
-        /// <summary>
-        /// required makes callers setting Data in code supply it; it does not by itself make JSON
-        /// fail when the key is absent.
-        /// </summary>
-        public required ResponseData Data { get; set; }
+        public ResponseData Data { get; set; }
     }
     public class ResponseData
     {
