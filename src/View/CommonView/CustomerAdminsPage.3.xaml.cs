@@ -1,5 +1,3 @@
-using CommunityToolkit.Maui.Extensions;
-using BELVEVAN.Services.MainService;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.ViewModel.BranchAdminViewModel;
 

@@ -1,6 +1,5 @@
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Models;
-using BELVEVAN.PageModels;
 using BELVEVAN.ViewModel;
 using BELVEVAN.ViewModel.BranchAdminViewModel;
 using BELVEVAN.Views.PartialViews;
@@ -8,23 +7,10 @@ namespace BELVEVAN.View.CommonView;
 
 public partial class CustomerContainerPage : ContentPage
 {
-    #region [Global Object Declaration]
-    CommonViewModel vm = new CommonViewModel();
-    #endregion
-
     #region [Page Controls]
     SuperAdminCustomerViewModel VM;
     ListView lstcontainerdetails;
     #endregion
-
-    public CustomerContainerPage(List<CompanyContainerListDetail> ContainerList)
-    {
-        InitializeComponent();
-        vm.FillContainerList(ContainerList);
-        // The view model that InitializeComponent bound is replaced here, so the header back
-        // command and the loader bind to vm.
-        BindingContext = vm;
-    }
 
     private void InitializeComponent()
     {
@@ -116,7 +102,7 @@ public partial class CustomerContainerPage : ContentPage
         };
         Grid.SetRow(lstcontainerdetails, 2);
         lstcontainerdetails.SetBinding(ListView.ItemsSourceProperty, "CompanyConatinerList");
-        lstcontainerdetails.ItemTemplate = new DataTemplate(LoadDataTemplate);
+        lstcontainerdetails.ItemTemplate = new DataTemplate(() => new ec().LoadDataTemplate());
         contentGrid.Children.Add(lstcontainerdetails);
 
         // No record label
@@ -146,20 +132,5 @@ public partial class CustomerContainerPage : ContentPage
     {
         // Throws if the key is missing from application resources or the value is not a Color.
         return (Color)Application.Current.Resources[key];
-    }
-
-    private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
-    {
-        if (string.IsNullOrWhiteSpace(e.NewTextValue))
-        {
-            lstcontainerdetails.ItemsSource = vm.CompanyConatinerList;
-        }
-        else
-        {
-            // Assigning ItemsSource directly replaces the "CompanyConatinerList" binding on the
-            // list, so later changes to that view model property no longer reach the list.
-            // Matching is case-insensitive, and a null Code throws.
-            lstcontainerdetails.ItemsSource = vm.CompanyConatinerList.Where(x => x.Code.Contains(e.NewTextValue, StringComparison.OrdinalIgnoreCase));
-        }
     }
 }

@@ -1,5 +1,4 @@
 using BELVEVAN.APIServices.APIModels.RequestModels;
-using BELVEVAN.Shared;
 
 
 namespace BELVEVAN.View.CommonView;

@@ -1,10 +1,7 @@
 using CommunityToolkit.Maui.Core;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Models;
-using BELVEVAN.View.CompanyAdminView;
-using BELVEVAN.View.CompanyAdminView.UserManagement;
 using BELVEVAN.ViewModel.BranchAdminViewModel;
-using BELVEVAN.ViewModel.UserPageViewmodel;
 using BELVEVAN.Views.PartialViews;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.Maui.Controls.Xaml;
@@ -15,7 +12,6 @@ using iOSPage = Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific.Page;
 
 namespace BELVEVAN.View.CommonView;
 
-[XamlCompilation(XamlCompilationOptions.SkipDefaultCompilation)]
 public partial class CustomerPage : ContentPage
 {
     private SuperAdminCustomerViewModel VM;
@@ -231,7 +227,7 @@ public partial class CustomerPage : ContentPage
         lstcustomerDetails.SetBinding(ListView.RefreshCommandProperty, new Binding("RefreshCommand"));
         Grid.SetRow(lstcustomerDetails, 2);
         lstcustomerDetails.SetBinding(ListView.ItemsSourceProperty, new Binding("CustomerList"));
-        lstcustomerDetails.ItemTemplate = new DataTemplate(LoadCustomerItemTemplate);
+        lstcustomerDetails.ItemTemplate = new DataTemplate(() => new eh().LoadDataTemplate());
         pageGrid.Children.Add(lstcustomerDetails);
 
         var noRecordLabel = new Label
@@ -266,25 +262,5 @@ public partial class CustomerPage : ContentPage
             return (T)value;
         }
         return default;
-    }
-
-    /// <summary>
-    /// Filters the full list held in oCustomerList, never the shown list, so deleting characters
-    /// widens the results again. Matching is a case-insensitive substring test on Text, e.g. "an"
-    /// matches "Anna".
-    /// </summary>
-    private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
-    {
-        if (string.IsNullOrWhiteSpace(e.NewTextValue))
-        {
-            // Blank or whitespace-only text restores a copy of the full list; if oCustomerList is
-            // null the list becomes null.
-            VM.CustomerList = VM.oCustomerList?.ToList();
-        }
-        else
-        {
-            // Perform the search and update the customer list
-            VM.CustomerList = VM.oCustomerList.Where(At => At.Text.ToLower().Contains(e.NewTextValue.ToLower())).ToList();
-        }
     }
 }

@@ -7,6 +7,8 @@ public partial class CustomerPage : ContentPage
 {
     private sealed partial class eh
     {
+        private object[] parentValues;
+
         /// <summary>
         /// Builds one customer card as a ViewCell. Every binding here without an explicit source
         /// resolves against the customer item the cell displays.

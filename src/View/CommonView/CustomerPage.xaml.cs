@@ -1,23 +1,16 @@
 using BELVEVAN.APIServices;
 using BELVEVAN.ViewModel.BranchAdminViewModel;
 using Microsoft.Maui.Platform;
-using CommunityToolkit.Maui.Core.Extensions;
 using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.APIServices.APIModels.RequestModels;
 using BELVEVAN;
 using CommunityToolkit.Maui.Views;
-using BELVEVAN.Resources.Themes;
 using BELVEVAN.ViewModel.SuperAdminViewModel;
 
 namespace BELVEVAN.View.CommonView;
 
 public partial class CustomerPage : ContentPage
 {
-    public CustomerPage()
-    {
-        InitializeComponent();
-    }
-
     private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
     {
         string search = e.NewTextValue;

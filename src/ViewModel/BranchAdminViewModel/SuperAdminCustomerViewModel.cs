@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using BELVEVAN.Helper;
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.Input;
-using BELVEVAN.CustomPopup;
 
 namespace BELVEVAN.ViewModel.BranchAdminViewModel
 {
@@ -1519,7 +1518,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 {
                     IsLoading = true;
                     CustomerList = new ObservableCollection<CustomerData>();
-                    CustomerDataResponseModel customerlistresponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomerdetails(CustomerType, LocationId);
+                    CustomerListResponseModel customerlistresponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomerdetails(CustomerType, LocationId);
                     // The response must be non-null; a null result or null data throws and is
                     // reported through the catch block.
                     foreach (CustomerData ListofCustomerResponse in customerlistresponse.data)
@@ -1566,7 +1565,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 {
                     IsLoading = true;
                     CustomerList = new ObservableCollection<CustomerData>();
-                    CustomerDataResponseModel customerlistresponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomerdetails(CustomerType, LocationId);
+                    CustomerListResponseModel customerlistresponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomerdetails(CustomerType, LocationId);
                     foreach (CustomerData ListofCustomerResponse in customerlistresponse.data)
                     {
                         // Other login types skip this block, so row icons keep whatever values the
@@ -1714,7 +1713,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 {
                     IsLoading = true;
                     CustomerAdminDetailsList = new ObservableCollection<Customeradmin>();
-                    GetAllCustomerAdmin CustomerAdminResponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomeradmindetails(BELVEVAN.Helper.Utility.CompanyId);
+                    CustomerAdminResponseModel CustomerAdminResponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomeradmindetails(BELVEVAN.Helper.Utility.CompanyId);
                     foreach (Customeradmin ListofCustomerAdminResponse in CustomerAdminResponse.data)
                     {
                         if (Microsoft.Maui.Storage.Preferences.Get("LoginType", string.Empty) == "Admin")
@@ -1837,7 +1836,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 {
                     IsLoading = true;
                     CompanyConatinerList = new ObservableCollection<Container>();
-                    ContainerResponseModel CustomerContainerResponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcompanyconatiner(BELVEVAN.Helper.Utility.CompanyIdForConatiner);
+                    CompanyConatinerResponseModel CustomerContainerResponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcompanyconatiner(BELVEVAN.Helper.Utility.CompanyIdForConatiner);
                     foreach (Container ListofCustomerContainerResponse in CustomerContainerResponse.data)
                     {
                         if (Microsoft.Maui.Storage.Preferences.Get("LoginType", string.Empty) == "Admin")
@@ -1905,7 +1904,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 if (BELVEVAN.Helper.Utility.CheckConnection())
                 {
                     CompanyDepartmentList = new ObservableCollection<Departments>();
-                    GetDepartmentResponseModel getDepartmentResponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.
+                    CompanyDepartmentResponseModel getDepartmentResponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.
                                                         Getcompanydepartments(BELVEVAN.Helper.Utility.CompanyId, BELVEVAN.Helper.Utility.LocationId);
                     foreach (Departments ListOfDepartments in getDepartmentResponse.data)
                     {

@@ -3,15 +3,12 @@ using System.Numerics;
 using static System.Net.WebRequestMethods;
 using BELVEVAN.APIServices.APIModels.RequestModels;
 using BELVEVAN.APIServices.APIModels.ResponseModels;
-using BELVEVAN.APIServices.ApIServices;
 using BELVEVAN.Helper;
 using BELVEVAN.LanguageResources;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.Extensions.Configuration;
-using static BELVEVAN.APIServices.ApIServices.HttpClientServiceProvider;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Newtonsoft.Json;
-using BELVEVAN.Views.Common;
 
 namespace BELVEVAN.ViewModel.CommonViewModel;
 
@@ -491,7 +488,7 @@ public class AddCustomerViewModel : BindableObject
             if (Utility.CheckConnection())
             {
                 BELVEVAN.APIServices.APIModels.ResponseModels.GetStateResponse response = await Utility.EmployeeServiceProvider.GetStateByCountryId(countryId);
-                if (response is not null && response.Code == (int)APIResponseCodes.Status200OK &&
+                if (response is not null && response.Code == (int)HttpStatus.Success &&
                   response.Data is not null)
                 {
                   
@@ -822,7 +819,7 @@ public class AddCustomerViewModel : BindableObject
                 {
                     // On the first call, Countries is not null-checked, unlike on the retry below.
                     // A null Countries throws and is tracked.
-                    if (response.Code == (int)APIResponseCodes.Status200OK && response.Data != null && response.Data.Address != null)
+                    if (response.Code == (int)HttpStatus.Success && response.Data != null && response.Data.Address != null)
                     {
                       
 
@@ -834,16 +831,16 @@ public class AddCustomerViewModel : BindableObject
                         }
 
                     }
-                    else if (response.Code == (int)APIResponseCodes.Status401Unauthorized)
+                    else if (response.Code == (int)HttpStatus.Unauthorized)
                     {
                         // A 401 triggers one token refresh and one retry. If the retry fails too,
                         // the list stays empty and no alert is shown.
                         BELVEVAN.APIServices.APIModels.ResponseModels.LoginResponse Loginresponse = null;
                         Loginresponse = await Utility.ServiceProvider.RefreshToken();
-                        if (Loginresponse != null && Loginresponse.Code == (int)APIResponseCodes.Status200OK)
+                        if (Loginresponse != null && Loginresponse.Code == (int)HttpStatus.Success)
                         {
                             response = await Utility.EmployeeServiceProvider.GetCustomer();
-                            if (response != null && response.Code == (int)APIResponseCodes.Status200OK && response.Data != null && response.Data.Address != null && response.Data.Address.Countries != null)
+                            if (response != null && response.Code == (int)HttpStatus.Success && response.Data != null && response.Data.Address != null && response.Data.Address.Countries != null)
                             {
                                 CountryList.Clear();
                                 foreach (var item in response.Data.Address.Countries)
@@ -929,18 +926,18 @@ public class AddCustomerViewModel : BindableObject
                     {
                         switch (response.code)
                         {
-                            case (int)APIResponseCodes.Status200OK:
+                            case (int)HttpStatus.Success:
                                 Utility.AlertMethod(MELVAVEL.TextThankyou,MELVAVEL.CustomerAddedText);
                                 // The page is popped only on a 200 response. Every other outcome
                                 // keeps the form and its entered values.
                                 await Application.Current.MainPage.Navigation.PopAsync();
                             
                                 break;
-                            case (int)APIResponseCodes.Status500InternalServerError:
+                            case (int)HttpStatus.InternalServerError:
                                 Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.InternalServerErrorMessage);
                                 break;
 
-                            case (int)APIResponseCodes.Status400BadRequest:
+                            case (int)HttpStatus.BadRequest:
                                 // On 400, the server's own message is shown instead of a fixed
                                 // text.
                                 Utility.AlertMethod(MELVAVEL.AlertText, response.message);
