@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Core.Extensions;
 using BELVEVAN.APIServices.APIModels.RequestModels;
 using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.Helper;

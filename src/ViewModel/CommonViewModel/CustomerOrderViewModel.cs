@@ -4,7 +4,6 @@ using BELVEVAN.Model.CommonModel;
 using BELVEVAN.View;
 using BELVEVAN.View.BranchAdminView;
 using BELVEVAN.View.CommonView;
-using BELVEVAN.View.CompanyAdminView;
 using BELVEVAN.View.EmployeeView;
 using BELVEVAN.View.LoginView;
 using Microsoft.AppCenter.Analytics;
