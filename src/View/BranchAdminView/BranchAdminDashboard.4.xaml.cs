@@ -1,5 +1,4 @@
 using BELVEVAN.Models;
-using BELVEVAN.Services.UtilityService;
 using Newtonsoft.Json;
 using System.Data.SqlTypes;
 using System.Net.Http;

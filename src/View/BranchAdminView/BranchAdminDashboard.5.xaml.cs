@@ -1,5 +1,4 @@
 using BELVEVAN.Models; // Import Models namespace
-using BELVEVAN.Services; // Import Services namespace
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Graphics;

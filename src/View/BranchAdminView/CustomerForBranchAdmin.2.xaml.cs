@@ -1,8 +1,5 @@
 using BELVEVAN.LanguageResources;
-using BELVEVAN.Services;
-using BELVEVAN.Services.Interface;
 using BELVEVAN.View.BranchAdminView;
-using BELVEVAN.View.MainHomeView;
 using BELVEVAN.ViewModel;
 using BELVEVAN.ViewModel.BranchAdminViewModel;
 using BELVEVAN.Views.PartialViews;
@@ -201,7 +198,7 @@ public partial class CustomerForBranchAdmin : ContentPage
             BackgroundColor = FindResource<Color>("BgText"),
             HasUnevenRows = true,
             SeparatorVisibility = SeparatorVisibility.None,
-            ItemTemplate = new DataTemplate(LoadCustomerDataTemplate)
+            ItemTemplate = new DataTemplate(CreateCustomerCell)
         };
         lstcustomerDetails.SetBinding(ListView.IsRefreshingProperty, "IsRefreshing");
         lstcustomerDetails.SetBinding(ListView.RefreshCommandProperty, "RefreshCommand");
@@ -260,10 +257,5 @@ public partial class CustomerForBranchAdmin : ContentPage
             return typed;
         }
         return default;
-    }
-
-    private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
-    {
-        
     }
 }

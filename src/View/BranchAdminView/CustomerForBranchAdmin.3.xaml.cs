@@ -16,7 +16,7 @@ public partial class CustomerForBranchAdmin : ContentPage
     protected override void OnAppearing()
     {
         base.OnAppearing();
-        viewmodel.GetCustomerList();
+        viewmodel.GetCustomerDetailsForBranchAdmin();
     }
 
     /// <summary>

@@ -1,17 +1,11 @@
 using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.ViewModel.BranchAdminViewModel;
-using BELVEVAN.Models.SuperAdmin;
 using CommunityToolkit.Maui.Views;
 
 namespace BELVEVAN.View.BranchAdminView;
 
 public partial class CustomerForBranchAdmin : ContentPage
 {
-	public CustomerForBranchAdmin()
-	{
-		InitializeComponent();
-    }
-
     private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
     {
         var search = e.NewTextValue;

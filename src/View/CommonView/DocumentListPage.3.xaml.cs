@@ -2,8 +2,6 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using BELVEVAN.ViewModel.CommonViewModel;
-using BELVEVAN.Models.CommonModel;
-using BELVEVAN.LanguageService;
 using BELVEVAN.LanguageResources;
 using Application = Microsoft.Maui.Controls.Application;
 using Page = Microsoft.Maui.Controls.Page;

@@ -86,7 +86,7 @@ public partial class DocumentListPage : Microsoft.Maui.Controls.ContentPage
 		documentList.HorizontalOptions = LayoutOptions.FillAndExpand;
 		documentList.HasUnevenRows = true;
 		documentList.SetBinding(ListView.ItemsSourceProperty, "DocLst");
-		documentList.ItemTemplate = new DataTemplate(new DocumentItemTemplate { root = this }.LoadDataTemplate);
+		documentList.ItemTemplate = new DataTemplate(CreateDocumentCell);
 		documentsGrid.Children.Add(documentList);
 		rootGrid.Children.Add(documentsGrid);
 

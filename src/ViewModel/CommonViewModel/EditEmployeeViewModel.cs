@@ -1,9 +1,7 @@
 using BELVEVAN.APIServices.APIModels.ResponseModels;
-using BELVEVAN.APIServices.ServiceProvider;
 using BELVEVAN.Helper;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.View.CommonView;
-using BELVEVAN.View.OwnerView;
 using BELVEVAN.View.SuperAdminView;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.Extensions.Configuration;
