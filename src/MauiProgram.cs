@@ -87,6 +87,7 @@ namespace BELVEVAN
                 });
 #endif
 
+            builder.Services.AddTransient<BELVEVAN.ViewModels.BranchAdminDashboardViewModel>();
             var app = builder.Build();
             App.ServiceProvider = app.Services;
             return app;

@@ -37,7 +37,7 @@ public partial class BranchAdminDashboard : ContentPage
         try
         {
             // Setup efficiency tracking
-            var vm = BindingContext as BranchAdminViewModel;
+            var vm = BindingContext as BranchAdminDashboardViewModel;
             // Reads BindingContext, so this must run after it is assigned in the constructor.
             vm.CreateNewPage("MELVAVEL SCMS Admin", "Branch Administration Dashboard", "BranchAdminDashboard", "Admin");
             Debug.WriteLine("✅ [BranchAdminDashboard] Efficiency tracking setup");

@@ -1,0 +1,127 @@
+using BELVEVAN.Helper;
+using BELVEVAN.View.BranchAdminView;
+using BELVEVAN.View.CommonView;
+using BELVEVAN.View.EmployeeView;
+using BELVEVAN.View.LoginView;
+using BELVEVAN.ViewModel.BranchAdminViewModel;
+using Microsoft.AppCenter.Crashes;
+
+namespace BELVEVAN.ViewModels
+{
+    /// <summary>
+    /// The branch admin's dashboard: the header, the navigation menu that opens the branch admin's
+    /// pages, and logout. Resolved from App.ServiceProvider by BranchAdminDashboard.
+    /// </summary>
+    public class BranchAdminDashboardViewModel : BindableObject
+    {
+        private string headerText;
+        private string userName;
+        private string userRole;
+        private bool isBusy;
+        private bool isMenuVisible;
+        private Command commandOnMenu;
+        private Command navigateCommand;
+        private Command logoutCommand;
+
+        public BranchAdminDashboardViewModel()
+        {
+            UserName = Utility.GetUserName();
+        }
+
+        #region Properties
+        public string HeaderText { get => headerText; set { headerText = value; OnPropertyChanged(nameof(HeaderText)); } }
+        public string UserName { get => userName; set { userName = value; OnPropertyChanged(nameof(UserName)); } }
+        public string UserRole { get => userRole; set { userRole = value; OnPropertyChanged(nameof(UserRole)); } }
+        public bool IsBusy { get => isBusy; set { isBusy = value; OnPropertyChanged(nameof(IsBusy)); } }
+        public bool IsMenuVisible { get => isMenuVisible; set { isMenuVisible = value; OnPropertyChanged(nameof(IsMenuVisible)); } }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Names the page: the header shows the title and the menu header the role.
+        /// </summary>
+        public void CreateNewPage(string title, string description, string pageName, string role)
+        {
+            HeaderText = title;
+            UserRole = role;
+        }
+        #endregion
+
+        #region Commands
+        /// <summary>
+        /// Opens or closes the navigation menu.
+        /// </summary>
+        public Command CommandOnMenu => commandOnMenu ?? (commandOnMenu = new Command(() =>
+        {
+            IsMenuVisible = !IsMenuVisible;
+        }));
+
+        /// <summary>
+        /// Opens the page named by the menu item or card. The customer orders page has its own menu,
+        /// so it replaces the stack as the other dashboards do; the others are pushed.
+        /// </summary>
+        public Command NavigateCommand => navigateCommand ?? (navigateCommand = new Command(async req =>
+        {
+            try
+            {
+                IsMenuVisible = false;
+                IsBusy = true;
+                switch (Convert.ToString(req))
+                {
+                    case "AdminDashboard":
+                        break;
+                    case "CompanyRegistration":
+                        await Application.Current.MainPage.Navigation.PushAsync(new AddCustomerPage());
+                        break;
+                    case "AllUsers":
+                        await Application.Current.MainPage.Navigation.PushAsync(new EmployeeListPage(0));
+                        break;
+                    case "Customers":
+                        await Application.Current.MainPage.Navigation.PushAsync(new CustomerForBranchAdmin(new SuperAdminCustomerViewModel()));
+                        break;
+                    case "DispatchSheet":
+                        await Application.Current.MainPage.Navigation.PushAsync(new DispatchSheetPage());
+                        break;
+                    case "Approvals":
+                        await Application.Current.MainPage.Navigation.PushAsync(new ApprovalsPage());
+                        break;
+                    case "CustomerOrders":
+                        Application.Current.MainPage = new NavigationPage(new CustomerOrders());
+                        break;
+                    case "LoadOuts":
+                        await Application.Current.MainPage.Navigation.PushAsync(new LoadOutHistory());
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }));
+
+        /// <summary>
+        /// Logs out on the server and the device, then opens the login page as a new stack.
+        /// </summary>
+        public Command LogoutCommand => logoutCommand ?? (logoutCommand = new Command(async () =>
+        {
+            try
+            {
+                IsMenuVisible = false;
+                IsBusy = true;
+                await Utility.Logout();
+                IsBusy = false;
+                Application.Current.MainPage = new NavigationPage(new LoginPage());
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+                IsBusy = false;
+            }
+        }));
+        #endregion
+    }
+}
