@@ -1,5 +1,4 @@
 using BELVEVAN.LanguageResources;
-using BELVEVAN.View.HomeReports;
 using BELVEVAN.ViewModel.EmployeeViewModel;
 using Microsoft.AppCenter.Crashes;
 

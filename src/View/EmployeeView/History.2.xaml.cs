@@ -3,7 +3,6 @@ using BELVEVAN.LanguageResources;
 using BELVEVAN.ViewModel.EmployeeViewModel;
 using BELVEVAN.Views.PartialViews;
 using static BELVEVAN.ViewModel.EmployeeViewModel.HistoryViewModel;
-using static BELVEVAN.ViewModelManager.HistoryViewModelManager;
 
 namespace BELVEVAN.View.EmployeeView;
 
@@ -17,42 +16,6 @@ public partial class History : ContentPage
 	Entry txtsearch;
 	ListView lstHistory;
 	ListView lstEmployee;
-
-	public History()
-	{
-		InitializeComponent();
-    }
-
-	protected override void OnAppearing()
-	{
-		VM.IsLoading = false;
-
-		VM.UpdateLocalizedText();
-		VM.InitializePropertyViaInterface();      
-        base.OnAppearing();
-	}
-
-    protected async override void OnDisappearing()
-    {
-		// Dismisses the loading overlay before the page goes away, so it is not left showing over
-		// the next page.
-		VM.LoadingDismiss();
-		await VM.LoadingHideWithoutDelay();
-		base.OnDisappearing();
-    }
-
-    void LstOrderDetails_ItemTapped(System.Object sender, Microsoft.Maui.Controls.ItemTappedEventArgs e)
-    {
-		// Clearing the selection in both lists stops a tapped row from staying highlighted; the
-		// two lists share this handler.
-		lstHistory.SelectedItem = null;
-		lstEmployee.SelectedItem = null;
-    }
-
-    void LstHistory_ItemAppearing(System.Object sender, Microsoft.Maui.Controls.ItemVisibilityEventArgs e)
-    {
-        VM.ItemAppearing(e);
-    }
 
 	void InitializeComponent()
 	{
@@ -155,7 +118,7 @@ public partial class History : ContentPage
 			HasUnevenRows = true,
 			SeparatorVisibility = SeparatorVisibility.None,
 			BackgroundColor = GetResource<Color>("BgText"),
-			ItemTemplate = new DataTemplate(LoadHistoryItemTemplate)
+			ItemTemplate = LoadDataTemplate()
 		};
 		Grid.SetRow(lstHistory, 2);
 		lstHistory.SetBinding(ListView.ItemsSourceProperty, "EmpEarningHistoryModel.OrderList");
@@ -304,7 +267,7 @@ public partial class History : ContentPage
 			HasUnevenRows = true,
 			SeparatorVisibility = SeparatorVisibility.None,
 			BackgroundColor = GetResource<Color>("BgText"),
-			ItemTemplate = new DataTemplate(LoadEmployeeItemTemplate)
+			ItemTemplate = historyItemTemplate
 		};
 		lstEmployee.SetBinding(ListView.ItemsSourceProperty, "EmpEarningHistoryModel.InnerEmpList");
 		lstEmployee.ItemTapped += LstOrderDetails_ItemTapped;

@@ -1,12 +1,9 @@
-using BELVEVAN.Models.BusinessModels;
 using BELVEVAN.ViewModel.EmployeeViewModel;
 using BELVEVAN.Views.PartialViews;
-using BELVEVAN.Models.DTOs.Commun;
 using Microsoft.Maui.Controls; // Required for Gestures in .NET MAUI
 using Microsoft.Maui.Storage;
 using Newtonsoft.Json;
 using BELVEVAN.LanguageResources;
-using BELVEVAN.Resources.Converters;
 
 
 
@@ -20,8 +17,8 @@ namespace BELVEVAN.View.EmployeeView
         /// Builds the row template for the history list. The factory lambda runs once per cell, so
         /// every card gets its own control instances, and no view may be shared between cells.
         /// </summary>
-        private void LoadDataTemplate(){
-            DataTemplate =new DataTemplate(() => {
+        private DataTemplate LoadDataTemplate(){
+            return new DataTemplate(() => {
 
                 // A ViewCell wraps the card because a ListView item template must return a Cell
                 // rather than a bare View.

@@ -26,6 +26,27 @@ public partial class HistoryView : ContentPage
 	}
 
 	/// <summary>
+	/// Id of the order the page shows; HistoryViewViewModel reads it when it is created.
+	/// </summary>
+	public static string ViewOrderId { get; set; }
+
+	/// <summary>
+	/// Order detail page of the history list.
+	/// </summary>
+	/// <param name="orderId">Order to show; stored in ViewOrderId before the view model is created.</param>
+	public HistoryView(string orderId)
+	{
+		ViewOrderId = orderId;
+		InitializeComponent();
+		lstInnerData.ItemTemplate = new DataTemplate(new HistoryItemTemplate().LoadDataTemplate);
+	}
+
+	private void LstOrderDetails_ItemTapped(object sender, ItemTappedEventArgs e)
+	{
+		((ListView)sender).SelectedItem = null;
+	}
+
+	/// <summary>
 	/// Builds the cell that shows one history entry.
 	/// </summary>
 	private sealed partial class HistoryItemTemplate

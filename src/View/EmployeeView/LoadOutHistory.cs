@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace BELVEVAN.View.EmployeeView
 {
-    [XamlFilePath("View\\EmployeeView\\LoadOutHistory.xaml")]
     public partial class LoadOutHistory : ContentPage
     {
         /// <summary>

@@ -3,7 +3,6 @@ using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.Helper;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Model.EmployeeModel;
-using BELVEVAN.View.EmployeeForms;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
 using System.Globalization;
@@ -14,7 +13,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
     /// View model for the earnings screen. It switches between weekly job pay (Utility.status 1)
     /// and miscellaneous pay (status 2) for the chosen year and week.
     /// </summary>
-    public class EmpEarningHistoryViewModel : BindableObject
+    public partial class EmpEarningHistoryViewModel : BindableObject
     {
         private EarningHistoryForEmployeeModel earningHistoryModel;
         bool weeklyEarningdetails;

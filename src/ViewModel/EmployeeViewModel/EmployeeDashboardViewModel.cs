@@ -17,7 +17,6 @@ using BELVEVAN.View.CommonView;
 using BELVEVAN.View;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.View.EmployeeView;
-using static BELVEVAN.Helper.HTMLConstants;
 using BELVEVAN.View.LoginView;
 using BELVEVAN.Model.EmployeeModel;
 using CommunityToolkit.Mvvm.Input;
@@ -32,12 +31,8 @@ using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.ApplicationModel;
 using Application = Microsoft.Maui.Controls.Application;
 using LanguageResourceKey = BELVEVAN.LanguageResources;
-using BELVEVAN.Views.EmployeeViews;
-using BELVEVAN.Views.CommonViews;
-using BELVEVAN.Views.ExecutiveView;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Storage;
-using BELVEVAN.Views.Popups;
 using Microsoft.AppCenter.Crashes;
 
 namespace BELVEVAN.ViewModel.EmployeeViewModel

@@ -1,0 +1,9 @@
+namespace BELVEVAN.View.EmployeeView;
+
+public partial class JoinLoadOut : ContentPage
+{
+	public JoinLoadOut()
+	{
+		InitializeComponent();
+	}
+}
