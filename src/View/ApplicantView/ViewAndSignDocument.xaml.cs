@@ -1,7 +1,5 @@
 using System.Net.Http.Headers;
-using CommunityToolkit.Maui.Core.Extensions;
 using BELVEVAN.Model;
-using BELVEVAN.Services;
 using BELVEVAN.ViewModel.ApplicantViewModel;
 using BELVEVAN.Models;
 using Microsoft.AppCenter.Crashes;

@@ -11,11 +11,6 @@ public partial class QuestionPage : ContentPage
     private QuizTypeViewModel VM;
     private ListView employeelstDetails;
 
-    public QuestionPage()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Builds the whole page in code; every binding path resolves against the QuizTypeViewModel set
     /// as BindingContext.
@@ -146,7 +141,7 @@ public partial class QuestionPage : ContentPage
         };
         employeelstDetails.SetBinding(ListView.ItemsSourceProperty, "EmpQuizModel.OptionList");
         employeelstDetails.SetBinding(ListView.SelectedItemProperty, "SelectedOption");
-        employeelstDetails.ItemTemplate = new DataTemplate(LoadOptionTemplate);
+        employeelstDetails.ItemTemplate = LoadDataTemplate();
 
         var notesSpan = new Span { FontAttributes = FontAttributes.Bold, FontSize = 20, TextColor = Colors.Black };
         notesSpan.SetBinding(Span.TextProperty, "EmpQuizModel.Notes");

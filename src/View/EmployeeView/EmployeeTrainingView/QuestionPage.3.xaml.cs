@@ -7,10 +7,6 @@ namespace BELVEVAN.View.EmployeeView.EmployeeTrainingView
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class QuestionPage : ContentPage
     {
-        public QuestionPage()
-        {
-            InitializeComponent();
-        }
         private DataTemplate LoadDataTemplate()
         {
             // Each call of this factory builds a fresh set of controls for one option, and the
@@ -55,7 +51,7 @@ namespace BELVEVAN.View.EmployeeView.EmployeeTrainingView
                 };
                 // This Frame is named label but carries the option's background colour, bound per
                 // item.
-                label.SetBinding(Frame.BackgroundColorProperty, "BackGroundColorForOption");
+                label.SetBinding(VisualElement.BackgroundColorProperty, "BackGroundColorForOption");
                 label.Content = new Label
                 {
                     TextColor = Colors.Black,

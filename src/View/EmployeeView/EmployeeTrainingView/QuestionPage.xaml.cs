@@ -1,4 +1,3 @@
-using BELVEVAN.Services.Connectivity;
 using Microsoft.Maui.Storage;
 
 namespace BELVEVAN.View.EmployeeView.EmployeeTrainingView;

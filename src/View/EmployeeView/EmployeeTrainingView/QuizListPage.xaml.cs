@@ -1,6 +1,4 @@
 using BELVEVAN.APIServices.APIModels.ResponseModels;
-using BELVEVAN.APIServices.ServiceConfiguration;
-using BELVEVAN.Service;
 using BELVEVAN.ViewModel.EmployeeViewModel.EmployeeTrainingViewModel;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
@@ -16,6 +14,8 @@ public partial class QuizListPage : ContentPage
     public QuizListPage()
 	{
 		InitializeComponent();
+		// The quiz card is built in code (QuizListPage.3.xaml.cs); it replaces the XAML template.
+		lstQuizReportDetails.ItemTemplate = CreateQuizTemplate();
 	}
     protected override void OnAppearing()
     {
