@@ -1,7 +1,3 @@
-using BELVEVAN.Models.ComponentModel;
-using BELVEVAN.Serveice;
-using BELVEVAN.View.Popup;
-using static BELVEVAN.GeneralModel;
 
 namespace BELVEVAN.View.CommonView;
 

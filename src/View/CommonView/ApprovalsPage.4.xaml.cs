@@ -1,7 +1,5 @@
 using Microsoft.Maui.Controls;
 using BELVEVAN.Models;
-using BELVEVAN.Services;
-using GestionTemps.Mobile.Services;
 
 namespace BELVEVAN.View.CommonView;
 

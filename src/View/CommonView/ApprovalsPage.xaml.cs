@@ -1,6 +1,6 @@
 using BELVEVAN.ViewModel.CommonViewModel;
+using BELVEVAN.APIServices.APIModels.ResponseModels;
 using CommunityToolkit.Maui.Views;
-using BELVEVAN.Services;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Views.PartialViews;
 namespace BELVEVAN.View.CommonView;
@@ -529,7 +529,7 @@ public partial class ApprovalsPage : ContentPage
             {
                 var _orderList = ((ListView)sender).ItemsSource as List<ApprovalBillHeader>;
 
-                VM.Device remoteDevice = new VM.Device()
+                ApprovalPageViewModel.Device remoteDevice = new ApprovalPageViewModel.Device()
                 {
                     IPAddress = GlobalSetting.RemoteDeviceIP,
                     Description = $"User Name : {GlobalSetting.UserName} IP Address : {GlobalSetting.RemoteDeviceIP}",

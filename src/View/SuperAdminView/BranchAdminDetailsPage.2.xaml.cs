@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Behaviors;
 using BELVEVAN.ViewModel.SuperAdminViewModel;
-using static Android.Provider.DocumentsContract;
 using System.Reflection.Metadata;
 using BELVEVAN.Controls;
 using BELVEVAN.LanguageResources;

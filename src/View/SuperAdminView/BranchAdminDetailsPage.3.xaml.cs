@@ -11,7 +11,7 @@ public partial class BranchAdminDetailsPage : ContentPage
 	public SuperAdminBranchesViewModel SAViewModel => GetValue(SAViewModelProperty) as SuperAdminBranchesViewModel;
 
     public static readonly BindableProperty SAViewModelProperty = BindableProperty.Create(nameof(SAViewModel),
-         typeof(SuperAdminBranchesViewModel), typeof(BranchAdminDetailsPage), declaringType: typeof(BranchAdminDetailsPage));
+         typeof(SuperAdminBranchesViewModel), typeof(BranchAdminDetailsPage));
 
     public BranchAdminDetailsPage(SuperAdminBranchesViewModel sAViewModel)
 	{

@@ -1,21 +1,15 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using BELVEVAN.Model;
-using BELVEVAN.Globals;
-using BELVEVAN.Services;
 using Microsoft.Maui;
-using CommunityToolkit.Maui.Extensions;
 using Microsoft.Maui.Layouts;
 using BELVEVAN.View.SuperAdminView;
-using BELVEVAN.View.AdminView;
-using BELVEVAN.Services;
 using BELVEVAN.View;
 using Microsoft.Maui.Networking;
 using System.Net.Http;
 using Newtonsoft.Json;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using BELVEVAN.Globals;
 using BELVEVAN.Model;
 using Microsoft.Maui.Graphics;
 using Newtonsoft.Json.Linq;
@@ -35,5 +29,6 @@ public partial class SuperAdminDashboard : ContentPage
 		// Builds the controls declared in the XAML; named elements are null until this call
 		// returns.
 		InitializeComponent();
+		BindingContext = new DashboardContext();
 	}
 }

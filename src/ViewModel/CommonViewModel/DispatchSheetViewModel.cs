@@ -1,4 +1,3 @@
-using BELVEVAN.APIServices.APIModels.Model;
 using BELVEVAN.APIServices.APIModels.RequestModels;
 using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.Helper;
