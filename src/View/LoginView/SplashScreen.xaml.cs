@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using BELVEVAN.LocalData;
 using BELVEVAN.Model;
 using BELVEVAN.ViewModel;
 using Microsoft.Maui.Controls;

@@ -1,11 +1,9 @@
 using CommunityToolkit.Mvvm.Input;
 using BELVEVAN.APIServices.APIModels.RequestModels;
-using BELVEVAN.APIServices.ApiServices;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Model;
 using BELVEVAN.View.ApplicantView;
 using BELVEVAN.View.BranchAdminView;
-using BELVEVAN.View.Common.EmailPageForVerification;
 using BELVEVAN.View.EmployeeView;
 using BELVEVAN.View.LoginView;
 using BELVEVAN.View.SuperAdminView;

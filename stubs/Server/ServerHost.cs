@@ -1,0 +1,32 @@
+// Stand-in for the app's REST backend: builds the web app, loads the seed and maps each part's routes.
+namespace BELVEVAN.Server;
+
+public static class ServerHost
+{
+    /// <summary>Builds the server; settings: --urls, --TokenLifetimeSeconds, --Seed (a seed file).</summary>
+    public static WebApplication Build(string[] args)
+    {
+        var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
+        if (string.IsNullOrEmpty(builder.Configuration["urls"]))
+            builder.WebHost.UseUrls("http://127.0.0.1:5080");
+        builder.Logging.SetMinimumLevel(LogLevel.Warning);
+        var store = Store.Load(builder.Configuration["Seed"] ?? Path.Combine(AppContext.BaseDirectory, "seed.json"),
+            TimeSpan.FromSeconds(builder.Configuration.GetValue("TokenLifetimeSeconds", 3600)));
+        builder.Services.AddSingleton(store);
+        var app = builder.Build();
+        app.Use(async (ctx, next) =>
+        {
+            // A token, where one is sent, is checked on every call but the refresh and the logout,
+            // which also take an expired one.
+            if (ctx.Request.Headers.Authorization.Count > 0 && ctx.Request.Path != "/api/RefreshToken"
+                && ctx.Request.Path != "/api/Revoke" && store.User(ctx) == null)
+            {
+                await Reply.Unauthorized().ExecuteAsync(ctx);
+                return;
+            }
+            await next();
+        });
+        LoginRoutes.Map(app, store);
+        return app;
+    }
+}

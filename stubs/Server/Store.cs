@@ -1,0 +1,84 @@
+// Stand-in for the app's REST backend: the in-memory state (tables of JSON records seeded from
+// seed.json), the sessions, and the log of what the server would send (mails, codes).
+using System.Security.Cryptography;
+using System.Text.Json.Nodes;
+
+namespace BELVEVAN.Server;
+
+public sealed class Store
+{
+    readonly Dictionary<string, Session> sessions = new();
+
+    Store(JsonObject root, TimeSpan tokenLifetime)
+    {
+        Root = root;
+        TokenLifetime = tokenLifetime;
+    }
+
+    public JsonObject Root { get; }
+
+    public TimeSpan TokenLifetime { get; }
+
+    /// <summary>What the server would have mailed or texted, in order; each line is also printed.</summary>
+    public List<string> Outbox { get; } = new();
+
+    public object Lock { get; } = new();
+
+    public static Store Load(string path, TimeSpan tokenLifetime) =>
+        new((JsonNode.Parse(File.ReadAllText(path)) as JsonObject) ?? new JsonObject(), tokenLifetime);
+
+    public JsonArray Table(string name)
+    {
+        if (Root[name] is not JsonArray table)
+            Root[name] = table = new JsonArray();
+        return table;
+    }
+
+    public IEnumerable<JsonObject> Rows(string table) => Table(table).OfType<JsonObject>();
+
+    public JsonObject Find(string table, string key, object value) =>
+        Rows(table).FirstOrDefault(r => Same(r[key], value));
+
+    public int NextId(string table, string key = "id") =>
+        Rows(table).Select(r => (int?)r[key] ?? 0).DefaultIfEmpty(0).Max() + 1;
+
+    public static bool Same(JsonNode node, object value) =>
+        node != null && string.Equals(node.ToString(), Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase);
+
+    public void Send(string line)
+    {
+        lock (Outbox)
+            Outbox.Add(line);
+        Console.WriteLine(line);
+    }
+
+    public string Issue(JsonObject user)
+    {
+        var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
+        lock (sessions)
+            sessions[token] = new Session(user, DateTime.UtcNow + TokenLifetime);
+        return token;
+    }
+
+    public void Revoke(string token)
+    {
+        lock (sessions)
+            sessions.Remove(token);
+    }
+
+    public static string Bearer(HttpContext ctx)
+    {
+        var header = ctx.Request.Headers.Authorization.ToString();
+        return header.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) ? header[7..].Trim() : null;
+    }
+
+    /// <summary>The user of the request's token, or null when it is missing, unknown or expired.</summary>
+    public JsonObject User(HttpContext ctx, bool allowExpired = false)
+    {
+        var token = Bearer(ctx);
+        lock (sessions)
+            return token != null && sessions.TryGetValue(token, out var s) && (allowExpired || s.Expires > DateTime.UtcNow) ? s.User : null;
+    }
+
+    sealed record Session(JsonObject User, DateTime Expires);
+}
