@@ -17,6 +17,9 @@ namespace Plugin.Media
     {
         public string NextFile { get; set; }
 
+        /// <summary>Raised with each file given (null when there was none), so the phone can print it.</summary>
+        public event Action<string> Given;
+
         public bool IsCameraAvailable => true;
 
         public bool IsTakePhotoSupported => true;
@@ -31,7 +34,9 @@ namespace Plugin.Media
         {
             var path = NextFile;
             NextFile = null;
-            return path == null || !File.Exists(path) ? null : new MediaFile(path);
+            var file = path == null || !File.Exists(path) ? null : new MediaFile(path);
+            Given?.Invoke(file?.Path);
+            return file;
         }
     }
 }
