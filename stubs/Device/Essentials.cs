@@ -1,7 +1,7 @@
 // Stands in for the phone's Essentials (Microsoft.Maui.Essentials has no implementation on plain
 // net10.0): Preferences in a JSON file, Connectivity online, DeviceInfo an Android phone,
 // VersionTracking, MediaPicker (the "photo" file), Launcher (printed), Geolocation and Geocoding (a
-// fixed place), Permissions (all granted). Installed through MAUI's internal SetDefault/SetCurrent.
+// fixed place), Permissions (all granted), named font sizes (Android's). Installed through MAUI's internal SetDefault/SetCurrent.
 using System.Globalization;
 using System.Reflection;
 using System.Text.Json;
@@ -29,6 +29,18 @@ static class Essentials
         Set(typeof(Geolocation), "SetDefault", new FixedGeolocation(options.Location));
         Set(typeof(Geocoding), "SetCurrent", new FixedGeocoding(options.Location, options.Address));
         GrantPermissions();
+        DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new AndroidFontSizes());
+    }
+
+    /// <summary>FontSize="Medium" and Device.GetNamedSize: the sizes an Android phone uses.</summary>
+    sealed class AndroidFontSizes : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+    {
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+        {
+            NamedSize.Micro => 10, NamedSize.Small => 14, NamedSize.Medium => 17, NamedSize.Large => 22,
+            NamedSize.Body => 16, NamedSize.Header => 96, NamedSize.Title => 24, NamedSize.Subtitle => 16,
+            NamedSize.Caption => 12, _ => 14,
+        };
     }
 
     static void Set(Type facade, string method, object implementation) =>

@@ -197,8 +197,9 @@ static class HttpWatch
 }
 
 /// <summary>
-/// Counts pending Task.Delay waits of up to 10 s (e.g. the splash screen's), read from the runtime's
-/// timer queues: nothing else tells that an awaited delay will post back to the loop.
+/// Counts pending Task.Delay waits of up to 10 s (e.g. the splash screen's) that are awaited on the
+/// loop, read from the runtime's timer queues: nothing else tells that an awaited delay will post
+/// back to the loop. Delays awaited elsewhere in the process (a test host, a server) don't count.
 /// </summary>
 static class DelayWatch
 {
@@ -211,6 +212,19 @@ static class DelayWatch
     static readonly FieldInfo Next = TimerType?.GetField("_next", Any), DueTime = TimerType?.GetField("_dueTime", Any),
         State = TimerType?.GetField("_state", Any), Canceled = TimerType?.GetField("_canceled", Any);
 
+    static readonly FieldInfo Continuation = typeof(Task).GetField("m_continuationObject", Any);
+
+    /// <summary>Whether the delay's continuation runs on the loop (an await that captured it).</summary>
+    static bool PostsToLoop(Task task)
+    {
+        var continuation = Continuation?.GetValue(task);
+        var continuations = continuation as System.Collections.IEnumerable ?? new[] { continuation };
+        foreach (var c in continuations)
+            if (c?.GetType().GetField("m_syncContext", Any)?.GetValue(c) is UiLoop)
+                return true;
+        return Continuation == null;
+    }
+
     public static int PendingDelays()
     {
         if (Instances == null || SharedLock == null || Next == null || DueTime == null || State == null || Canceled == null || Lists.Contains(null))
@@ -221,7 +235,7 @@ static class DelayWatch
             using var scope = ((Lock)SharedLock.GetValue(queue)).EnterScope();
             foreach (var list in Lists)
                 for (var t = list.GetValue(queue); t != null; t = Next.GetValue(t))
-                    if (State.GetValue(t) is Task && (uint)DueTime.GetValue(t) <= 10_000 && !(bool)Canceled.GetValue(t))
+                    if (State.GetValue(t) is Task task && (uint)DueTime.GetValue(t) <= 10_000 && !(bool)Canceled.GetValue(t) && PostsToLoop(task))
                         count++;
         }
         return count;

@@ -1,6 +1,8 @@
 // Stand-in for the app's REST backend: the in-memory state (tables of JSON records seeded from
 // seed.json), the sessions, and the log of what the server would send (mails, codes).
+using System.Globalization;
 using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 using System.Text.Json.Nodes;
 
 namespace BELVEVAN.Server;
@@ -8,24 +10,40 @@ namespace BELVEVAN.Server;
 public sealed class Store
 {
     readonly Dictionary<string, Session> sessions = new();
+    readonly string seedPath;
 
-    Store(JsonObject root, TimeSpan tokenLifetime)
+    Store(string seedPath, TimeSpan tokenLifetime)
     {
-        Root = root;
+        this.seedPath = seedPath;
         TokenLifetime = tokenLifetime;
+        Reset();
     }
 
-    public JsonObject Root { get; }
+    public JsonObject Root { get; private set; }
 
-    public TimeSpan TokenLifetime { get; }
+    /// <summary>How long a token lasts (the TokenLifetimeSeconds setting).</summary>
+    public TimeSpan TokenLifetime { get; set; }
 
     /// <summary>What the server would have mailed or texted, in order; each line is also printed.</summary>
     public List<string> Outbox { get; } = new();
 
     public object Lock { get; } = new();
 
-    public static Store Load(string path, TimeSpan tokenLifetime) =>
-        new((JsonNode.Parse(File.ReadAllText(path)) as JsonObject) ?? new JsonObject(), tokenLifetime);
+    public static Store Load(string path, TimeSpan tokenLifetime) => new(path, tokenLifetime);
+
+    /// <summary>Back to the seed: its tables, no sessions, nothing sent.</summary>
+    public void Reset()
+    {
+        // Seed dates are written relative to the day the server starts: "{today}", "{today+1}", "{today-7}".
+        var text = Regex.Replace(File.ReadAllText(seedPath), @"\{today([+-]\d+)?\}", m =>
+            DateTime.Today.AddDays(m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 0).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+        lock (Lock)
+            Root = (JsonNode.Parse(text) as JsonObject) ?? new JsonObject();
+        lock (sessions)
+            sessions.Clear();
+        lock (Outbox)
+            Outbox.Clear();
+    }
 
     public JsonArray Table(string name)
     {

@@ -33,7 +33,7 @@ public partial class LoginPage : ContentPage
         {
             VM.LoginModel.Username = Preferences.Get("UserName", string.Empty);
             VM.LoginModel.Password = Preferences.Get("Password", string.Empty);
-            VM.LoginModel.CheckIcon = "check";
+            VM.LoginModel.CheckIcon = "check.png";
         }
         VM.LoginModel.IsClicked = true;
     }

@@ -162,6 +162,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                         Application.Current.MainPage = new NavigationPage(new BranchAdminDashboard());
                                         break;
 
+                                    case "Executive":
                                     case "Company":
                                         Helper.Utility.IsEmployeeLogin = false;
                                         Helper.Utility.IsBranchAdminLogin = false;
@@ -172,6 +173,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                         Preferences.Set("Password", LoginModel.Password);
                                         Preferences.Set("LogedIn", true);
                                         Preferences.Set("LoginType", "Comp");
+                                        Preferences.Set("Executive", response.Data.Role);
                                         Application.Current.MainPage = new NavigationPage(new Dashboard());
                                         break;
                                     case "SuperAdmin":

@@ -96,11 +96,8 @@ namespace BELVEVAN.ViewModels.LoginViewModels
             }
         }
 
-        /// <summary>
-        /// This is async void, not a generated command, so the caller cannot await it and any
-        /// exception escaping the catch would not reach the caller.
-        /// </summary>
-        public async void ChangePassword()
+        [RelayCommand]
+        public async Task ChangePassword()
         {
             try
             {
