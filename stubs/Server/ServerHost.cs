@@ -26,7 +26,10 @@ public static class ServerHost
             }
             await next();
         });
+        app.MapGet("/files/{name}", (string name) =>
+            store.TryGetFile(name, out var data, out var type) ? Results.File(data, type) : Results.NotFound());
         LoginRoutes.Map(app, store);
+        SignRoutes.Map(app, store);
         return app;
     }
 }

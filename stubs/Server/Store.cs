@@ -1,5 +1,28 @@
 // Stand-in for the app's REST backend: the in-memory state (tables of JSON records seeded from
 // seed.json), the sessions, and the log of what the server would send (mails, codes).
+//
+// The tables every part shares (each route maps their rows to the shape the app reads):
+// - users: every login. id is also the employee/admin/applicant id; role is Employee, Company,
+//   Admin, SuperAdmin, Applicant or Executive; branchId (employee, admin), branchIds (the admin's
+//   branches), companyId (a company's admin), companyIds (an executive's customers), applicantCode.
+// - countries, states (countryId), branches (stateId, countryId).
+// - companies (the customers: branchId, customerType, emailTo, emailCc), departments (companyId),
+//   companyContainers (companyId, payType: Flat Rate, Per Piece, Per Weight, Per Pallet, Per Sku,
+//   Per Foot; rate).
+// - orders (companyId, departmentId, branchId, orderDate MM/dd/yyyy, startTime/endTime "h:mm tt",
+//   status, note, containers[{id = orderContainerId, companyContainerId, departmentId,
+//   noOfContainer}]). status is Unassigned (nobody offered), Unaccepted (offered, nobody accepted),
+//   Accepted, In-Progress (a check-in is open), Completed (every container checked out), Approved,
+//   Billed; each route that changes what it rests on sets it.
+// - orderAssignments (orderId, employeeId, status Offered/Accepted/Declined, companyContainerId,
+//   count, type Solo/Team, note).
+// - checkIns (id = orderCheckInId, orderId, orderContainerId, employeeId, containerNumber,
+//   startTime/endTime "MM/dd/yyyy HH:mm", isCheckOut, sku, pieces, weight, pallet, foot, waitTime,
+//   note, images[url], isApproved).
+// - miscPay (employeeId, date, description, amount).
+// - sentDocuments (documents sent to a user to sign: documentId, userId, documentName,
+//   documentDate, content HTML, signedDate null until signed).
+// Other tables belong to one part and are named after what they hold.
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
@@ -43,6 +66,8 @@ public sealed class Store
             sessions.Clear();
         lock (Outbox)
             Outbox.Clear();
+        lock (files)
+            files.Clear();
     }
 
     public JsonArray Table(string name)
@@ -59,6 +84,27 @@ public sealed class Store
 
     public int NextId(string table, string key = "id") =>
         Rows(table).Select(r => (int?)r[key] ?? 0).DefaultIfEmpty(0).Max() + 1;
+
+    readonly Dictionary<string, (byte[] Data, string Type)> files = new();
+
+    /// <summary>Stores an uploaded file and returns the URL it is served back at (GET /files/{name}).</summary>
+    public string SaveFile(HttpRequest request, string fileName, byte[] data, string contentType = null)
+    {
+        var name = Guid.NewGuid().ToString("N")[..8] + "-" + Path.GetFileName(fileName ?? "file");
+        lock (files)
+            files[name] = (data, contentType ?? "application/octet-stream");
+        return $"{request.Scheme}://{request.Host}/files/{Uri.EscapeDataString(name)}";
+    }
+
+    public bool TryGetFile(string name, out byte[] data, out string contentType)
+    {
+        lock (files)
+        {
+            var found = files.TryGetValue(name, out var file);
+            (data, contentType) = file;
+            return found;
+        }
+    }
 
     public static bool Same(JsonNode node, object value) =>
         node != null && string.Equals(node.ToString(), Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase);
