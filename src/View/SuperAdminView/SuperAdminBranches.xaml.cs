@@ -8,6 +8,8 @@ public partial class SuperAdminBranches : ContentPage
     public SuperAdminBranches()
 	{
 		InitializeComponent();
+		// A reloaded list (refresh, delete, reappearing) is filtered again by the search text.
+		VM.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(VM.BranchesList)) Search(VM.BranchSearchTextComm); };
 	}
 
     protected override void OnAppearing()
@@ -18,13 +20,15 @@ public partial class SuperAdminBranches : ContentPage
         VM.GetAllBranchesDetails().ConfigureAwait(true);
     }
 
-    private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
+    private void SearchBar_TextChanged(object sender, TextChangedEventArgs e) => Search(e.NewTextValue);
+
+    private void Search(string text)
     {
-		if(e.NewTextValue != string.Empty)
+		if(!string.IsNullOrEmpty(text) && VM.BranchesList != null)
         {
             // Case-insensitive name match; assigning ItemsSource here replaces the XAML binding
             // with this list.
-            lstBranchDetails.ItemsSource = VM.BranchesList.Where(x => x.name.ToLower().Contains(e.NewTextValue.ToLower())).ToList();
+            lstBranchDetails.ItemsSource = VM.BranchesList.Where(x => x.name.ToLower().Contains(text.ToLower())).ToList();
         }
 		else
         {

@@ -414,9 +414,9 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
         {
             get
             {
-                // A new Command is built on every read of this property. It pushes a dashboard
-                // page onto the stack rather than popping back, and the target depends on the
-                // stored login type.
+                // A new Command is built on every read of this property. A branch admin gets a
+                // dashboard pushed onto the stack; a super admin goes back to the dashboard at the
+                // stack's root.
                 return new Command(async () =>
                 {
                     IsLoading = true;
@@ -426,7 +426,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                     }
                     else
                     {
-                        await Application.Current.MainPage.Navigation.PushAsync(new SuperAdminDashboard());
+                        await Application.Current.MainPage.Navigation.PopToRootAsync();
                     }
                     IsLoading = false;
                 });

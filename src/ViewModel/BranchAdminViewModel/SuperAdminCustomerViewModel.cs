@@ -998,7 +998,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
             }
             else
             {
-                await App.Current.MainPage.Navigation.PushAsync(new SuperAdminDashboard());
+                await App.Current.MainPage.Navigation.PopToRootAsync();
             }
         });
         /// <summary>

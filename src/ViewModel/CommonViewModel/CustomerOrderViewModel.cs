@@ -459,12 +459,12 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                         switch (Preferences.Get("LoginType", string.Empty))
                         {
                             case "Admin":
-                                // Both admin login types open the branch admin dashboard; every
-                                // other login type, including none, opens the employee dashboard.
+                                // Each admin login type opens its own dashboard; every other login
+                                // type, including none, opens the employee dashboard.
                                 Application.Current.MainPage = new NavigationPage(new View.BranchAdminView.BranchAdminDashboard());
                                 break;
                             case "SuperAdmin":
-                                Application.Current.MainPage = new NavigationPage(new View.BranchAdminView.BranchAdminDashboard());
+                                Application.Current.MainPage = new NavigationPage(new View.SuperAdminView.SuperAdminDashboard());
                                 break;
                             default:
                                 Application.Current.MainPage = new NavigationPage(new View.EmployeeView.Dashboard());
