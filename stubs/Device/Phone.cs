@@ -254,7 +254,7 @@ public sealed class Phone : IDisposable
             case "type":
                 {
                     var (target, text) = Split(rest);
-                    if (Display.Find(target, shown, screen.Page) is not InputView input) throw new PhoneError($"{target} is not an Entry, Editor or SearchBar");
+                    if (Target(target, ref text, shown, screen) is not InputView input) throw new PhoneError($"{target} is not an Entry, Editor or SearchBar");
                     if (!input.IsEnabled || input.IsReadOnly) throw new PhoneError($"{target} takes no typing (disabled or read-only)");
                     input.Text = Display.Unquote(text);
                     break;
@@ -276,7 +276,7 @@ public sealed class Phone : IDisposable
             case "pick":
                 {
                     var (target, value) = Split(rest);
-                    Pick(Display.Find(target, shown, screen.Page), Display.Unquote(value));
+                    Pick(Target(target, ref value, shown, screen), Display.Unquote(value));
                     break;
                 }
             case "select":
@@ -321,7 +321,7 @@ public sealed class Phone : IDisposable
                 Print("phone: bye");
                 break;
             default:
-                throw new PhoneError("commands: show, type, tap, pick, select, tap <list>/<row> <target>, refresh, answer, submit, ended, back, photo, quit");
+                throw new PhoneError("commands: show, type, tap, pick, select, tap|type|pick <list>/<row> <target> ..., refresh, answer, submit, ended, back, photo, quit");
         }
     }
 
@@ -331,6 +331,17 @@ public sealed class Phone : IDisposable
         var m = Regex.Match(s, @"^(""[^""]*""(?:/\d+)?|\S+)\s*(.*)$", RegexOptions.Singleline);
         if (!m.Success || s.Length == 0) throw new PhoneError("a target is missing (#name, \"text\" or number)");
         return (m.Groups[1].Value, m.Groups[2].Value.Trim());
+    }
+
+    /// <summary>The target of type and pick: on the screen, or "<list>/<row> <target>" inside that row.</summary>
+    Element Target(string target, ref string rest, List<Element> shown, Display screen)
+    {
+        var row = Regex.Match(target, @"^(.+)/(\d+)$");
+        if (!row.Success || target.StartsWith('"'))
+            return Display.Find(target, shown, screen.Page);
+        var r = ListRow(row.Groups[1].Value, int.Parse(row.Groups[2].Value), screen).Item2;
+        (target, rest) = Split(rest);
+        return Display.Find(target, r.Printed, r.Root);
     }
 
     (Element, Row) ListRow(string target, int index, Display screen)
