@@ -264,6 +264,11 @@ namespace BELVEVAN.View.CommonView
                     Margin = new Thickness(5),
                     Content = detailsGrid
                 };
+                // A tap on the card (not on its icons) shows the order's employees.
+                var viewEmployeeTap = new TapGestureRecognizer();
+                viewEmployeeTap.SetBinding(TapGestureRecognizer.CommandProperty, "ViewEmployeeCommand");
+                viewEmployeeTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+                card.GestureRecognizers.Add(viewEmployeeTap);
 
                 // The card is placed inside a stack layout and then a grid before going into the
                 // ViewCell; row 0 is set on the holder so it sits in the first row of rootGrid.

@@ -286,8 +286,8 @@ namespace BELVEVAN.ViewModel.CommonViewModel
             }
         }
         /// <summary>
-        /// Setting a customer immediately reloads the sheet for that customer. The new value must
-        /// be non-null, because its Value is read to set CompanyID before the reload.
+        /// Setting a customer immediately reloads the sheet for that customer. A null value (the
+        /// picker clears it when a branch without customers is chosen) gives CompanyID 0.
         /// </summary>
         CompanyList customerSelected;
         public CompanyList CustomerSelected
@@ -298,7 +298,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                 customerSelected = value;
                 // CompanyID has to be set before GetDispatachSheetList runs, because the reload
                 // reads it.
-                CompanyID = Convert.ToInt32(CustomerSelected.Value);
+                CompanyID = Convert.ToInt32(CustomerSelected?.Value);
                 GetDispatachSheetList();
                 OnPropertyChanged();
             }
@@ -1142,12 +1142,12 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                     var result = await Utility.ServiceProvider.SendMailToEmployee(sendMailRequestModel);
                     if (result != null)
                     {
-                        // Only code 200 counts as success and pops the page. Any other code shows
-                        // the network error text. A null result shows nothing.
+                        // Only code 200 counts as success and closes the popup. Any other code
+                        // shows the network error text. A null result shows nothing.
                         if (result.code == 200)
                         {
                             Utility.AlertMethod(LanguageResources.MELVAVEL.TextThankyou, result.message + ".");
-                            await Application.Current.MainPage.Navigation.PopAsync();
+                            Isvisiblesendemailpopup = false;
                         }
                         else
                         {
