@@ -31,6 +31,7 @@ public static class ServerHost
         LoginRoutes.Map(app, store);
         SignRoutes.Map(app, store);
         SuperAdminRoutes.Map(app, store);
+        DispatchRoutes.Map(app, store);
         return app;
     }
 }
