@@ -46,7 +46,7 @@ namespace BELVEVAN.Helper
         public static bool IsSuperAdminLogin { get => isSuperAdminLogin; set => isSuperAdminLogin = value; }
         private static bool isExecutiveLogin;
         public static bool IsExecutiveLogin { get => isExecutiveLogin; set => isExecutiveLogin = value; }
-        private static ObservableCollection<Userpermissiondetails> innerPermissionsList;
+        private static ObservableCollection<Userpermissiondetails> innerPermissionsList = new ObservableCollection<Userpermissiondetails>();
 
         public static ObservableCollection<Userpermissiondetails> InnerPermissionsList { get => innerPermissionsList; set => innerPermissionsList = value; }
 

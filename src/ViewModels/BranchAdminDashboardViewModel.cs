@@ -1,3 +1,5 @@
+using System.Collections.ObjectModel;
+using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.Helper;
 using BELVEVAN.View.BranchAdminView;
 using BELVEVAN.View.CommonView;
@@ -26,6 +28,7 @@ namespace BELVEVAN.ViewModels
         public BranchAdminDashboardViewModel()
         {
             UserName = Utility.GetUserName();
+            GetPermissions();
         }
 
         #region Properties
@@ -37,6 +40,26 @@ namespace BELVEVAN.ViewModels
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Loads the signed-in admin's permissions (GET /api/GetAdminAccessList), which the
+        /// employee, document and customer pages read to show their Add/Edit/Delete controls.
+        /// </summary>
+        public async void GetPermissions()
+        {
+            try
+            {
+                var response = await Utility.BranchDashboardServiceProvider.GetUserPermissions();
+                if (response != null && response.Code == 200 && response.Data != null)
+                {
+                    Utility.InnerPermissionsList = new ObservableCollection<Userpermissiondetails>(response.Data);
+                }
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+            }
+        }
+
         /// <summary>
         /// Names the page: the header shows the title and the menu header the role.
         /// </summary>

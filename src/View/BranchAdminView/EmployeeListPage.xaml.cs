@@ -12,7 +12,7 @@ public partial class EmployeeListPage : ContentPage
     public static int LocationId=0;
 	public EmployeeListPage(int locationId)
 	{
-        LocationId = 0;
+        LocationId = locationId;
 		InitializeComponent();
     }
 
@@ -69,7 +69,8 @@ public partial class EmployeeListPage : ContentPage
             lstOrderDetails.ItemsSource = VM.EmployeeListItemSource.Where(x => x.fullName.ToLower().Contains(e.NewTextValue.ToLower()) || x.userName.ToLower().Contains(e.NewTextValue.ToLower())).ToList();
 
         }
-        else { lstOrderDetails.ItemsSource = VM.EmployeeListItemSource; }
+        // An empty search binds the list again, so a reload (after a delete, an add or an edit) shows.
+        else { lstOrderDetails.SetBinding(ListView.ItemsSourceProperty, nameof(VM.EmployeeListItemSource)); }
     }
 
     

@@ -90,6 +90,12 @@ namespace BELVEVAN.ViewModel.CommonViewModel
             {
                 selectStateForEmployee = value;
                 OnPropertyChanged("SelectStateForEmployee");
+
+                // The add screen (type 1) looks up the state's location for locationId.
+                if (EmployeeEditPage.type == 1 && selectStateForEmployee != null)
+                {
+                    Getlocation(selectStateForEmployee.Value);
+                }
             }
         }
 
@@ -218,12 +224,6 @@ namespace BELVEVAN.ViewModel.CommonViewModel
             {
                 pSelectedState = value;
                 OnPropertyChanged("PSelectedState");
-
-                // Looks up the location only on the screen type 1 and only for a non-null state.
-                if (EmployeeEditPage.type == 1 && pSelectedState != null)
-                {
-                    Getlocation(pSelectedState.Value);
-                }
             }
         }
 
@@ -1806,7 +1806,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
         }
 
         /// <summary>
-        /// Called from the PSelectedState setter only when EmployeeEditPage.type is 1, so
+        /// Called from the SelectStateForEmployee setter only when EmployeeEditPage.type is 1, so
         /// locationId follows the chosen state on that screen.
         /// </summary>
         public async void Getlocation(string StateId)
@@ -1815,8 +1815,6 @@ namespace BELVEVAN.ViewModel.CommonViewModel
             {
                 if (Utility.CheckConnection())
                 {
-                    // IsLoading is set true here but cleared only in the catch, so a normal
-                    // completion leaves the flag as it was set.
                     IsLoading = true;
 
                     var locationResponse = await Utility.EmployeeServiceProvider.GetLocationId(StateId);
@@ -1847,6 +1845,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                     {
                         Utility.AlertMethod(MELVAVEL.NetworkErrorText, MELVAVEL.NetworkErrorMessageText);
                     }
+                    IsLoading = false;
                 }
 
 
@@ -1868,15 +1867,17 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                 if (Utility.CheckConnection())
                 {
                     // StatesLst is replaced before the request, so the state picker is empty while
-                    // loading and stays empty on failure or a non-200 code.
-                    StatesLst = new ObservableCollection<State>();
+                    // loading and stays empty on failure or a non-200 code. Each call fills its own
+                    // list, so loads that overlap (the country setter and GetEmployee) do not add
+                    // the states twice.
+                    var states = StatesLst = new ObservableCollection<State>();
 
                     GetStateResponse getstatelistResponse = await Utility.EmployeeServiceProvider.GetStateByCountryId(countryId);
                     if (getstatelistResponse != null && getstatelistResponse.Code == 200 && getstatelistResponse.Data != null)
                     {
                         foreach (var state in getstatelistResponse.Data)
                         {
-                            StatesLst.Add(state);
+                            states.Add(state);
                         }
                     }
                 }
@@ -1988,8 +1989,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                         if (response.data.employee.address.stateID != 0)
                         {
                             // Matches on the string form of stateID. When no state matches,
-                            // PSelectedState becomes null. Setting it may call Getlocation, which
-                            // can overwrite locationId.
+                            // PSelectedState becomes null.
                             PSelectedState = StatesLst.Where(x => x.Value.Equals(response.data.employee.address.stateID.ToString())).ElementAtOrDefault(0);
                         }
                         if (response.data.employee.salutation != null)
@@ -2054,8 +2054,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                             SIN = Convert.ToInt32(response.data.employee.socialInsuranceNumber);
                         }
                         SINExpiryDate = response.data.employee.sinExpriryDate;
-                        // A locationID of 0 keeps the current locationId, which may already have
-                        // been changed by the state setter above.
+                        // A locationID of 0 keeps the current locationId.
                         if (response.data.employee.locationID != 0)
                         {
                             locationId = response.data.employee.locationID;

@@ -151,7 +151,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                         break;
                                     case "Admin":
                                         Helper.Utility.IsEmployeeLogin = false;
-                                        Helper.Utility.IsBranchAdminLogin = false;
+                                        Helper.Utility.IsBranchAdminLogin = true;
                                         IsRememberMe();
                                         Preferences.Set("UserId", response.Data.UserId);
                                         Preferences.Set("AccessToken", response.Data.AccessToken);
