@@ -32,6 +32,7 @@ public static class ServerHost
         SignRoutes.Map(app, store);
         SuperAdminRoutes.Map(app, store);
         DispatchRoutes.Map(app, store);
+        BranchAdminRoutes.Map(app, store);
         return app;
     }
 }
