@@ -71,9 +71,8 @@ namespace BELVEVAN.APIServices.Services
                 // whereas the GET calls pass true.
                 var _response = await serviceHelper.PostRequest(jsonRequest, $"/api/RegisterApplicant", false, accessToken);
 
-                // Registration is stricter than the other calls. A successful response also has to
-                // carry Code 200, or the method returns null.
-                if (_response.IsSuccess && _response.Data != null && _response.Code == 200)
+                // As in the other calls, the caller decides on the code inside the body.
+                if (_response.IsSuccess && _response.Data != null)
                 {
                     var Response = JsonConvert.DeserializeObject<ApplicantRegistrationResponseModel>(_response.Data);
                     registrationresponse = Response;
@@ -204,7 +203,7 @@ namespace BELVEVAN.APIServices.Services
                 fileContent.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data")
                 {
                     Name = "file",
-                    FileName = Convert.ToString(UploadResume + ".png")
+                    FileName = Convert.ToString(ApplicantId + ".png")
                 };
                 multipartFormDataContent.Add(fileContent);
                 var accessToken = Utility.GetAccessToken();
@@ -421,7 +420,7 @@ namespace BELVEVAN.APIServices.Services
                 fileContent.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data")
                 {
                     Name = "file",
-                    FileName = Convert.ToString(UploadFile + ".png")
+                    FileName = Convert.ToString(EmployeeId + ".png")
                 };
                 multipartFormDataContent.Add(fileContent);
                  var client = new HttpClient();

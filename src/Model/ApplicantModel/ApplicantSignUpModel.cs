@@ -451,6 +451,7 @@ namespace BELVEVAN.Model.ApplicantModel
                 // assigned.
                 if (Question == MELVAVELResource.Indeed)
                 {
+                    QuestionId = Convert.ToInt32(SocialListType.Indeed);
                 }
                 else if (Question == MELVAVELResource.LinkedIn)
                 {

@@ -14,7 +14,15 @@ public partial class ViewAndSignDocument : ContentPage
     public ViewAndSignDocument()
     {
         InitializeComponent();
-        // Must follow InitializeComponent, because VM is only assigned while the XAML loads.
+    }
+
+    /// <summary>
+    /// Loads the list each time the page shows, so a document signed on DocumentForApplicantSign
+    /// shows signed when the signing page closes.
+    /// </summary>
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
         this.VM.GetDocumentforSign();
     }
 }

@@ -417,12 +417,14 @@ namespace BELVEVAN.ViewModel.ApplicantViewModel
                             var result = await Utility.ApplicantServiceProvider.ApplicantVerifyBothCode(ApplicantSignupPage.PhoneNumber, ApplicantSignupPage.VerificationPhoneNumberCode, ApplicantSignupPage.EmailId, ApplicantSignupPage.VerificationEmailCode);
                             if (result != null)
                             {
-                                // On 200, only step 2 is marked green and the shift pickers are
-                                // filled. This handler does not itself change the visible frame.
+                                // On 200, step 2 is marked green, the shift pickers are filled
+                                // and step three is shown, as for the phone code alone.
                                 if (result.code == 200)
                                 {
                                     Utility.AlertMethod(MELVAVEL.AlertText, result.message);
                                     ApplicantSignupPage.Step2BgColor = Microsoft.Maui.Graphics.Color.FromArgb("#008000");
+                                    ApplicantSignupPage.EmailIdAndPhoneNumberFrame = false;
+                                    ApplicantSignupPage.IsvisibleFrameStepThree = true;
                                     GetShift();
                                     GetShiftTime();
                                 }
@@ -449,6 +451,10 @@ namespace BELVEVAN.ViewModel.ApplicantViewModel
                     catch (Exception ex)
                     {
                         Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
+                    }
+                    finally
+                    {
+                        ApplicantSignupPage.IsLoading = false;
                     }
                 });
                 return verifyBothCodeCommand;
@@ -518,9 +524,8 @@ namespace BELVEVAN.ViewModel.ApplicantViewModel
                         if (Utility.CheckConnection() == true)
                         {
                             ApplicantSignupPage.IsLoading = true;
-                            // The id sent comes from Utility.ApplicantId, not from
-                            // ApplicantSignupPage.ApplicantId, which is set after registration.
-                            var result = await Utility.ApplicantServiceProvider.ApplicantVerifyPhoneNumber(ApplicantSignupPage.PhoneNumber, Utility.ApplicantId.ToString());
+                            // The id sent is the one registration returned.
+                            var result = await Utility.ApplicantServiceProvider.ApplicantVerifyPhoneNumber(ApplicantSignupPage.PhoneNumber, ApplicantSignupPage.ApplicantId);
                             if (result != null)
                             {
                                 if (result.code == 200)
@@ -673,6 +678,7 @@ namespace BELVEVAN.ViewModel.ApplicantViewModel
                 ApplicantSignupPage.IsVisibleDeatilsFrame = false;
                 ApplicantSignupPage.IsVisibleEmailIdFrame = false;
                 ApplicantSignupPage.IsVisiblePhoneNumberFrame = false;
+                ApplicantSignupPage.EmailIdAndPhoneNumberFrame = false;
                 // Colours follow one scheme across the flow: green means a step is done, orange
                 // means it is current, and red means it was skipped.
                 ApplicantSignupPage.Step1BgColor = Microsoft.Maui.Graphics.Color.FromArgb("#008000");

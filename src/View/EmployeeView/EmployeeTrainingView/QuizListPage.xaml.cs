@@ -42,9 +42,9 @@ public partial class QuizListPage : ContentPage
         }
         else
         {
-            // Empty search text binds the full list itself, not a filtered copy, and hides the
-            // keyboard.
-            lstQuizReportDetails.ItemsSource = VM.EmpQuizModel.QuizTypeList;
+            // Empty search text binds the full list again (not a copy of it, which a reload would
+            // leave stale), and hides the keyboard.
+            lstQuizReportDetails.SetBinding(ListView.ItemsSourceProperty, "EmpQuizModel.QuizTypeList");
             Helper.Utility.HideKeyboard();
         }
     }
