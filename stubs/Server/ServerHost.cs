@@ -17,9 +17,10 @@ public static class ServerHost
         app.Use(async (ctx, next) =>
         {
             // A token, where one is sent, is checked on every call but the refresh and the logout,
-            // which also take an expired one.
+            // which also take an expired one, and the routes anyone may call (AllowAnonymous).
             if (ctx.Request.Headers.Authorization.Count > 0 && ctx.Request.Path != "/api/RefreshToken"
-                && ctx.Request.Path != "/api/Revoke" && store.User(ctx) == null)
+                && ctx.Request.Path != "/api/Revoke" && ctx.GetEndpoint()?.Metadata.GetMetadata<Microsoft.AspNetCore.Authorization.IAllowAnonymous>() == null
+                && store.User(ctx) == null)
             {
                 await Reply.Unauthorized().ExecuteAsync(ctx);
                 return;
@@ -30,6 +31,7 @@ public static class ServerHost
             store.TryGetFile(name, out var data, out var type) ? Results.File(data, type) : Results.NotFound());
         LoginRoutes.Map(app, store);
         SignRoutes.Map(app, store);
+        ApplicantRoutes.Map(app, store);
         return app;
     }
 }
