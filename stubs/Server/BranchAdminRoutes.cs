@@ -56,10 +56,9 @@ public static class BranchAdminRoutes
             return Reply.Ok("Employee deleted successfully.");
         });
 
-        app.MapGet("/api/CreateUserName", (HttpContext ctx, string firstName, string lastName) =>
+        // The applicant's sign-up asks for these before any login, so they take no token.
+        app.MapGet("/api/CreateUserName", (string firstName, string lastName) =>
         {
-            if (store.User(ctx) == null)
-                return Reply.Unauthorized();
             var name = new string(((firstName ?? "") + (lastName ?? "")).ToLowerInvariant().Where(char.IsLetterOrDigit).ToArray());
             if (name == "")
                 return Reply.Fail(400, "Please enter the first and last name.");
@@ -67,7 +66,7 @@ public static class BranchAdminRoutes
             for (var n = 1; store.Find("users", "userName", unique) != null; n++)
                 unique = name + n;
             return Reply.Ok(unique);
-        });
+        }).AllowAnonymous();
 
         app.MapPost("/api/AddEmployee", async (HttpContext ctx) =>
         {
@@ -141,14 +140,12 @@ public static class BranchAdminRoutes
             store.User(ctx) == null ? Reply.Unauthorized()
                 : Reply.Ok(new JsonObject { ["address"] = new JsonObject { ["countries"] = List(store.Rows("countries")) } }));
 
-        app.MapGet("/api/GetStatesByCountryId", (HttpContext ctx, int? countryId) =>
+        app.MapGet("/api/GetStatesByCountryId", (int? countryId) =>
         {
-            if (store.User(ctx) == null)
-                return Reply.Unauthorized();
             if (store.Find("countries", "id", countryId ?? 0) == null)
                 return Reply.Fail(400, "Unknown country.");
             return Reply.Ok(List(store.Rows("states").Where(s => Store.Same(s["countryId"], countryId))));
-        });
+        }).AllowAnonymous();
 
         app.MapGet("/api/GetLocations", (HttpContext ctx, int? stateID) =>
         {
