@@ -53,8 +53,9 @@ public class ApplicantTests(ServerFixture server) : AppTest(server)
     [InlineData("2015550199", "applicant@example.com", "07102", "This email is already registered.")]
     public void SignUp_DetailsRefused_ShowsWhy(string phone, string email, string zip, string message)
     {
+        var users = Store.Rows("users").Count();
         Assert.Contains(message, SignUpDetails(phone: phone, email: email, zip: zip));
-        Assert.Equal(7, Store.Rows("users").Count());
+        Assert.Equal(users, Store.Rows("users").Count());
         Assert.Empty(Store.Outbox);
     }
 
