@@ -245,7 +245,7 @@ public sealed class Phone : IDisposable
         var rest = m.Groups[2].Value.Trim();
         var screen = Read();
         var shown = screen.Items.Select(i => i.Element).ToList();
-        if (_dialogs.Count > 0 && verb is "type" or "tap" or "pick" or "select" or "refresh" or "submit" or "ended")
+        if (_dialogs.Count > 0 && verb is "type" or "tap" or "pick" or "select" or "refresh" or "scroll" or "submit" or "ended")
             throw new PhoneError($"the {_dialogs[^1].Kind} is open: answer it first (or back)");
         switch (verb)
         {
@@ -290,6 +290,15 @@ public sealed class Phone : IDisposable
             case "refresh":
                 Refresh(Display.Find(rest, shown, screen.Page));
                 break;
+            case "scroll":
+                // The list scrolls to its end: every row appears (ItemAppearing), or a CollectionView reaches its threshold.
+                switch (Display.Find(rest, shown, screen.Page))
+                {
+                    case ListView lv: foreach (var cell in lv.TemplatedItems.ToList()) lv.SendCellAppearing(cell); break;
+                    case ItemsView iv: iv.SendRemainingItemsThresholdReached(); break;
+                    default: throw new PhoneError($"{rest} is not a ListView or CollectionView");
+                }
+                break;
             case "answer":
                 {
                     var dialog = _dialogs.LastOrDefault() ?? throw new PhoneError("no dialog is open");
@@ -321,7 +330,7 @@ public sealed class Phone : IDisposable
                 Print("phone: bye");
                 break;
             default:
-                throw new PhoneError("commands: show, type, tap, pick, select, tap <list>/<row> <target>, refresh, answer, submit, ended, back, photo, quit");
+                throw new PhoneError("commands: show, type, tap, pick, select, tap <list>/<row> <target>, refresh, scroll, answer, submit, ended, back, photo, quit");
         }
     }
 
