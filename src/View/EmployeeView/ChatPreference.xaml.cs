@@ -11,5 +11,12 @@ namespace BELVEVAN.View.EmployeeView
             // Also creates a new CommunicationViewModel as BindingContext, declared in XAML.
             InitializeComponent();
         }
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            // The saved choices show when the page opens.
+            await ((CommunicationViewModel)BindingContext).GetChatPreferences();
+        }
     }
 }

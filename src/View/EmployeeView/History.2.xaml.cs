@@ -78,7 +78,7 @@ public partial class History : ContentPage
 			Margin = new Thickness(5, 0, 5, 0),
 			Style = GetResource<Style>("IconStyle")
 		};
-		resetIcon.SetBinding(VisualElement.IsVisibleProperty, "IsResetButton");
+		resetIcon.SetBinding(VisualElement.IsVisibleProperty, "EmpEarningHistoryModel.IsResetButton");
 		var resetTap = new TapGestureRecognizer();
 		resetTap.SetBinding(TapGestureRecognizer.CommandProperty, "CommandResetFilter");
 		resetIcon.GestureRecognizers.Add(resetTap);

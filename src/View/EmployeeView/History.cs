@@ -38,7 +38,7 @@ public partial class History : ContentPage
                 Platforms =
                 {
                     new On { Platform = new List<string> { "iOS" }, Value = new Thickness(6, 3, 6, 3) },
-                    new On { Platform = new List<string> { "iOS" }, Value = new Thickness(6, 0, 6, 0) }
+                    new On { Platform = new List<string> { "Android" }, Value = new Thickness(6, 0, 6, 0) }
                 }
             }
         };

@@ -286,9 +286,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         SelectedColor = Color.FromArgb("#FFA500");
                         MisPaySelected = Color.FromArgb("#ffffff");
                         
-                        // This relies on _selectedWeek already being set. A null week throws here,
-                        // and the error is logged by the catch below.
-                        await GetRecentEarningForEmployee(EarningHistoryModel.Employeeid, _selectedWeek.startDate, _selectedWeek.endDate).ConfigureAwait(true);
+                        // The year's weeks are new: its first (latest) week loads.
+                        await GetRecentEarningForEmployee(EarningHistoryModel.Employeeid, EarningHistoryModel.WeekCalender[0].startDate, EarningHistoryModel.WeekCalender[0].endDate).ConfigureAwait(true);
                     }
 
 

@@ -376,9 +376,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 EmpEarningHistoryModel.IsLoading = true;
                 if (Utility.CheckConnection() == true)
                 {
-                    // PageIndex is advanced before the request. After a reset to 1, the first
-                    // request therefore asks for page 2.
-                    EmpEarningHistoryModel.PageIndex += 1;
+                    // A new result set starts at page 1; GetHistoryWithIndex asks for the next.
+                    EmpEarningHistoryModel.PageIndex = 1;
                     // The list is cleared before the request, so it stays empty when the call
                     // fails or returns a non-200 code.
                     EmpEarningHistoryModel.OrderList = new ObservableCollection<HistoryData>();

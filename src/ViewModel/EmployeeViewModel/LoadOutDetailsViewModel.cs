@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.Input;
 using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.Helper;
 using BELVEVAN.Model.EmployeeModel;
+using BELVEVAN.Models;
 using BELVEVAN.View.LoginView;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
@@ -54,6 +55,51 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
         {
             // Pops this page off the navigation stack of the current main page.
             await Application.Current.MainPage.Navigation.PopAsync();
+        }
+
+        /// <summary>
+        /// Shows the note the employee left on the load-out.
+        /// </summary>
+        public Command NoteViewCommand => new Command(req =>
+        {
+            EmpLoadOutdetailsModel.EmployeeNote = (req as AssignedEmployee)?.Notes;
+            EmpLoadOutdetailsModel.IsViewNote = true;
+        });
+
+        /// <summary>
+        /// Shows the photos the employee uploaded for the load-out.
+        /// </summary>
+        public Command ImageViewCommand => new Command(async req =>
+        {
+            try
+            {
+                EmpLoadOutdetailsModel.IsLoading = true;
+                var response = await Utility.CustomerServiceProvider.GetContainerImage(Convert.ToString((req as AssignedEmployee)?.LoadOutAssignedEmployeeID), 1);
+                if (response?.Code == 200 && response.Data != null)
+                {
+                    EmpLoadOutdetailsModel.ImageList = new ObservableCollection<ImageModel>(response.Data.Select(image => new ImageModel { Id = image.OrderImageID, ImageURL = image.Image }));
+                    EmpLoadOutdetailsModel.IsImagePopup = true;
+                }
+                else
+                {
+                    Utility.AlertMethod(LanguageResources.MELVAVEL.AlertText, response?.Message ?? LanguageResources.MELVAVEL.ProcessingRequestText);
+                }
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+            }
+            finally
+            {
+                EmpLoadOutdetailsModel.IsLoading = false;
+            }
+        });
+
+        [RelayCommand]
+        public void Close()
+        {
+            EmpLoadOutdetailsModel.IsViewNote = false;
+            EmpLoadOutdetailsModel.IsImagePopup = false;
         }
 
         public async void GetData()
@@ -149,6 +195,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                             item.IsNoteHeaderVisible = false;
                                         }
                                            
+                                        item.NoteView = NoteViewCommand;
+                                        item.ImageView = ImageViewCommand;
                                         EmpLoadOutdetailsModel.LoadOutDataList.Add(item);
                                     }
                                 }

@@ -61,6 +61,11 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             get => customerListSelectedItem;
             set
             {
+                // The picker hands back the customer GetCustomerList chose: no second load.
+                if (customerListSelectedItem == value)
+                {
+                    return;
+                }
                 customerListSelectedItem = value;
                 OnPropertyChanged(nameof(CustomerListSelectedItem));
                 ReloadList();
@@ -117,8 +122,15 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             try
             {
                 EmpLoadOutModel.IsMenuVisible = false;
+                // Coming back from adding or joining loads the list again, with the new load-out.
+                EmpLoadOutModel.IsPage = false;
+                EmpLoadOutModel.PageIndex = 1;
+                EmpLoadOutModel.LoadOuthistoryList = new ObservableCollection<LoadOutOrder>();
                 switch (Convert.ToInt32(req))
                 {
+                    case 0:
+                        await Application.Current.MainPage.Navigation.PushAsync(new AddLoadOut());
+                        break;
                     case 1:
                         await Application.Current.MainPage.Navigation.PushAsync(new JoinLoadOut());
                         break;
