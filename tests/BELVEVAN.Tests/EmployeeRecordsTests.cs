@@ -186,6 +186,18 @@ public class EmployeeRecordsTests(ServerFixture server) : AppTest(server)
     }
 
     [Fact]
+    public void LoadOuts_SearchByDatesAndKeyword_AndAStartAfterTheEndIsRefused()
+    {
+        Open("Load Out History");
+        Do("tap searchicon", $"pick #datePkrFrom {Day(1)}", "tap Search");
+        Assert.Contains("The end date must be the same as or later than the start date.", Screen);
+
+        Do("answer Ok", $"pick #datePkrFrom {Day(-7)}", "type [27] LOU1", "tap Search");
+        Assert.Equal(1, Rows(Screen, "#lstLoadOut"));
+        Assert.Contains("\"Receiving\"", Row(Screen, 0));
+    }
+
+    [Fact]
     public void AddLoadOut_WithAPhoto_IsStoredListedAndItsPhotoShownOnceApproved()
     {
         var photo = Path.ChangeExtension(PrefsFile, ".jpg");
