@@ -175,22 +175,6 @@ public static class ApplicantRoutes
             });
         });
 
-        app.MapGet("/api/GetApplicantSignedDocument", (HttpContext ctx, int? sendDocumentId) => // shared with issue 6
-        {
-            var user = store.User(ctx);
-            if (user == null)
-                return Reply.Unauthorized();
-            var sent = store.Find("sentDocuments", "id", sendDocumentId);
-            if (sent == null || !Store.Same(sent["userId"], user["id"]) || sent["signedDate"] == null)
-                return Reply.Fail(400, "Unknown or unsigned document.");
-            return Reply.Ok(new JsonObject
-            {
-                ["documentID"] = (int)sent["documentId"], ["documentName"] = sent["documentName"]?.ToString(),
-                ["documentSubjectName"] = sent["documentName"]?.ToString(),
-                ["documentContent"] = $"{sent["content"]}<p>Signed {(string.IsNullOrEmpty(sent["signature"]?.ToString()) ? "" : "by " + System.Net.WebUtility.HtmlEncode(sent["signature"].ToString()) + " ")}on {sent["signedDate"]}</p>",
-            });
-        });
-
         app.MapGet("/api/GetDocumentTypeList", (HttpContext ctx) =>
         {
             var user = store.User(ctx);

@@ -306,34 +306,6 @@ public static class DispatchRoutes
                 orders.ForEach(o => o["status"] = "Billed");
             return Reply.Ok(new JsonArray(orders.Select(o => (JsonNode)Int(o["id"])).ToArray()), $"The bill has been processed for {orders.Count} order(s)");
         });
-
-        // The employees on an order: their name, where they are with it, and their first check-in.
-        // shared with issue 6
-        app.MapGet("/api/GetOrderHistoryInnerData", (HttpContext ctx) =>
-        {
-            if (store.User(ctx) == null)
-                return Reply.Unauthorized();
-            var order = store.Find("orders", "id", ctx.Request.Query["orderId"].ToString());
-            if (order == null)
-                return Reply.Fail(400, "Unknown order.");
-            var rows = new JsonArray();
-            foreach (var a in store.Rows("orderAssignments").Where(r => Store.Same(r["orderId"], order["id"]) && r["status"]?.ToString() != "Declined"))
-            {
-                var user = store.Find("users", "id", Int(a["employeeId"]));
-                var checkIns = store.Rows("checkIns").Where(c => Store.Same(c["orderId"], order["id"]) && Store.Same(c["employeeId"], a["employeeId"])).ToList();
-                DateTime.TryParseExact(checkIns.FirstOrDefault()?["startTime"]?.ToString(), "MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out var checkIn);
-                rows.Add(new JsonObject
-                {
-                    ["employeeID"] = Int(a["employeeId"]),
-                    ["fullName"] = FullName(user),
-                    ["email"] = user?["email"]?.ToString(),
-                    ["phone"] = user?["phone"]?.ToString(),
-                    ["employeeStatus"] = checkIns.Count == 0 ? a["status"]?.ToString() : checkIns.All(c => (bool?)c["isCheckOut"] == true) ? "Checked Out" : "Checked In",
-                    ["checkInDateTime"] = checkIn.ToString("s", CultureInfo.InvariantCulture),
-                });
-            }
-            return Reply.Ok(rows);
-        });
     }
 
     static IResult Tick(Store store, HttpContext ctx, string field)

@@ -35,6 +35,7 @@ public static class ServerHost
         DispatchRoutes.Map(app, store);
         BranchAdminRoutes.Map(app, store);
         ApplicantRoutes.Map(app, store);
+        EmployeeRecordsRoutes.Map(app, store);
         return app;
     }
 }
