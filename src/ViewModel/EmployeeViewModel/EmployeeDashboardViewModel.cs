@@ -2044,8 +2044,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.EmployeeDashboardServiceProvider.GetDashboardData(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                                            EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), companyID, LocationId);
+                                            await GetDashboard();
                                         }
                                         else
                                         {
@@ -2189,7 +2188,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                     }
                     else
                     {
-                        Utility.AlertMethod(LanguageResourceKey.MELVAVEL.NetworkErrorText, LanguageResourceKey.MELVAVEL.NetworkErrorMessageText);
+                        Utility.AlertMethod(LanguageResourceKey.MELVAVEL.AlertText, response.Message);
                     }
                 }
                 else
@@ -2215,7 +2214,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             {
                 if (Utility.CheckConnection())
                 {
-                    var per = await CheckAndRequestCameraPermission();
+                    var per = await CheckAndRequestLocationPermission();
                     if (per.ToString() == "Granted")
                     {
                         var request = new GeolocationRequest(GeolocationAccuracy.Medium, TimeSpan.FromSeconds(05));
@@ -2266,9 +2265,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             }
         }
 
-        private async Task<PermissionStatus> CheckAndRequestCameraPermission()
+        private async Task<PermissionStatus> CheckAndRequestLocationPermission()
         {
-            PermissionStatus status = await Permissions.CheckStatusAsync<Permissions.Camera>();
+            PermissionStatus status = await Permissions.CheckStatusAsync<Permissions.LocationWhenInUse>();
 
             try
             {
@@ -2277,7 +2276,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                     return status;
                 }
 
-                status = await Permissions.RequestAsync<Permissions.Camera>();
+                status = await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
             }
             catch (Exception ex)
             {
