@@ -94,7 +94,7 @@ public class LoginTests(ServerFixture server) : AppTest(server)
     {
         LogIn("employee", "Employee@1");
         var token = Prefs("AccessToken");
-        Assert.Contains("page: LoginPage", Do("answer Ok", "tap floatingMenu", "tap Logout"));
+        Assert.Contains("page: LoginPage", Do("tap floatingMenu", "tap Logout"));
 
         using var http = new HttpClient();
         var request = new HttpRequestMessage(HttpMethod.Post, Server.Url + "/api/Revoke") { Content = new StringContent("null") };
