@@ -123,27 +123,7 @@ public static class ApplicantRoutes
             return Reply.Ok(true, "Your application has been submitted.");
         }).AllowAnonymous();
 
-        // ---- The applicant's dashboard and documents.
-        app.MapGet("/api/GetDashboardData", (HttpContext ctx) => // shared with issue 5 (the applicant's shape)
-        {
-            var user = store.User(ctx);
-            if (user == null)
-                return Reply.Unauthorized();
-            if (!Store.Same(user["role"], "Applicant"))
-                return Results.NotFound(); // the other roles' dashboards are issue 5's
-            var location = store.Find("states", "id", (int?)user["stateId"] ?? 0);
-            return Reply.Ok(new JsonArray(new JsonObject
-            {
-                ["applicantID"] = (int)user["id"], ["applicantName"] = $"{user["firstName"]} {user["lastName"]}",
-                ["phoneNumber"] = user["phone"]?.ToString(), ["email"] = user["email"]?.ToString(),
-                ["jobType"] = (int?)user["shiftDay"] switch { 1 => "Full Time", 2 => "Part Time", _ => null },
-                ["applicantStatus"] = user["applicantStatus"]?.ToString(),
-                ["jobTime"] = (int?)user["shiftDuration"] switch { 1 => "Day shift", 2 => "Afternoon shift", 3 => "Graveyard shift", _ => null },
-                ["resume"] = user["resume"]?.ToString(), ["applicantCode"] = user["applicantCode"]?.ToString(),
-                ["warehouseExperience"] = (int?)user["experience"] ?? 0, ["comments"] = user["comments"]?.ToString(),
-                ["locationName"] = location?["name"]?.ToString(), ["createdDate"] = user["createdDate"]?.ToString(), ["city"] = user["city"]?.ToString(),
-            }));
-        });
+        // ---- The applicant's documents (the dashboard's data: Dashboard, below).
 
         app.MapGet("/api/GetDocumentListForSign", (HttpContext ctx, int? applicantId) =>
         {
@@ -348,5 +328,22 @@ public static class ApplicantRoutes
         var user = store.User(ctx);
         var sent = user == null ? null : store.Rows("quizAssignments").FirstOrDefault(a => Store.Same(a["quizId"], quizId) && Store.Same(a["employeeId"], user["id"]));
         return (user, sent, sent == null ? null : store.Find("quizzes", "id", quizId));
+    }
+
+    /// <summary>GET /api/GetDashboardData for an applicant (EmployeeRoutes maps the route for every role).</summary>
+    public static IResult Dashboard(Store store, JsonObject user)
+    {
+        var location = store.Find("states", "id", (int?)user["stateId"] ?? 0);
+        return Reply.Ok(new JsonArray(new JsonObject
+        {
+            ["applicantID"] = (int)user["id"], ["applicantName"] = $"{user["firstName"]} {user["lastName"]}",
+            ["phoneNumber"] = user["phone"]?.ToString(), ["email"] = user["email"]?.ToString(),
+            ["jobType"] = (int?)user["shiftDay"] switch { 1 => "Full Time", 2 => "Part Time", _ => null },
+            ["applicantStatus"] = user["applicantStatus"]?.ToString(),
+            ["jobTime"] = (int?)user["shiftDuration"] switch { 1 => "Day shift", 2 => "Afternoon shift", 3 => "Graveyard shift", _ => null },
+            ["resume"] = user["resume"]?.ToString(), ["applicantCode"] = user["applicantCode"]?.ToString(),
+            ["warehouseExperience"] = (int?)user["experience"] ?? 0, ["comments"] = user["comments"]?.ToString(),
+            ["locationName"] = location?["name"]?.ToString(), ["createdDate"] = user["createdDate"]?.ToString(), ["city"] = user["city"]?.ToString(),
+        }));
     }
 }

@@ -36,6 +36,7 @@ public static class ServerHost
         BranchAdminRoutes.Map(app, store);
         ApplicantRoutes.Map(app, store);
         EmployeeRecordsRoutes.Map(app, store);
+        EmployeeRoutes.Map(app, store);
         return app;
     }
 }

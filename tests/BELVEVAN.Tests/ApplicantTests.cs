@@ -150,7 +150,7 @@ public class ApplicantTests(ServerFixture server) : AppTest(server)
     /// <summary>The employee's quiz report, from the login (the Dashboard's own alert answered if one shows).</summary>
     string OpenQuizzes()
     {
-        LogIn("employee", "Employee@1");
+        LogIn("employee2", "Employee@2");
         if (Screen.Contains("** alert:"))
             Do("answer Ok");
         return Do("tap floatingMenu", "tap Quizzes");
