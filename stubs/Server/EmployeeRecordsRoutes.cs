@@ -223,7 +223,7 @@ public static class EmployeeRecordsRoutes
             return Reply.Ok(new JsonObject
             {
                 ["documentID"] = (int)doc["documentId"], ["documentName"] = doc.Str("documentName"),
-                ["documentContent"] = $"{doc["content"]}<p>Signed by {System.Net.WebUtility.HtmlEncode(doc.Str("signature"))} on {doc["signedDate"]}</p>",
+                ["documentContent"] = $"{doc["content"]}<p>Signed {(string.IsNullOrEmpty(doc.Str("signature")) ? "" : "by " + System.Net.WebUtility.HtmlEncode(doc.Str("signature")) + " ")}on {doc["signedDate"]}</p>",
             });
         });
 
