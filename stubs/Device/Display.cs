@@ -90,6 +90,7 @@ sealed class Display
         if (e == null || e is VisualElement { IsVisible: false }) return;
         if (e is ListView or ItemsView)
         {
+            if (e is ListView { Header: View header }) Walk(header, depth, context);
             Items.Add(new Shown { Element = e, Depth = depth, Line = Line(e), Rows = Rows(e, context) });
             return;
         }
