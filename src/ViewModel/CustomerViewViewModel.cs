@@ -863,12 +863,11 @@ namespace BELVEVAN.ViewModel
                                                 item.IsVisibleSkus = true;
                                                 break;
                                             case "Per Foot":
-                                                IsVisiblePieces = true;
-                                                IsVisibleFoot = true;
-                                                IsVisibleWeight = false;
-                                                IsVisiblePallets = false;
-                                                IsVisibleWaitTime = true;
-                                                IsVisibleSkus = true;
+                                                item.IsVisiblePieces = true;
+                                                item.IsVisibleWeight = false;
+                                                item.IsVisiblePallets = false;
+                                                item.IsVisibleWaitTime = true;
+                                                item.IsVisibleSkus = true;
                                                 break;
                                             default:
                                                 item.IsVisiblePieces = false;

@@ -182,26 +182,31 @@ namespace BELVEVAN.ViewModel.CommonViewModel
         /// </summary>
         public async void GetCustomerList()
         {
-
-            var customerData = await Utility.CompanyDashboardServiceProvider.GetAllExecutiveCompanies();
-            if (customerData != null)
+            try
             {
-                // Select mutates the server objects in place and returns the same instances.
-                OrderModelForPage.CustomerListItemSource = new ObservableCollection<CompanyData>(customerData.Data.Select(x =>
+                var customerData = await Utility.CompanyDashboardServiceProvider.GetAllExecutiveCompanies();
+                if (customerData != null)
                 {
-                    // The server marks the catch-all entry with the literal English text, so the
-                    // match must stay exact; only its display text is localized.
-                    x.Text = (x.Text.Equals("All Customer")) ? LanguageResources.MELVAVEL.TextAllCustomer : x.Text;
-                    return x;
-                }));
-                // Setting the selected item goes through the setter and raises PropertyChanged. If
-                // customerData.Data is empty, ElementAt(0) throws. This async void method has no
-                // try/catch, so that exception is not caught here.
-                CustomerListSelectedItem = OrderModelForPage.CustomerListItemSource.ElementAt(0);
+                    // Select mutates the server objects in place and returns the same instances.
+                    OrderModelForPage.CustomerListItemSource = new ObservableCollection<CompanyData>(customerData.Data.Select(x =>
+                    {
+                        // The server marks the catch-all entry with the literal English text, so the
+                        // match must stay exact; only its display text is localized.
+                        x.Text = (x.Text.Equals("All Customer")) ? LanguageResources.MELVAVEL.TextAllCustomer : x.Text;
+                        return x;
+                    }));
+                    // Setting the selected item goes through the setter and raises PropertyChanged. If
+                    // customerData.Data is empty, ElementAt(0) throws; the catch below tracks it.
+                    CustomerListSelectedItem = OrderModelForPage.CustomerListItemSource.ElementAt(0);
+                }
+                // The dropdown is shown even when the request returned null, in which case its item
+                // source is left unchanged.
+                OrderModelForPage.IsCustomerListVisibile = true;
             }
-            // The dropdown is shown even when the request returned null, in which case its item
-            // source is left unchanged.
-            OrderModelForPage.IsCustomerListVisibile = true;
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+            }
         }
         /// <summary>
         /// To get the permission from API and to check whether user can edit/manage orderList

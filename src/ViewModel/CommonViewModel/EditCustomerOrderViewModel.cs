@@ -1121,6 +1121,13 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                     // Add And Update Order.
                     try
                     {
+                        // The form is checked before anything is sent; an order for today also
+                        // needs enough of the day left.
+                        if (!this.CheckValidation() || (this.OrderDate.Date == DateTime.Now.Date && !this.CheckDate()))
+                        {
+                            return;
+                        }
+
                         var addOrderRequest = new AddOrderRequest();
                         addOrderRequest.OrderID = Convert.ToInt32(EditCustomerOrder.OrderId);
                         // Going through the short date string and back keeps only the calendar
@@ -1752,6 +1759,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                             if (response.Data != null)
                             {
                                 this.CompanyContainersList = response.Data.CompanyContainersList;
+                                this.CompanyDepartmentList = response.Data.DepartmentList;
                                 if (EditCustomerOrder.PageType == 0)
                                 {
                                     // Only SuperAdmin may change the branch of an existing order.
@@ -2068,7 +2076,8 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                 }
                 else
                 {
-                    if (this.CustomerSelectedForAddOrder == null)
+                    // A "Comp" login picks its customer from CustomerList, as CommandAddUpdateOrder reads it.
+                    if ((Preferences.Get("LoginType", string.Empty) == "Comp" ? this.CustomerSelected : (object)this.CustomerSelectedForAddOrder) == null)
                     {
                         lst.Add(MAS.TextCustomer);
                     }

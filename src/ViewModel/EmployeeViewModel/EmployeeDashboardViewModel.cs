@@ -333,9 +333,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                 break;
 
                             case 6:
-                                EmpModel.IsAllAndApprov = true;
+                                EmpModel.IsAllAndApprov = false;
                                 EmpModel.IsCompAndInProc = false;
-                                await GetDashboardApproveItem();
+                                await GetApprovedOrders();
                                 break;
 
                             default:
@@ -909,7 +909,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                             {
                                 EmpModel.IsLoading = true;
                                 EmpModel.IsClicked = false;
-
+                                Application.Current.MainPage.Navigation.PushAsync(new EditCustomerOrder(Convert.ToString(item.OrderID), 0));
                             }
                         }
                         else
@@ -1098,6 +1098,31 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             }
         }));
 
+        private Command commandSaveContainer;
+
+        public Command CommandSaveContainer => commandSaveContainer ?? (commandSaveContainer = new Command(async () =>
+        {
+            try
+            {
+                EmpModel.IsLoading = true;
+                var response = await Utility.BranchDashboardServiceProvider.AddContainer(new AddContainerReq { OrderID = EmpModel.SelectedOrderID, CompanyContainerID = Convert.ToInt32(CompanyContainersSelected?.Value), DepartmentID = CompanyDepartmentSelected?.Value ?? 0, Count = EmpModel.AddContainerCount });
+                Utility.AlertMethod(string.Empty, response?.Message ?? LanguageResourceKey.MELVAVEL.ProcessingRequestText);
+                if (response?.Code == 200)
+                {
+                    EmpModel.IsAddContainerPopupVisible = false;
+                    await GetDashboard();
+                }
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+            }
+            finally
+            {
+                EmpModel.IsLoading = false;
+            }
+        }));
+
         private Command containerDetailsCommand;
 
         public Command ContainerDetailsCommand
@@ -1131,7 +1156,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
 
         private Command innerDataCommand;
 
-        public Command ViewInnerDataCommand => innerDataCommand ?? (innerDataCommand = new Command(req =>
+        public Command ViewInnerDataCommand => innerDataCommand ?? (innerDataCommand = new Command(async req =>
         {
             try
             {
@@ -1140,7 +1165,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                     if (req != null)
                     {
                         EmpModel.IsLoading = true;
-                        EmpModel.IsInnerDataVisible = true;
+                        EmpModel.IsInnerEmpoyee = true;
+                        await GetInnerEmployee(Convert.ToString(((OrderUpdated)req).OrderID));
                         EmpModel.IsLoading = false;
                     }
                 }
@@ -1174,7 +1200,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 if (IsConfirm)
                 {
                     EmpModel.IsLoading = true;
-
+                    var response = await Utility.CustomerServiceProvider.ApproveContainerItme(Convert.ToString(orderDetail.OrderID), Convert.ToString(orderDetail.OrderContainerItemID));
+                    Utility.AlertMethod(string.Empty, response?.Message ?? LanguageResourceKey.MELVAVEL.ProcessingRequestText);
+                    await GetApprovedOrders();
                     EmpModel.IsLoading = false;
                 }
 
@@ -1459,7 +1487,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     break;
 
                                 case 6:
-                                    EmpModel.IsAllAndApprov = true;
+                                    EmpModel.IsAllAndApprov = false;
                                     EmpModel.IsCompAndInProc = false;
                                     await GetApprovedOrders();
                                     break;
@@ -1562,9 +1590,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                 break;
 
                             case 6:
-                                EmpModel.IsAllAndApprov = true;
+                                EmpModel.IsAllAndApprov = false;
                                 EmpModel.IsCompAndInProc = false;
-                                await GetDashboardApproveItem();
+                                await GetApprovedOrders();
                                 break;
 
                             default:
@@ -1634,9 +1662,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                 break;
 
                             case 6:
-                                EmpModel.IsAllAndApprov = true;
+                                EmpModel.IsAllAndApprov = false;
                                 EmpModel.IsCompAndInProc = false;
-                                await GetDashboardApproveItem();
+                                await GetApprovedOrders();
                                 break;
 
                             default:
@@ -1981,7 +2009,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                                 item.IsAddContainerIconVisible = (order.Status == "In-Progress") ? true : false;
                                                 item.ViewCustomerCommand = ViewCustomerCommand;
                                                 item.EditCommand = EditCustomerOrderCommand;
-                                                item.DeleteCommand = CommandDeleteCustOrderDash;
+                                                item.DeleteCommand = CommandDeleteCustOrder;
                                                 item.ApproveCommand = CommandApproveCustOrder;
                                                 item.AddContainerCommand = CommandAddContainer;
                                                 item.IsShowAdd = false;
@@ -2300,7 +2328,6 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             {
                 if (Utility.CheckConnection())
                 {
-                    EmpModel.IsCancelSubReasonVisible = true;
                     DeleteCustomerOrderResponse response = null;
                     response = await Utility.CompanyDashboardServiceProvider.DeleteCustomerOrder(orderId, false, 0, 0);
                     if (response != null)
@@ -3806,9 +3833,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                 break;
 
                             case 6:
-                                EmpModel.IsAllAndApprov = true;
+                                EmpModel.IsAllAndApprov = false;
                                 EmpModel.IsCompAndInProc = false;
-                                await GetDashboardApproveItem();
+                                await GetApprovedOrders();
                                 break;
 
                             default:
