@@ -64,7 +64,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     {
         LogInCompany();
         Assert.Contains(message, Do($"tap #lstOrders/2 {button}"));
-        Assert.Equal("In-Progress", Row("orders", "id", 107)["status"].ToString());
+        Assert.Equal("In-Progress", Row("orders", "id", 109)["status"].ToString());
         Assert.Contains("page: Dashboard", Screen);
     }
 
@@ -93,7 +93,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     {
         LogInCompany();
         Assert.Contains("The container has been approved.", Do("tap Approved", "tap #lstApprovedOrders/0 Approve", "answer Yes"));
-        Assert.True((bool)Row("checkIns", "id", 5003)["isApproved"]);
+        Assert.True((bool)Row("checkIns", "id", 5005)["isApproved"]);
         Assert.Matches(@"0: .*OOLU4455667.*""Approved""", Do("answer Ok"));
         Assert.Equal("1", Tile("Approved"));
     }
@@ -106,7 +106,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         Assert.Contains("Please select a container.", Do("tap Save"));
         Do("answer Ok", "pick [22] \"20ft Container\"", "pick [24] \"Warehouse B\"", "type [26] 3", "tap Save");
         Assert.Contains("The container has been added to the order.", Screen);
-        var line = ((JsonArray)Row("orders", "id", 107)["containers"]).OfType<JsonObject>().Single(l => (int)l["companyContainerId"] == 1);
+        var line = ((JsonArray)Row("orders", "id", 109)["containers"]).OfType<JsonObject>().Single(l => (int)l["companyContainerId"] == 1);
         Assert.Equal((2, 3), ((int)line["departmentId"], (int)line["noOfContainer"]));
         Assert.Matches(@"2: .*""Containers"" \| ""5""", Screen);
     }
@@ -176,7 +176,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         Assert.Equal(new[] { (1001, 2), (1009, 1) }, ((JsonArray)order["containers"]).Select(c => ((int)c["id"], (int)c["noOfContainer"])));
     }
 
-    /// <summary>Dashboard, View on the order in progress (107).</summary>
+    /// <summary>Dashboard, View on the order in progress (109).</summary>
     string ViewOrder() => Do("tap #lstOrders/2 View");
 
     [Fact]
@@ -188,7 +188,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         Assert.Contains("[24] Label \"Flat Rate\"", Do("tap #lstContainers/0 View"));
         Do("tap Edit", "type [26] 5", "type [28] 300", "pick [38] 10:15", "type [40] Recounted", "tap Save");
         Assert.Contains("The container has been updated.", Screen);
-        var line = Row("checkIns", "id", 5003);
+        var line = Row("checkIns", "id", 5005);
         Assert.Equal($"5 300 Recounted {Day(0)} 10:15", $"{line["sku"]} {line["pieces"]} {line["note"]} {line["endTime"]}");
         Assert.Matches(@"0: .*OOLU4455667.*""10:15 AM""", Screen);
     }
@@ -201,7 +201,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         LogInCompany();
         ViewOrder();
         Assert.Contains(message, Do([$"tap #lstContainers/{row} View", .. commands.Split('|')]));
-        Assert.Equal(new[] { "2", "false" }, new[] { Row("checkIns", "id", 5003)["sku"].ToString(), Row("checkIns", "id", 5004)["isApproved"].ToString() });
+        Assert.Equal(new[] { "2", "false" }, new[] { Row("checkIns", "id", 5005)["sku"].ToString(), Row("checkIns", "id", 5006)["isApproved"].ToString() });
     }
 
     [Fact]
@@ -210,11 +210,11 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         LogInCompany();
         ViewOrder();
         Assert.Contains("The container has been approved.", Do("tap #lstContainers/0 View", "tap Approve", "answer Yes"));
-        Assert.True((bool)Row("checkIns", "id", 5003)["isApproved"]);
+        Assert.True((bool)Row("checkIns", "id", 5005)["isApproved"]);
 
         Assert.Contains("The order has been completed.", Do("answer Ok", "tap \"Complete Order\""));
-        Assert.Equal("Completed", Row("orders", "id", 107)["status"].ToString());
-        Assert.True((bool)Row("checkIns", "id", 5004)["isCheckOut"]);
+        Assert.Equal("Completed", Row("orders", "id", 109)["status"].ToString());
+        Assert.True((bool)Row("checkIns", "id", 5006)["isCheckOut"]);
         Assert.Matches(@"page: Dashboard[\s\S]*2: .*""Completed"".*""Approve""", Screen);
     }
 
@@ -225,7 +225,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         request.Scheme = "http";
         request.Host = new HostString(new Uri(Server.Url).Authority);
         var url = Store.SaveFile(request, "door.jpg", [1, 2, 3], "image/jpeg");
-        Row("checkIns", "id", 5003)["images"] = new JsonArray(url);
+        Row("checkIns", "id", 5005)["images"] = new JsonArray(url);
 
         LogInCompany();
         ViewOrder();
