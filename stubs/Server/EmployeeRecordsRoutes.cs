@@ -64,86 +64,6 @@ public static class EmployeeRecordsRoutes
             return Reply.Ok(new JsonArray(staff.ToArray()));
         });
 
-        // shared with issue 7 (the company's order view reads the same three routes)
-        app.MapGet("/api/GetViewScreenData", (HttpContext ctx, string orderId, string searchValue) =>
-        {
-            if (store.User(ctx) == null) return Reply.Unauthorized();
-            var order = store.Find("orders", "id", orderId ?? "");
-            if (order == null) return Reply.Fail(400, "Order not found.");
-            var dept = store.Find("departments", "id", (int)order["departmentId"]);
-            var items = Items(store, order)
-                .Where(g => g.Key.Number.Contains(searchValue ?? "", StringComparison.OrdinalIgnoreCase))
-                .Select(g => (JsonNode)new JsonObject
-                {
-                    ["OrderID"] = (int)order["id"], ["OrderContainerID"] = g.Key.Container, ["OrderContainerItemID"] = (int)g.First()["id"],
-                    ["CompanyContainerID"] = (int?)Container(order, g.Key.Container)?["companyContainerId"] ?? 0,
-                    ["CompanyContainer"] = Name(store, "companyContainers", Container(order, g.Key.Container)?["companyContainerId"]),
-                    ["ContainerNumber"] = g.Key.Number,
-                    ["ScheduledStartDateTime"] = Iso(g.Min(c => Time(c["startTime"]))),
-                    ["ScheduledEndDateTime"] = Iso(g.Max(c => Time(c["endTime"] ?? c["startTime"]))),
-                });
-            return Reply.Ok(new JsonObject
-            {
-                ["OrderData"] = new JsonObject
-                {
-                    ["Customer"] = Name(store, "companies", order["companyId"]), ["Department"] = dept?.Str("name"), ["FullAddress"] = Address(dept),
-                    ["OrderDate"] = order.Str("orderDate"), ["StartTime"] = order.Str("startTime"), ["EndTime"] = order.Str("endTime"),
-                },
-                ["ContainerDetails"] = new JsonArray(items.ToArray()),
-            });
-        });
-
-        // shared with issue 7
-        app.MapGet("/api/GetCompletedOrderDetails", (HttpContext ctx, string orderId, string orderContainerItemId, string containerNumber) =>
-        {
-            if (store.User(ctx) == null) return Reply.Unauthorized();
-            var order = store.Find("orders", "id", orderId ?? "");
-            var item = order == null ? null : CheckIns(store, order).FirstOrDefault(c => Store.Same(c["id"], orderContainerItemId ?? ""));
-            if (item == null) return Reply.Fail(400, "Container item not found.");
-            var container = Container(order, (int)item["orderContainerId"]);
-            var type = store.Find("companyContainers", "id", (int?)container?["companyContainerId"] ?? 0);
-            return Reply.Ok(new JsonObject
-            {
-                ["orderDetails"] = new JsonObject
-                {
-                    ["containerNumber"] = item.Str("containerNumber"), ["payType"] = type?.Str("payType"), ["payTypeName"] = type?.Str("payType"),
-                    ["sku"] = item.Str("sku"), ["pieces"] = item.Str("pieces"), ["weight"] = item.Str("weight"), ["pallet"] = item.Str("pallet"),
-                    ["foot"] = (double?)item["foot"] ?? 0, ["waitTime"] = item.Str("waitTime"), ["note"] = item.Str("note"),
-                    ["startTime"] = Iso(Time(item["startTime"])), ["endTime"] = Iso(Time(item["endTime"] ?? item["startTime"])),
-                    ["orderContainerItemID"] = item.Str("id"), ["orderCheckInID"] = item.Str("id"), ["isApproved"] = (bool?)item["isApproved"] ?? false,
-                    ["companyContainerID"] = type?.Str("id"), ["containerDepartmentID"] = container?.Str("departmentId"),
-                },
-                ["containersList"] = List(store.Rows("companyContainers").Where(c => Store.Same(c["companyId"], order["companyId"])), true),
-                ["departmentsList"] = List(store.Rows("departments").Where(d => Store.Same(d["companyId"], order["companyId"])), false),
-                ["orderStatusID"] = 0,
-            });
-        });
-
-        // shared with issue 7
-        app.MapGet("/api/GetViewOrderInnerData", (HttpContext ctx, string orderId, string orderContainerItemId) =>
-        {
-            if (store.User(ctx) == null) return Reply.Unauthorized();
-            var order = store.Find("orders", "id", orderId ?? "");
-            var group = order == null ? null : Items(store, order).FirstOrDefault(g => g.Any(c => Store.Same(c["id"], orderContainerItemId ?? "")));
-            if (group == null) return Reply.Fail(400, "Container item not found.");
-            var payType = store.Find("companyContainers", "id", (int?)Container(order, group.Key.Container)?["companyContainerId"] ?? 0)?.Str("payType");
-            var rows = group.Select(c =>
-            {
-                var user = store.Find("users", "id", (int)c["employeeId"]);
-                var images = (c["images"] as JsonArray)?.Count ?? 0;
-                var assignment = store.Rows("orderAssignments").FirstOrDefault(a => Store.Same(a["orderId"], order["id"]) && Store.Same(a["employeeId"], c["employeeId"]));
-                return (JsonNode)new JsonObject
-                {
-                    ["EmployeeName"] = FullName(user), ["Sku"] = c.Str("sku"), ["Pieces"] = c.Str("pieces"), ["Weight"] = c.Str("weight"),
-                    ["Pallet"] = c.Str("pallet"), ["PayType"] = payType, ["JobType"] = assignment?.Str("type") ?? "Solo", ["WaitTime"] = c.Str("waitTime"),
-                    ["Note"] = c.Str("note"), ["ModifiedBy"] = FullName(user), ["ModifiedDate"] = (c.Str("endTime") ?? c.Str("startTime")),
-                    ["ImageCount"] = images, ["ApprovedImageCount"] = (bool?)c["isApproved"] == true ? images : 0,
-                    ["OrderCheckInID"] = c.Str("id"), ["OrderContainerItemID"] = group.First().Str("id"),
-                };
-            });
-            return Reply.Ok(new JsonArray(rows.ToArray()));
-        });
-
         // ---- Earning history ----
         app.MapGet("/api/LoadWeeklyEarningsHistoryByEmployee", (HttpContext ctx, string employeeId, string startdate, string enddate) =>
         {
@@ -472,15 +392,6 @@ public static class EmployeeRecordsRoutes
             return Reply.Ok(new JsonObject { ["Id"] = id, ["OperationStatus"] = 1, ["StatusMessage"] = "Joined" }, "You have joined the load-out.");
         });
 
-        // shared with issue 7 (the executive's customer picker of the Dashboard; here for the load-out filter)
-        app.MapGet("/api/GetAllExecutiveCompanies", (HttpContext ctx) =>
-        {
-            var user = store.User(ctx);
-            if (user == null) return Reply.Unauthorized();
-            var ids = (user["companyIds"] as JsonArray)?.Select(i => i.ToString()).ToList() ?? [];
-            var rows = store.Rows("companies").Where(c => ids.Contains(c.Str("id"))).Select(c => (JsonNode)new JsonObject { ["text"] = c.Str("name"), ["value"] = c.Str("id") });
-            return Reply.Ok(new JsonArray(rows.Prepend(new JsonObject { ["text"] = "All Customer", ["value"] = "0" }).ToArray()));
-        });
     }
 
     // ---- helpers ----

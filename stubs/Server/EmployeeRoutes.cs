@@ -25,6 +25,8 @@ public static class EmployeeRoutes
                 return Reply.Unauthorized();
             if (Store.Same(user["role"], "Applicant"))
                 return ApplicantRoutes.Dashboard(store, user);
+            if (Store.Same(user["role"], "Company") || Store.Same(user["role"], "Executive"))
+                return CompanyRoutes.Dashboard(store, ctx);
             if (Day(startDate) is not { } from || Day(endDate) is not { } to)
                 return No("Please enter a valid date range.");
             var role = user["role"]?.ToString();
@@ -45,31 +47,7 @@ public static class EmployeeRoutes
                     ["orders"] = new JsonArray(mine.Select(x => (JsonNode)OrderRow(store, x.o, (int)user["id"], Store.Same(x.a["status"], "Accepted"))).ToArray()),
                 });
             }
-            IEnumerable<int> companies = role switch
-            {
-                "Company" => [(int)user["companyId"]],
-                "Executive" => user["companyIds"].AsArray().Select(n => (int)n),
-                _ => null,
-            };
-            if (companies == null)
-                return No("The dashboard is for employees and customers.");
-            if (companyId is > 0)
-            {
-                if (!companies.Contains(companyId.Value))
-                    return No("Unknown customer.");
-                companies = [companyId.Value];
-            }
-            var list = orders.Where(o => companies.Contains((int)o["companyId"])).ToList();
-            int Count(string status) => list.Count(o => Store.Same(o["status"], status));
-            return Reply.Ok(new JsonObject
-            {
-                ["summaryDetails"] = new JsonObject
-                {
-                    ["totalOrders"] = list.Count, ["inProgress"] = Count("In-Progress"), ["completed"] = Count("Completed"), ["approved"] = Count("Approved"),
-                    ["unassigned"] = Count("Unassigned"), ["unaccepted"] = Count("Unaccepted"),
-                },
-                ["orders"] = new JsonArray(list.Select(o => (JsonNode)OrderRow(store, o, 0, false)).ToArray()),
-            });
+            return No("The dashboard is for employees and customers.");
         });
 
         app.MapPost("/api/AcceptOrder", (HttpContext ctx, int? orderId) => Answer(store, ctx, orderId, "Accepted"));

@@ -37,6 +37,7 @@ public static class ServerHost
         ApplicantRoutes.Map(app, store);
         EmployeeRecordsRoutes.Map(app, store);
         EmployeeRoutes.Map(app, store);
+        CompanyRoutes.Map(app, store);
         return app;
     }
 }
