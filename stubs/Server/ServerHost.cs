@@ -30,6 +30,7 @@ public static class ServerHost
             store.TryGetFile(name, out var data, out var type) ? Results.File(data, type) : Results.NotFound());
         LoginRoutes.Map(app, store);
         SignRoutes.Map(app, store);
+        CustomerRoutes.Map(app, store);
         return app;
     }
 }
