@@ -11,6 +11,7 @@ public partial class CustomerForBranchAdmin : ContentPage
 	{
 		InitializeComponent();
 		viewmodel = customerviewmodel;
+		VM = viewmodel;
 		this.BindingContext = viewmodel;
 	}
     protected override void OnAppearing()
@@ -94,7 +95,7 @@ public partial class CustomerForBranchAdmin : ContentPage
         // Only the icon is bound here, so when it is hidden the blue circular button around it
         // still shows and still raises the assign command.
         assignIcon.SetBinding(VisualElement.IsVisibleProperty, "IsAssignEmployeeIconVisible");
-        actions.Children.Add(CreateActionButton("Viewcustomeradmincommand", assignIcon));
+        actions.Children.Add(CreateActionButton("Viewcustomeradmin", assignIcon));
 
         var editIcon = new Image
         {
@@ -108,7 +109,7 @@ public partial class CustomerForBranchAdmin : ContentPage
         var editButton = CreateActionButton("Editcustomercommand", editIcon);
         // Visibility is bound on the whole button, unlike the assign action, so hiding it also
         // removes the tap target from the row.
-        editButton.SetBinding(VisualElement.IsVisibleProperty, "IsAssignEmployee");
+        editButton.SetBinding(VisualElement.IsVisibleProperty, "IsEditIconVisible");
         ((Frame)editButton.Content).VerticalOptions = LayoutOptions.CenterAndExpand;
         actions.Children.Add(editButton);
 
@@ -118,7 +119,9 @@ public partial class CustomerForBranchAdmin : ContentPage
 
         actions.Children.Add(CreateActionButton("Viewcontainerlistcommand", CreateSmallIcon("container")));
         actions.Children.Add(CreateActionButton("Viewdocumentscommand", CreateSmallIcon("viewdocument")));
-        actions.Children.Add(CreateActionButton("Deletecustomercommand", CreateSmallIcon("deleteicon")));
+        var deleteButton = CreateActionButton("Deletecustomercommand", CreateSmallIcon("deleteicon"));
+        deleteButton.SetBinding(VisualElement.IsVisibleProperty, "IsVisibleDeleteIcon");
+        actions.Children.Add(deleteButton);
 
         detailsGrid.Children.Add(actions);
 

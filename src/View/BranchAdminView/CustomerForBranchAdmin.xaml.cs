@@ -24,8 +24,8 @@ public partial class CustomerForBranchAdmin : ContentPage
         }
         else
         {
-            // Empty text binds the full collection itself rather than a filtered copy.
-            lstcustomerDetails.ItemsSource = VM.CustomerList;
+            // Empty text binds the list to the view model's collection again, so later loads show.
+            lstcustomerDetails.SetBinding(ListView.ItemsSourceProperty, nameof(VM.CustomerList));
         }
     }
 }

@@ -53,7 +53,7 @@ public partial class CustomerAdminsPage : ContentPage
         }
         else
         {
-            lstcustomeradminDetails.ItemsSource = VM.CustomerAdminDetailsList;
+            lstcustomeradminDetails.SetBinding(ListView.ItemsSourceProperty, nameof(VM.CustomerAdminDetailsList));
             // If no list has been loaded, the no-records label keeps its previous value.
             if (lstcustomeradminDetails.ItemsSource != null)
             {

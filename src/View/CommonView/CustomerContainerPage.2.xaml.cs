@@ -96,6 +96,7 @@ public partial class CustomerContainerPage : ContentPage
         // Container list
         lstcontainerdetails = new ListView
         {
+            StyleId = "lstcontainerdetails",
             BackgroundColor = GetResourceColor("BgText"),
             HasUnevenRows = true,
             SeparatorVisibility = SeparatorVisibility.None

@@ -43,7 +43,7 @@ public partial class CustomerContainerPage : ContentPage
 		else
 		{
 			// Cleared text rebinds the view model's own list, not a copy.
-			lstcontainerdetails.ItemsSource = VM.CompanyConatinerList;
+			lstcontainerdetails.SetBinding(ListView.ItemsSourceProperty, nameof(VM.CompanyConatinerList));
 		}
         
     }

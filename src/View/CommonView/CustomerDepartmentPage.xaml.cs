@@ -34,7 +34,7 @@ public partial class CustomerDepartmentPage : ContentPage
         else
         {
             // Empty text shows the full list again.
-            lstdepartmentdetails.ItemsSource = VM.CompanyDepartmentList;
+            lstdepartmentdetails.SetBinding(ListView.ItemsSourceProperty, nameof(VM.CompanyDepartmentList));
         }
     }
 }

@@ -11,6 +11,15 @@ namespace BELVEVAN.View.CommonView;
 
 public partial class CustomerPage : ContentPage
 {
+    /// <summary>
+    /// Reloads the list each time the page shows, so a customer added or edited shows on return.
+    /// </summary>
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        VM.GetCustomerDetails().ConfigureAwait(true);
+    }
+
     private void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
     {
         string search = e.NewTextValue;
@@ -37,7 +46,7 @@ public partial class CustomerPage : ContentPage
         }
         else
         {
-            lstcustomerDetails.ItemsSource = VM.CustomerList;
+            lstcustomerDetails.SetBinding(ListView.ItemsSourceProperty, nameof(VM.CustomerList));
             // If VM.CustomerList is null, the notice keeps whatever state the last search left.
             if(lstcustomerDetails.ItemsSource != null)
             {

@@ -37,7 +37,7 @@ public partial class DocumentsForCustomerPage : ContentPage
             else
             {
                 // An empty search shows the whole document list again.
-                lstDocumentDetails.ItemsSource = VM.DocumentList;
+                lstDocumentDetails.SetBinding(ListView.ItemsSourceProperty, nameof(VM.DocumentList));
             }
         }
         catch (Exception ex)

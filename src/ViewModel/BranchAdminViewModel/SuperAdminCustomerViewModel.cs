@@ -525,10 +525,6 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 OnPropertyChanged(nameof(CustomerNumber));
             }
         }
-        /// <summary>
-        /// Every assignment also reloads the customer types without awaiting. That reload selects
-        /// the first type, and selecting a type reloads the customer list.
-        /// </summary>
         public string CustomerName
         {
             get => customerName;
@@ -543,8 +539,6 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 }
 
                 OnPropertyChanged(nameof(CustomerName));
-                // Runs in the background; exceptions are caught inside Getallcustomertype.
-                Getallcustomertype().ConfigureAwait(true);
             }
         }
         public string FirstName
@@ -867,9 +861,9 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
             GetAllBranch().ConfigureAwait(true);
             Getallcustomertype().ConfigureAwait(true);
             CustomerType = "Active";
-            // Default branch filter for the first list load; RefreshCommand sets the same value
-            // again.
-            LocationId = 18;
+            // Default branch filter for the first list load: 0 asks for every branch the caller
+            // may see, until a branch is picked.
+            LocationId = 0;
             GetCustomerDetails().ConfigureAwait(true);
         }
         #endregion
@@ -891,12 +885,11 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
         /// </summary>
         public Command RefreshCommand => refreshCommand ?? (refreshCommand = new Command(async () =>
                                          {
-                                             // Pull-to-refresh resets the branch filter to the
-                                             // startup value and keeps the current CustomerType.
+                                             // Pull-to-refresh keeps the picked branch and the
+                                             // current CustomerType.
                                              try
                                              {
                                                  IsRefreshing = true;
-                                                 LocationId = 18;
                                                  await GetCustomerDetails();
                                                  // Skipped if GetCustomerDetails throws, so the
                                                  // refresh spinner can stay on; that method catches
@@ -992,14 +985,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
         /// </summary>
         public Command BackCommandFromCustomerPage => new Command(async () =>
         {
-            if (Microsoft.Maui.Storage.Preferences.Get("LoginType", string.Empty) == "Admin")
-            {
-                await App.Current.MainPage.Navigation.PushAsync(new BranchAdminDashboard());
-            }
-            else
-            {
-                await App.Current.MainPage.Navigation.PushAsync(new SuperAdminDashboard());
-            }
+            await App.Current.MainPage.Navigation.PopAsync();
         });
         /// <summary>
         /// the save customer command
@@ -1065,10 +1051,6 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                                              await Application.Current.MainPage.Navigation.PushAsync(new EditCustomerAdminForsuperAdminPage());
                                          });
 
-        /// <summary>
-        /// On cancel the customer page is pushed again instead of just closing the dialog.
-        /// IsLoading is set to true and is not cleared in this command.
-        /// </summary>
         public Command Deletecustomercommand => new Command(async (object param) =>
                                             {
                                                 IsLoading = true;
@@ -1078,10 +1060,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                                                     var Item = (param as BELVEVAN.APIServices.APIModels.ResponseModels.CustomerData);
                                                     await DeleteCustomer(Item.companyID);
                                                 }
-                                                else
-                                                {
-                                                    await Application.Current.MainPage.Navigation.PushAsync(new CustomerPage());
-                                                }
+                                                IsLoading = false;
 
                                             });
 
@@ -1517,8 +1496,10 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 if (BELVEVAN.Helper.Utility.CheckConnection())
                 {
                     IsLoading = true;
-                    CustomerList = new ObservableCollection<CustomerData>();
                     CustomerListResponseModel customerlistresponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomerdetails(CustomerType, LocationId);
+                    // Emptied once the reply is in, so that loads running at once don't fill the
+                    // same list.
+                    CustomerList = new ObservableCollection<CustomerData>();
                     // The response must be non-null; a null result or null data throws and is
                     // reported through the catch block.
                     foreach (CustomerData ListofCustomerResponse in customerlistresponse.data)
@@ -1564,8 +1545,10 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 if (BELVEVAN.Helper.Utility.CheckConnection())
                 {
                     IsLoading = true;
-                    CustomerList = new ObservableCollection<CustomerData>();
                     CustomerListResponseModel customerlistresponse = await BELVEVAN.Helper.Utility.CustomerServiceProvider.Getcustomerdetails(CustomerType, LocationId);
+                    // Emptied once the reply is in, so that loads running at once don't fill the
+                    // same list.
+                    CustomerList = new ObservableCollection<CustomerData>();
                     foreach (CustomerData ListofCustomerResponse in customerlistresponse.data)
                     {
                         // Other login types skip this block, so row icons keep whatever values the
@@ -1799,8 +1782,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                     }
                     else
                     {
-                        // Non-admin logins with zero rows do not set
-                        // IsVisibleAddButtonForCustomerAdmin here, so its earlier value stays.
+                        IsVisibleAddButtonForCustomerAdmin = true;
                         if (CustomerAdminDetailsList.Count == 0)
                         {
                             IsCustomerAdminNoRecordLabel = true;
@@ -2217,8 +2199,6 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                     {
                         if (response.code == 200)
                         {
-                            // Assigning CustomerName also starts the type reload chain described
-                            // on that setter.
                             CustomerName = response.data.name;
                             CustomerEmail = response.data.email;
                             if (!string.IsNullOrEmpty(response.data.customerNumber))
@@ -2264,6 +2244,18 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                             {
                                 CompanyDescription = response.data.companyDescription;
                             }
+                            if (!string.IsNullOrEmpty(response.data.heardAboutUs))
+                            {
+                                CustomerAboutUs = response.data.heardAboutUs;
+                            }
+                            if (!string.IsNullOrEmpty(response.data.siteID))
+                            {
+                                CustomerSiteID = response.data.siteID;
+                            }
+                            if (response.data.telePhoneNumber != null)
+                            {
+                                CustomerExtension = response.data.telePhoneNumber.ToString();
+                            }
                             if (response.data.address.countries != null)
                             {
                                 foreach (Customercountry countryInfo in response.data.address.countries)
@@ -2307,9 +2299,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                                     CustomerTypeListForEdit.Add(typelist);
                                 }
                             }
-                            // The type picker always starts on the "Active" entry, whatever type
-                            // the company has.
-                            var selected = CustomerTypeListForEdit.Where(x => x.value == "Active").FirstOrDefault();
+                            var selected = CustomerTypeListForEdit.Where(x => x.value == response.data.type).FirstOrDefault();
                             if (selected != null)
 
                                 SelectedCustomer = selected;
@@ -2339,6 +2329,10 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
             {
                 Crashes.TrackError(ex);
             }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         #endregion
@@ -2355,8 +2349,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                 MessageList.Clear();
                 if (string.IsNullOrEmpty(CustomerName))
                 {
-                    // The label says "First Name" although the check is on CustomerName.
-                    MessageList.Add("First Name");
+                    MessageList.Add("Name");
                 }
                 if (Branch == null)
                 {
@@ -2538,7 +2531,7 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
 
 
                                 await Application.Current.MainPage.DisplayAlert(LanguageResources.MELVAVEL.TextThankyou, "Customer Edit successfully.", LanguageResources.MELVAVEL.OKText);
-                                await Application.Current.MainPage.Navigation.PushAsync(new CustomerPage());
+                                await Application.Current.MainPage.Navigation.PopAsync();
                             }
                             else if (saveCartResponseModel.code == 201)
                             {

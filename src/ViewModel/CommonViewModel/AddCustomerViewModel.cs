@@ -792,11 +792,12 @@ public class AddCustomerViewModel : BindableObject
         {
             pSelectedCountries = value;
             OnPropertyChanged(nameof(PSelectedCountries));
-            // Picking a country stores its id for the submit and loads its states. Clearing the
-            // pick keeps the previous countryId.
+            // Picking a country stores its id for the submit and its name for the postal-code
+            // rule, and loads its states. Clearing the pick keeps the previous countryId.
             if (PSelectedCountries != null)
             {
                 countryId = PSelectedCountries.Value;
+                Country = PSelectedCountries.Text;
                 GetState(PSelectedCountries.Value).ConfigureAwait(true);
             }
         }
