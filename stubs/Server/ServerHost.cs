@@ -38,6 +38,7 @@ public static class ServerHost
         EmployeeRecordsRoutes.Map(app, store);
         EmployeeRoutes.Map(app, store);
         CompanyRoutes.Map(app, store);
+        CustomerRoutes.Map(app, store);
         return app;
     }
 }
