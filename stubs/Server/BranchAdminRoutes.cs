@@ -135,7 +135,7 @@ public static class BranchAdminRoutes
             return Reply.Ok(null, "Employee updated successfully.");
         });
 
-        // shared with issue 11
+        // The country list of the add forms (the employee's and the customer's).
         app.MapGet("/api/AddCustomer", (HttpContext ctx) =>
             store.User(ctx) == null ? Reply.Unauthorized()
                 : Reply.Ok(new JsonObject { ["address"] = new JsonObject { ["countries"] = List(store.Rows("countries")) } }));
@@ -153,7 +153,10 @@ public static class BranchAdminRoutes
                 return Reply.Unauthorized();
             if (store.Find("states", "id", stateID ?? 0) == null)
                 return Reply.Fail(400, "Unknown state.");
-            return Reply.Ok(List(store.Rows("branches").Where(b => Store.Same(b["stateId"], stateID))));
+            // A first "Select Branch" entry (value 0), which the add-customer form drops.
+            var items = List(store.Rows("branches").Where(b => Store.Same(b["stateId"], stateID)));
+            items.Insert(0, new JsonObject { ["text"] = "Select Branch", ["value"] = "0" });
+            return Reply.Ok(items);
         });
 
         app.MapGet("/api/GetBranch", (HttpContext ctx) =>

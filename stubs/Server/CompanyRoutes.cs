@@ -189,15 +189,17 @@ public static class CompanyRoutes
         app.MapGet("/api/GetCompanyContainers", (HttpContext ctx, string companyId) => WithCompany(store, ctx, companyId, c => Pick(store, "companyContainers", c["id"], false)));
         app.MapGet("/api/GetCompanyDepartmentes", (HttpContext ctx, string companyId) => WithCompany(store, ctx, companyId, c => Pick(store, "departments", c["id"], false)));
 
-        app.MapGet("/api/GetViewScreenData", (HttpContext ctx, string orderId) => WithOrder(store, ctx, orderId, o =>
+        // searchValue keeps the items whose container number holds it (the ones not checked in yet have none).
+        app.MapGet("/api/GetViewScreenData", (HttpContext ctx, string orderId, string searchValue) => WithOrder(store, ctx, orderId, o =>
         {
             var dept = store.Find("departments", "id", (int?)o["departmentId"] ?? 0);
             var rows = new List<object>();
+            var key = searchValue?.Trim() ?? "";
             foreach (var line in ((JsonArray)o["containers"]).OfType<JsonObject>())
             {
                 var items = Items(store, [o]).Where(i => i.Line == line).ToList();
-                rows.AddRange(items.Select(i => ItemRow(store, i)));
-                for (var n = items.Count; n < ((int?)line["noOfContainer"] ?? 0); n++)
+                rows.AddRange(items.Where(i => i.Number.Contains(key, StringComparison.OrdinalIgnoreCase)).Select(i => ItemRow(store, i)));
+                for (var n = items.Count; n < ((int?)line["noOfContainer"] ?? 0) && key == ""; n++)
                     rows.Add(ItemRow(store, new Item(o, line, "", [])));
             }
             return Reply.Ok(Node(new
@@ -510,7 +512,9 @@ public static class CompanyRoutes
         if (user == null)
             return Reply.Unauthorized();
         var order = int.TryParse(orderId, out var id) ? store.Find("orders", "id", id) : null;
-        if (order == null || !Companies(store, user).Any(c => Store.Same(c["id"], order["companyId"])))
+        // An employee reads the orders he is on (his order history's view).
+        var onIt = HttpMethods.IsGet(ctx.Request.Method) && store.Rows("orderAssignments").Any(a => Store.Same(a["orderId"], id) && Store.Same(a["employeeId"], user["id"]));
+        if (order == null || !onIt && !Companies(store, user).Any(c => Store.Same(c["id"], order["companyId"])))
             return Reply.Fail(400, "Unknown order.");
         return then(order);
     }

@@ -4,7 +4,6 @@
 // companyDocuments (companyId, documentTypeId, name, note, type, contentType, content as text).
 using System.Text;
 using System.Text.Json.Nodes;
-using System.Text.RegularExpressions;
 
 namespace BELVEVAN.Server;
 
@@ -177,21 +176,6 @@ public static class CustomerRoutes
             }).ToArray()));
         });
 
-        // shared with issue 9 (the employee's user name): the first initial and the last name, in
-        // lower case, with a number added until no user has it.
-        app.MapGet("/api/CreateUserName", (HttpContext ctx, string firstName, string lastName) =>
-        {
-            if (store.User(ctx) == null)
-                return Reply.Unauthorized();
-            var stem = Regex.Replace(((firstName ?? "").Trim().Length > 0 ? firstName.Trim()[..1] : "") + (lastName ?? ""), "[^A-Za-z0-9]", "").ToLowerInvariant();
-            if (stem.Length == 0)
-                return Reply.Fail(201, "Please enter the first and last name.");
-            var name = stem;
-            for (int n = 1; store.Find("users", "userName", name) != null; n++)
-                name = stem + n;
-            return Reply.Ok(name);
-        });
-
         app.MapPost("/api/AddCompanyAdmin", async (HttpContext ctx, int? id) =>
         {
             if (store.User(ctx) == null)
@@ -281,28 +265,6 @@ public static class CustomerRoutes
                 store.Table("users").Remove(user);
             }
             return Reply.Ok("Customer admin deleted successfully.");
-        });
-
-        // shared with issue 12 (a branch admin's password): sets a user's password, if it keeps
-        // the app's rule (a digit, a lower and an upper case letter, a symbol, 6 to 20 long).
-        app.MapPost("/api/UpdatePassword", (HttpContext ctx, string userName, string password) =>
-        {
-            if (store.User(ctx) == null)
-                return Reply.Unauthorized();
-            lock (store.Lock)
-            {
-                var user = store.Find("users", "userName", userName ?? "");
-                var error = user == null ? "No user has this user name."
-                    : !Regex.IsMatch(password ?? "", @"((?=.*\d)(?=.*[a-z])(?=.*[A-Z])(?=.*[\W_]).{6,20})") ? "The password does not keep the rule." : null;
-                if (error != null)
-                    return Results.Json(new JsonObject
-                    {
-                        ["code"] = 400, ["message"] = error,
-                        ["data"] = new JsonObject { ["succeeded"] = false, ["errors"] = new JsonArray(new JsonObject { ["code"] = "Password", ["description"] = error }) },
-                    });
-                user["password"] = password;
-            }
-            return Reply.Ok(new JsonObject { ["succeeded"] = true, ["errors"] = new JsonArray() }, "Password updated.");
         });
 
         // A department's address is street, city, state and country (names), postalCode.
@@ -491,33 +453,6 @@ public static class CustomerRoutes
                 ["file"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(S(d, "content"))),
                 ["isActive"] = true,
             });
-        });
-
-        // shared with issue 9 (the country, state and branch pickers of the add forms)
-        app.MapGet("/api/AddCustomer", (HttpContext ctx) =>
-            store.User(ctx) == null ? Reply.Unauthorized()
-                : Reply.Ok(new JsonObject { ["address"] = new JsonObject { ["countries"] = Countries(store) } }));
-
-        // shared with issue 9
-        app.MapGet("/api/GetStatesByCountryId", (HttpContext ctx, int? countryId) =>
-        {
-            if (store.User(ctx) == null)
-                return Reply.Unauthorized();
-            if (store.Find("countries", "id", countryId ?? 0) == null)
-                return Reply.Fail(400, "No country has this id.");
-            return Reply.Ok(States(store, countryId.Value));
-        });
-
-        // shared with issue 9: the branches of a state, after a first "Select Branch" entry (value
-        // 0) that the add-customer form drops.
-        app.MapGet("/api/GetLocations", (HttpContext ctx, int? stateID) =>
-        {
-            if (store.User(ctx) == null)
-                return Reply.Unauthorized();
-            if (store.Find("states", "id", stateID ?? 0) == null)
-                return Reply.Fail(400, "No state has this id.");
-            var items = store.Rows("branches").Where(b => Store.Same(b["stateId"], stateID)).Select(b => Item(b["name"], b["id"]));
-            return Reply.Ok(new JsonArray(items.Prepend(Item("Select Branch", "0")).ToArray()));
         });
     }
 

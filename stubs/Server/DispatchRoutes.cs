@@ -26,10 +26,6 @@ public static class DispatchRoutes
             return Reply.Ok(new JsonObject { ["branchList"] = Options(Branches(store, user), "name") });
         });
 
-        // shared with issue 11
-        app.MapGet("/api/GetAllBranch", (HttpContext ctx) =>
-            store.User(ctx) == null ? Reply.Unauthorized() : Reply.Ok(Options(store.Rows("branches"), "name")));
-
         app.MapGet("/api/GetCompaniesByLocationId", (HttpContext ctx) =>
         {
             if (store.User(ctx) == null)

@@ -410,9 +410,6 @@ public static class EmployeeRecordsRoutes
     static IEnumerable<JsonObject> CheckIns(Store store, JsonObject order) =>
         store.Rows("checkIns").Where(c => Store.Same(c["orderId"], order["id"])).OrderBy(c => (int)c["id"]);
 
-    static IEnumerable<IGrouping<(int Container, string Number), JsonObject>> Items(Store store, JsonObject order) =>
-        CheckIns(store, order).GroupBy(c => ((int)c["orderContainerId"], c.Str("containerNumber") ?? ""));
-
     static string Name(Store store, string table, JsonNode id) => id == null ? null : store.Find(table, "id", id.ToString())?.Str("name");
 
     static string FullName(JsonObject user) => user == null ? null : $"{user.Str("firstName")} {user.Str("lastName")}";

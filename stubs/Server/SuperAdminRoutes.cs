@@ -82,7 +82,7 @@ public static class SuperAdminRoutes
             return Reply.Ok(null, "The branch admin has been deleted.");
         });
 
-        // shared with issue 11 (the customer admins' change password)
+        // Also the customer admins' change password (issue 11).
         app.MapPost("/api/UpdatePassword", (HttpContext ctx, string userName, string password) =>
         {
             if (store.User(ctx) == null)
