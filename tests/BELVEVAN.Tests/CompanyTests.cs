@@ -139,10 +139,11 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     {
         LogInCompany();
         NewOrder();
+        var id = Store.NextId("orders");
         Do("pick [4] \"Acme Foods\"", $"pick [8] {Day(1)}", "pick [11] \"8:00 AM\"", "pick [12] \"4:00 PM\"", "pick [6] Receiving",
             "tap \"Add Container\"", "pick [24] \"20ft Container\"", "type [28] 2", "tap Add", "type [20] Rush order", "tap Save");
         Assert.Contains("Order created successfully.", Screen);
-        var order = Row("orders", "id", 109);
+        var order = Row("orders", "id", id);
         Assert.Equal($"1 1 1 {Day(1)} 8:00 AM 4:00 PM Unassigned Rush order",
             string.Join(" ", new[] { "companyId", "departmentId", "branchId", "orderDate", "startTime", "endTime", "status", "note" }.Select(k => order[k])));
         Assert.Equal(2, (int)order["containers"][0]["noOfContainer"]);
@@ -156,10 +157,11 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     {
         LogInCompany();
         NewOrder();
+        var orders = Store.Rows("orders").Count();
         if (filled)
             Do("pick [4] \"Acme Foods\"", $"pick [8] {Day(1)}", "pick [11] \"8:00 AM\"", "pick [12] \"4:00 PM\"", "pick [6] Receiving");
         Assert.Contains(message, Do("tap Save"));
-        Assert.Equal(8, Store.Rows("orders").Count());
+        Assert.Equal(orders, Store.Rows("orders").Count());
         Assert.Contains("page: EditCustomerOrder", Screen);
     }
 
@@ -169,11 +171,12 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         LogInCompany();
         Assert.Matches(@"#lblTitle Label ""Edit Order""[\s\S]*Picker ""Receiving""[\s\S]*Picker ""8:00 AM""[\s\S]*Picker ""4:00 PM""[\s\S]*0: ""20ft Container"" \| ""Receiving"" \| ""2""",
             Do("tap #lstOrders/0 Edit"));
+        var line = Store.Rows("orders").SelectMany(o => (JsonArray)o["containers"]).Max(c => (int)c["id"]) + 1;
         Do($"pick [8] {Day(1)}", "pick [12] \"5:00 PM\"", "pick [6] \"Warehouse B\"", "tap \"Add Container\"", "pick [24] \"40ft Container\"", "type [28] 1", "tap Add", "tap Save");
         Assert.Contains("Order updated successfully.", Screen);
         var order = Row("orders", "id", 101);
         Assert.Equal($"{Day(1)} 5:00 PM 2", $"{order["orderDate"]} {order["endTime"]} {order["departmentId"]}");
-        Assert.Equal(new[] { (1001, 2), (1009, 1) }, ((JsonArray)order["containers"]).Select(c => ((int)c["id"], (int)c["noOfContainer"])));
+        Assert.Equal(new[] { (1001, 2), (line, 1) }, ((JsonArray)order["containers"]).Select(c => ((int)c["id"], (int)c["noOfContainer"])));
     }
 
     /// <summary>Dashboard, View on the order in progress (109).</summary>
@@ -240,10 +243,12 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         Assert.Contains("Picker \"All Customer\" title=\"Select Customer\" of [All Customer, Acme Foods, Blue Freight]", LogIn("executive", "Executive@1"));
         Assert.Matches(@"3: .*""Blue Freight""", Screen);
         Do("pick [16] \"Blue Freight\"");
-        Assert.Matches(@"#lstOrders ListView:\s+0: .*""Blue Freight""", Screen);
-        Assert.Equal(1, Rows());
-        Assert.Equal("1", Tile("Total Containers"));
-        Assert.Contains("(no rows)", Do("tap \"In Progress\""));
+        Assert.Matches(@"#lstOrders ListView:\s+0: .*""Blue Freight"".*\n\s+1: .*""Blue Freight""", Screen);
+        Assert.Equal(2, Rows());
+        Assert.Equal("3", Tile("Total Containers"));
+        Assert.DoesNotContain("CMAU7001234", Do("tap \"In Progress\""));
+        Assert.Contains("CMAU1111111", Screen);
         Assert.Contains("CMAU7001234", Do("pick [16] \"Acme Foods\""));
+        Assert.DoesNotContain("CMAU1111111", Screen);
     }
 }

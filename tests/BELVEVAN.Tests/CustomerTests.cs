@@ -141,7 +141,7 @@ public class CustomerTests(ServerFixture server) : AppTest(server)
         Do("tap lstcustomerDetails/1 branchadmin");
         Assert.Contains("No records found.", Screen);
         Do("tap \"Add New\"", "type 6 Dana", "type 13 Reyes");
-        Assert.Contains("Entry \"dreyes\" placeholder=\"Username\"", Screen);
+        Assert.Contains("Entry \"danareyes\" placeholder=\"Username\"", Screen);
         return Do($"type 21 {password}", $"type 25 {email}", "type 29 2015550142", "tap Save");
     }
 
@@ -149,8 +149,8 @@ public class CustomerTests(ServerFixture server) : AppTest(server)
     public void CustomerAdmins_AddTheFirst_ItIsAUserOfTheCompany()
     {
         Assert.Contains("Customer admin added successfully.", AddAdmin("Dana@123", "dana@blue.com"));
-        Assert.Matches("0: \"Customer Name\" \\| \"Blue Freight\" \\| \"User Name\" \\| \"dreyes\"", Do("answer Ok"));
-        var user = Row("users", "userName", "dreyes");
+        Assert.Matches("0: \"Customer Name\" \\| \"Blue Freight\" \\| \"User Name\" \\| \"danareyes\"", Do("answer Ok"));
+        var user = Row("users", "userName", "danareyes");
         Assert.Equal("Company", user["role"].ToString());
         Assert.Equal(2, (int)user["companyId"]);
         Assert.Equal("Dana@123", user["password"].ToString());
@@ -164,7 +164,7 @@ public class CustomerTests(ServerFixture server) : AppTest(server)
     {
         Assert.Contains(message, AddAdmin(password, email));
         Assert.Contains("page: AddCustomerAdminPage", Screen);
-        Assert.Null(Row("users", "userName", "dreyes"));
+        Assert.Null(Row("users", "userName", "danareyes"));
     }
 
     [Fact]

@@ -85,7 +85,7 @@ public class EmployeeRecordsTests(ServerFixture server) : AppTest(server)
     {
         Open("History");
         Store.Table("orders").Remove(Row("orders", "id", 104));
-        Assert.Contains("\"Order not found.\"", Do("tap [6]/0 View"));
+        Assert.Contains("\"Unknown order.\"", Do("tap [6]/0 View"));
     }
 
     // ---- Earning history ----

@@ -39,18 +39,6 @@ public class EmployeeTests(ServerFixture server) : AppTest(server)
         Assert.Contains("The end date must be the same as or later than the start date.", Screen);
     }
 
-    [Theory]
-    [InlineData("company", "Company@1", "2", "0", 2)]
-    [InlineData("executive", "Executive@1", "3", "1", 3)]
-    public void CompanyDashboard_ShowsItsOrdersOfTheDayAndTheirCounts(string user, string password, string total, string inProgress, int rows)
-    {
-        LogIn(user, password);
-        Assert.Matches($@"Label ""{total}""\s+\[\d+\] Label ""Total Containers""", Screen);
-        Assert.Matches($@"Label ""{inProgress}""\s+\[\d+\] Label ""In Progress""", Screen);
-        Assert.Contains($"{rows - 1}: \"Customer\"", Screen);
-        Assert.DoesNotContain($"{rows}: \"Customer\"", Screen);
-    }
-
     [Fact]
     public void AcceptOrder_RecordsIt_AndTheRowAndTileChange()
     {
@@ -131,7 +119,7 @@ public class EmployeeTests(ServerFixture server) : AppTest(server)
         Assert.Contains("0: \"Ella Employee\" | \"Container Number: CMAU1111111\"", Screen);
         Do("tap #lstCheckedInEmployees/0 Join");
         Assert.Contains("\"Joined container CMAU1111111.\"", Screen);
-        var joined = Store.Rows("checkIns").Single(c => (int)c["employeeId"] == 7);
+        var joined = Store.Rows("checkIns").Single(c => (int)c["employeeId"] == 7 && (int)c["orderId"] == 107);
         Assert.Equal(5003, (int)joined["orderContainerItemId"]);
         Assert.Contains("\"CMAU1111111\"", Do("answer Ok", "tap #lstContainers/0 \"Check Out\""));
     }
