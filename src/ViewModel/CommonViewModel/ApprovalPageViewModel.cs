@@ -364,37 +364,12 @@ namespace BELVEVAN.ViewModel.CommonViewModel
         Command billableCheckBoxTapped;
         public Command BillableCheckBoxTapped => billableCheckBoxTapped = billableCheckBoxTapped ?? new Command(async (param) =>
         {
-            try
-            {
-                if (param is BillingOrderData order)
+            if (param is BillingOrderData order)
+                await Tick(() => Utility.BranchServicesProvider.UpdateBillable(order.OrderID, !order.IsBillable), () =>
                 {
-                    if (Utility.CheckConnection())
-                    {
-                        IsLoading = true;
-                        if (await Utility.BranchServicesProvider.UpdateBillable(order.OrderID, !order.IsBillable))
-                        {
-                            order.IsBillable = !order.IsBillable;
-                            order.IsBillableChecked = order.IsBillable ? Constants.KeyCheckIcon : Constants.KeyUnCheckIcon;
-                        }
-                        else
-                        {
-                            Utility.AlertMethod(LanguageResources.MELVAVEL.AlertText, LanguageResources.MELVAVEL.ProcessingRequestText);
-                        }
-                    }
-                    else
-                    {
-                        Utility.AlertMethod(LanguageResources.MELVAVEL.NetworkErrorText, LanguageResources.MELVAVEL.NetworkErrorMessageText);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Crashes.TrackError(ex);
-            }
-            finally
-            {
-                IsLoading = false;
-            }
+                    order.IsBillable = !order.IsBillable;
+                    order.IsBillableChecked = order.IsBillable ? Constants.KeyCheckIcon : Constants.KeyUnCheckIcon;
+                });
         });
 
         /// <summary>
@@ -403,27 +378,36 @@ namespace BELVEVAN.ViewModel.CommonViewModel
         Command payableCheckBoxTapped;
         public Command PayableCheckBoxTapped => payableCheckBoxTapped = payableCheckBoxTapped ?? new Command(async (param) =>
         {
+            if (param is BillingOrderData order)
+                await Tick(() => Utility.BranchServicesProvider.UpdatePayable(order.OrderID, !order.IsPayable), () =>
+                {
+                    order.IsPayable = !order.IsPayable;
+                    order.IsPayableChecked = order.IsPayable ? Constants.KeyCheckIcon : Constants.KeyUnCheckIcon;
+                });
+        });
+
+        /// <summary>
+        /// Stores a tick on the server and, once stored, shows it on the row.
+        /// </summary>
+        async Task Tick(Func<Task<bool>> store, Action show)
+        {
             try
             {
-                if (param is BillingOrderData order)
+                if (Utility.CheckConnection())
                 {
-                    if (Utility.CheckConnection())
+                    IsLoading = true;
+                    if (await store())
                     {
-                        IsLoading = true;
-                        if (await Utility.BranchServicesProvider.UpdatePayable(order.OrderID, !order.IsPayable))
-                        {
-                            order.IsPayable = !order.IsPayable;
-                            order.IsPayableChecked = order.IsPayable ? Constants.KeyCheckIcon : Constants.KeyUnCheckIcon;
-                        }
-                        else
-                        {
-                            Utility.AlertMethod(LanguageResources.MELVAVEL.AlertText, LanguageResources.MELVAVEL.ProcessingRequestText);
-                        }
+                        show();
                     }
                     else
                     {
-                        Utility.AlertMethod(LanguageResources.MELVAVEL.NetworkErrorText, LanguageResources.MELVAVEL.NetworkErrorMessageText);
+                        Utility.AlertMethod(LanguageResources.MELVAVEL.AlertText, LanguageResources.MELVAVEL.ProcessingRequestText);
                     }
+                }
+                else
+                {
+                    Utility.AlertMethod(LanguageResources.MELVAVEL.NetworkErrorText, LanguageResources.MELVAVEL.NetworkErrorMessageText);
                 }
             }
             catch (Exception ex)
@@ -434,7 +418,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
             {
                 IsLoading = false;
             }
-        });
+        }
 
         /// <summary>
         /// The row's eye icon: opens the order's customer view.

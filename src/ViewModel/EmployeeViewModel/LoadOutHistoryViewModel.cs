@@ -165,104 +165,63 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
         private Command approveCommand;
         private Command ApproveCommand => approveCommand ??= new Command(async req =>
         {
-            try
-            {
-                if (req is LoadOutOrder order)
-                {
-                    if (await Application.Current.MainPage.DisplayAlert(string.Empty, MELVAVEL.KeyApproveConf, MELVAVEL.YesText, MELVAVEL.TextCancel))
-                    {
-                        if (Utility.CheckConnection())
-                        {
-                            EmpLoadOutModel.IsLoading = true;
-                            var response = await Utility.EmployeeEarningHistoryServiceProvider.ApproveLoadOutOrder(order.LoadOutOrderID);
-                            if (response != null)
-                            {
-                                switch (response.Code)
-                                {
-                                    case 200:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, response.Message);
-                                        ReloadList();
-                                        break;
-                                    case 401:
-                                        await RefreshTokenOrLogin();
-                                        break;
-                                    case 500:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.InternalServerErrorMessage);
-                                        break;
-                                    case 400:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, response.Message);
-                                        break;
-                                    default:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.DefaultMessage);
-                                        break;
-                                }
-                            }
-                            else
-                            {
-                                Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
-                            }
-                        }
-                        else
-                        {
-                            Utility.AlertMethod(MELVAVEL.NetworkErrorText, MELVAVEL.NetworkErrorMessageText);
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Crashes.TrackError(ex);
-            }
-            finally
-            {
-                EmpLoadOutModel.IsLoading = false;
-            }
+            if (req is LoadOutOrder order)
+                await ConfirmAndSend(MELVAVEL.KeyApproveConf, async () =>
+                    await Utility.EmployeeEarningHistoryServiceProvider.ApproveLoadOutOrder(order.LoadOutOrderID) is { } r ? (r.Code, r.Message) : null);
         });
 
         private Command deleteCommand;
         private Command DeleteCommand => deleteCommand ??= new Command(async req =>
         {
+            if (req is LoadOutOrder order)
+                await ConfirmAndSend(MELVAVEL.KeyDeleteConf, async () =>
+                    await Utility.EmployeeEarningHistoryServiceProvider.DeleteLoadOutOrder(Convert.ToString(order.LoadOutOrderID)) is { } r ? (r.Code, r.Message) : null);
+        });
+
+        /// <summary>
+        /// A row's approve or delete: asks first, sends the call, shows the reply and reloads the list
+        /// on success.
+        /// </summary>
+        private async Task ConfirmAndSend(string question, Func<Task<(int Code, string Message)?>> send)
+        {
             try
             {
-                if (req is LoadOutOrder order)
+                if (await Application.Current.MainPage.DisplayAlert(string.Empty, question, MELVAVEL.YesText, MELVAVEL.TextCancel))
                 {
-                    if (await Application.Current.MainPage.DisplayAlert(string.Empty, MELVAVEL.KeyDeleteConf, MELVAVEL.YesText, MELVAVEL.TextCancel))
+                    if (Utility.CheckConnection())
                     {
-                        if (Utility.CheckConnection())
+                        EmpLoadOutModel.IsLoading = true;
+                        var response = await send();
+                        if (response != null)
                         {
-                            EmpLoadOutModel.IsLoading = true;
-                            var response = await Utility.EmployeeEarningHistoryServiceProvider.DeleteLoadOutOrder(Convert.ToString(order.LoadOutOrderID));
-                            if (response != null)
+                            switch (response.Value.Code)
                             {
-                                switch (response.Code)
-                                {
-                                    case 200:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, response.Message);
-                                        ReloadList();
-                                        break;
-                                    case 401:
-                                        await RefreshTokenOrLogin();
-                                        break;
-                                    case 500:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.InternalServerErrorMessage);
-                                        break;
-                                    case 400:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, response.Message);
-                                        break;
-                                    default:
-                                        Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.DefaultMessage);
-                                        break;
-                                }
-                            }
-                            else
-                            {
-                                Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
+                                case 200:
+                                    Utility.AlertMethod(MELVAVEL.AlertText, response.Value.Message);
+                                    ReloadList();
+                                    break;
+                                case 401:
+                                    await RefreshTokenOrLogin();
+                                    break;
+                                case 500:
+                                    Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.InternalServerErrorMessage);
+                                    break;
+                                case 400:
+                                    Utility.AlertMethod(MELVAVEL.AlertText, response.Value.Message);
+                                    break;
+                                default:
+                                    Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.DefaultMessage);
+                                    break;
                             }
                         }
                         else
                         {
-                            Utility.AlertMethod(MELVAVEL.NetworkErrorText, MELVAVEL.NetworkErrorMessageText);
+                            Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
                         }
+                    }
+                    else
+                    {
+                        Utility.AlertMethod(MELVAVEL.NetworkErrorText, MELVAVEL.NetworkErrorMessageText);
                     }
                 }
             }
@@ -274,7 +233,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             {
                 EmpLoadOutModel.IsLoading = false;
             }
-        });
+        }
 
         /// <summary>
         /// Applies the dates and keyword of the search popup.
