@@ -542,6 +542,7 @@ namespace BELVEVAN.Helper
                 Microsoft.Maui.Storage.Preferences.Remove("ResumeTime");
                 Microsoft.Maui.Storage.Preferences.Remove("LogedIn");
                 Microsoft.Maui.Storage.Preferences.Remove("Isrememberme");
+                InnerPermissionsList.Clear();
                 await ServiceProvider.Logout();
             }
             catch (Exception ex)

@@ -1,7 +1,7 @@
 // Stands in for the phone's Essentials (Microsoft.Maui.Essentials has no implementation on plain
 // net10.0): Preferences in a JSON file, Connectivity online, DeviceInfo an Android phone,
-// VersionTracking, MediaPicker (the "photo" file), Launcher (printed), Geolocation and Geocoding (a
-// fixed place), Permissions (all granted), named font sizes (Android's). Installed through MAUI's internal SetDefault/SetCurrent.
+// VersionTracking, MediaPicker (the "photo" file), Launcher (printed), FileSystem (a cache folder
+// beside the preferences file), Geolocation and Geocoding (a fixed place), Permissions (all granted), named font sizes (Android's). Installed through MAUI's internal SetDefault/SetCurrent.
 using System.Globalization;
 using System.Reflection;
 using System.Text.Json;
@@ -26,6 +26,7 @@ static class Essentials
         Set(typeof(VersionTracking), "SetDefault", new FixedVersionTracking());
         Set(typeof(MediaPicker), "SetDefault", new FileMediaPicker());
         Set(typeof(Launcher), "SetDefault", new PrintingLauncher(print));
+        Set(typeof(FileSystem), "SetCurrent", new FolderFileSystem(Path.GetDirectoryName(Path.GetFullPath(options.PrefsFile))));
         Set(typeof(Geolocation), "SetDefault", new FixedGeolocation(options.Location));
         Set(typeof(Geocoding), "SetCurrent", new FixedGeocoding(options.Location, options.Address));
         GrantPermissions();
@@ -206,7 +207,16 @@ sealed class FileMediaPicker : IMediaPicker
     public Task<List<FileResult>> PickVideosAsync(MediaPickerOptions options = null) => NextList();
 }
 
-/// <summary>Opens nothing: prints "launcher: &lt;url&gt;" on its own line.</summary>
+/// <summary>The app's cache folder: "cache" beside the preferences file.</summary>
+sealed class FolderFileSystem(string folder) : IFileSystem
+{
+    public string CacheDirectory => Directory.CreateDirectory(Path.Combine(folder, "cache")).FullName;
+    public string AppDataDirectory => throw new NotSupportedException();
+    public Task<Stream> OpenAppPackageFileAsync(string filename) => throw new NotSupportedException();
+    public Task<bool> AppPackageFileExistsAsync(string filename) => throw new NotSupportedException();
+}
+
+/// <summary>Opens nothing: prints "launcher: &lt;url&gt;" (or the file's path) on its own line.</summary>
 sealed class PrintingLauncher(Action<string> print) : ILauncher
 {
     public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);

@@ -77,10 +77,11 @@ public static class ApplicantRoutes
             return Reply.Ok(true, "A new code has been sent to your phone.");
         }).AllowAnonymous();
 
-        app.MapPost("/api/ValidateEmailOTP", (string email, string otp) => Verify(store, "email", email, otp)).AllowAnonymous();
-        app.MapPost("/api/ValidatePhoneOTP", (string phone, string otp) => Verify(store, "phone", phone, otp)).AllowAnonymous();
-        // The app sends only the phone code here (and the e-mail for reference).
-        app.MapPost("/api/ValidateBothOTP", (string phone, string otp) => Verify(store, "phone", phone, otp)).AllowAnonymous();
+        app.MapPost("/api/ValidateEmailOTP", (string email, string otp) => Verify(store, ("email", email, otp))).AllowAnonymous();
+        app.MapPost("/api/ValidatePhoneOTP", (string phone, string otp) => Verify(store, ("phone", phone, otp))).AllowAnonymous();
+        // The phone code as otp and the e-mail code as emailOtp: both must match.
+        app.MapPost("/api/ValidateBothOTP", (string phone, string otp, string email, string emailOtp) =>
+            Verify(store, ("phone", phone, otp), ("email", email, emailOtp))).AllowAnonymous();
 
         app.MapPost("/api/SavePrefrence", async (HttpRequest req, int? shiftday, int? shiftduration, int? appId) =>
         {
@@ -311,15 +312,16 @@ public static class ApplicantRoutes
         store.Send($"[{(channel == "email" ? "mail" : "text")}] to {to}: your verification code is {code}");
     }
 
-    /// <summary>Checks the last code sent to that address or number and marks it verified.</summary>
-    static IResult Verify(Store store, string channel, string to, string otp)
+    /// <summary>Checks the last code sent to each address or number and, when all match, marks them verified.</summary>
+    static IResult Verify(Store store, params (string Channel, string To, string Otp)[] codes)
     {
-        var sent = store.Rows("verificationCodes").LastOrDefault(c => Store.Same(c["channel"], channel) && Store.Same(c["to"], to ?? ""));
-        if (sent == null || string.IsNullOrEmpty(otp) || sent["code"]?.ToString() != otp.Trim())
+        var sent = codes.Select(c => store.Rows("verificationCodes").LastOrDefault(s => Store.Same(s["channel"], c.Channel) && Store.Same(s["to"], c.To ?? ""))).ToList();
+        if (codes.Zip(sent).Any(p => p.Second == null || string.IsNullOrEmpty(p.First.Otp) || p.Second["code"]?.ToString() != p.First.Otp.Trim()))
             return Reply.Fail(400, "Invalid verification code.");
         lock (store.Lock)
-            store.Find("users", "id", (int)sent["userId"])[channel + "Verified"] = true;
-        return Reply.Ok(true, channel == "email" ? "Your email has been verified." : "Your phone number has been verified.");
+            foreach (var s in sent)
+                store.Find("users", "id", (int)s["userId"])[s["channel"] + "Verified"] = true;
+        return Reply.Ok(true, codes.Length > 1 ? "Your email and phone number have been verified." : codes[0].Channel == "email" ? "Your email has been verified." : "Your phone number has been verified.");
     }
 
     /// <summary>The caller, the quiz's row in quizAssignments for the caller (null if not sent), and the quiz.</summary>

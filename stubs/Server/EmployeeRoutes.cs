@@ -59,7 +59,7 @@ public static class EmployeeRoutes
             if (error == null && (Store.Same(order["status"], "Completed") || Store.Same(order["status"], "Approved") || Store.Same(order["status"], "Billed")))
                 error = "This order is already completed.";
             return error == null ? Reply.Ok(true) : No(error, false);
-        });
+        }).AllowAnonymous(); // checks the token itself: its 401 carries the bool the app reads
 
         app.MapGet("/api/GetOrderDataByOrderId", (HttpContext ctx, int? orderId) =>
         {
@@ -225,7 +225,7 @@ public static class EmployeeRoutes
                 checkIn["imageNote"] = form["note"].ToString();
             }
             return Reply.Ok(true, $"{urls.Count} image(s) uploaded.");
-        });
+        }).AllowAnonymous(); // checks the token itself: its 401 carries the bool the app reads
 
         app.MapPost("/api/CheckOutItem", async (HttpContext ctx) =>
         {
@@ -251,7 +251,7 @@ public static class EmployeeRoutes
                     order["status"] = "Completed";
             }
             return Reply.Ok((int)checkIn["id"], $"Checked out of container {checkIn["containerNumber"]}.");
-        });
+        }).AllowAnonymous(); // checks the token itself: its 401 carries the number the app reads
 
         app.MapGet("/api/GetWeeklyEarning", (HttpContext ctx, string searchValue) =>
         {

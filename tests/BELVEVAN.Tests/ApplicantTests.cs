@@ -1,5 +1,7 @@
 using System.Globalization;
 using System.Text.RegularExpressions;
+using BELVEVAN.ViewModel.ApplicantViewModel;
+using Microsoft.Maui.Controls;
 using Xunit;
 
 namespace BELVEVAN.Tests;
@@ -63,17 +65,25 @@ public class ApplicantTests(ServerFixture server) : AppTest(server)
     public void SignUp_BothCodes_AResentPhoneCodeVerifies_AndTheOldOneNoLonger()
     {
         SignUpDetails("Both");
+        var mailed = Regex.Match(Store.Outbox.Last(m => m.StartsWith("[mail]")), @"code is (\d+)").Groups[1].Value;
         var first = LastSent(@"code is (\d+)");
         Do("answer Ok", "tap \"Resend Phone Code\"");
         Assert.Contains("A new code has been sent to your phone.", Screen);
-        Do("answer Ok", "type [22] " + first, "tap Verify");
+        Do("answer Ok", "type [16] " + mailed, "type [22] " + first, "tap Verify");
         Assert.Contains("Invalid verification code.", Screen);
         Assert.DoesNotContain("ActivityIndicator", Do("answer Ok"));
+        Assert.Contains("Invalid verification code.", Do("type [16] 000000", "type [22] " + LastSent(@"code is (\d+)"), "tap Verify"));
 
-        Do("type [22] " + LastSent(@"code is (\d+)"), "tap Verify");
+        Do("answer Ok", "type [16] " + mailed, "tap Verify");
         Assert.Contains("Full Time / Part Time", Screen);
         Assert.DoesNotContain("Resend Phone Code", Screen);
-        Assert.True((bool)Row("users", "email", "nora@example.com")["phoneVerified"]);
+        var user = Row("users", "email", "nora@example.com");
+        Assert.True((bool)user["phoneVerified"] && (bool)user["emailVerified"]);
+
+        // Previous goes back to the codes, without step 3 under them.
+        Do("answer Ok", "tap Previous");
+        Assert.Contains("Resend Phone Code", Screen);
+        Assert.DoesNotContain("Full Time / Part Time", Screen);
     }
 
     [Fact]
@@ -93,6 +103,9 @@ public class ApplicantTests(ServerFixture server) : AppTest(server)
     {
         LogIn("applicant", "Applicant@1");
         Do("tap View", "tap [8]/0 pencil");
+        // The pencil fetched the tapped document for the list's page.
+        var list = (ApplicantDashboardViewModel)Application.Current.MainPage.Navigation.NavigationStack[^2].BindingContext;
+        Assert.Equal("Application Consent", list.ApplicantDashboardPage.DocumentName);
         Assert.Contains("WebView http://127.0.0.1", Screen);
         Assert.Contains("/Document/Sign/12?ApplicantCode=APP1005", Screen);
 

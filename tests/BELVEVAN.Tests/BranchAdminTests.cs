@@ -25,9 +25,15 @@ public class BranchAdminTests(ServerFixture server) : AppTest(server)
         Assert.Contains("page: EmployeeListPage", Do("tap \"Manage Users\""));
         // The branch admin gets the load-outs' add menu.
         Assert.Contains("floatingMenu", Do("back", "tap menuButton", "tap \"Load Outs\""));
-        Do("answer Ok", "back", "tap menuButton");
+        Do("back", "tap menuButton");
         Assert.Contains("page: LoginPage", Do("tap Logout"));
         Assert.Null(Prefs("LogedIn"));
+
+        // The next login in the same run gets none of the admin's permissions.
+        LogIn("superadmin", "Super@1");
+        var documents = Do("tap Employees", "tap lstOrderDetails/0 empdocument");
+        Assert.DoesNotContain("Button \"Add New\"", documents);
+        Assert.DoesNotContain("editIcon", documents);
     }
 
     [Theory]

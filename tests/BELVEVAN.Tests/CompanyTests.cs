@@ -102,7 +102,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     public void Dashboard_AddsAContainerToAnOrderInProgress()
     {
         LogInCompany();
-        Do("tap #lstOrders/2 \"Add Container\"");
+        Assert.Contains("Label \"Count\"", Do("tap #lstOrders/2 \"Add Container\""));
         Assert.Contains("Please select a container.", Do("tap Save"));
         Do("answer Ok", "pick [22] \"20ft Container\"", "pick [24] \"Warehouse B\"", "type [26] 3", "tap Save");
         Assert.Contains("The container has been added to the order.", Screen);
@@ -140,14 +140,14 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         LogInCompany();
         NewOrder();
         var id = Store.NextId("orders");
-        Do("pick [4] \"Acme Foods\"", $"pick [8] {Day(1)}", "pick [11] \"8:00 AM\"", "pick [12] \"4:00 PM\"", "pick [6] Receiving",
-            "tap \"Add Container\"", "pick [24] \"20ft Container\"", "type [28] 2", "tap Add", "type [20] Rush order", "tap Save");
+        Do("pick [4] \"Acme Foods\"", $"pick [8] {Day(1)}", "pick [11] \"8:00 AM\"", "pick [12] \"4:00 PM\"", "pick [6] \"Warehouse B\"",
+            "tap \"Add Container\"", "pick [24] \"20ft Container\"", "pick [26] Receiving", "type [28] 2", "tap Add", "type [20] Rush order", "tap Save");
         Assert.Contains("Order created successfully.", Screen);
         var order = Row("orders", "id", id);
-        Assert.Equal($"1 1 1 {Day(1)} 8:00 AM 4:00 PM Unassigned Rush order",
+        Assert.Equal($"1 2 1 {Day(1)} 8:00 AM 4:00 PM Unassigned Rush order",
             string.Join(" ", new[] { "companyId", "departmentId", "branchId", "orderDate", "startTime", "endTime", "status", "note" }.Select(k => order[k])));
-        Assert.Equal(2, (int)order["containers"][0]["noOfContainer"]);
-        Assert.Matches(@"0: .*""Receiving"" \| ""Containers"" \| ""2"".*8:00 AM - 4:00 PM.*Unassigned", Do("answer Ok", "tap Tomorrow"));
+        Assert.Equal((2, 1), ((int)order["containers"][0]["noOfContainer"], (int)order["containers"][0]["departmentId"]));
+        Assert.Matches(@"0: .*""Warehouse B"" \| ""Containers"" \| ""2"".*8:00 AM - 4:00 PM.*Unassigned", Do("answer Ok", "tap Tomorrow"));
     }
 
     [Theory]

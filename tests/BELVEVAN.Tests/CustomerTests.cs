@@ -1,8 +1,6 @@
-using System.Collections.ObjectModel;
 using System.Text;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
-using BELVEVAN.APIServices.APIModels.ResponseModels;
-using BELVEVAN.Helper;
 using Xunit;
 
 namespace BELVEVAN.Tests;
@@ -283,32 +281,20 @@ public class CustomerTests(ServerFixture server) : AppTest(server)
     [Fact]
     public void BranchAdmin_SeesItsBranchsCustomers_AndTheirAdmins()
     {
-        var before = Utility.InnerPermissionsList;
-        try
-        {
-            LogIn("admin", "Admin@1");
-            // The admin's permissions, as the code reads them (issue 9 loads them after the login).
-            Utility.InnerPermissionsList = new ObservableCollection<Userpermissiondetails>
-            {
-                new() { Menus = "Customers", Values = ["EditOnly"] },
-            };
-            Do("tap menuButton", "tap Customers");
-            Assert.Contains("page: CustomerForBranchAdmin", Screen);
-            Assert.Contains("of [Newark]", Screen);
-            Assert.Equal(1, Count(Screen, "\"Acme Foods\""));
-            Assert.DoesNotContain("Maple Goods", Screen);
-            Assert.DoesNotContain("Acme Foods", Do("type 8 blue"));
+        Row("adminPermissions", "menus", "Customers")["values"] = new JsonArray("EditOnly");
+        LogIn("admin", "Admin@1");
+        Do("tap menuButton", "tap Customers");
+        Assert.Contains("page: CustomerForBranchAdmin", Screen);
+        Assert.Contains("of [Newark]", Screen);
+        Assert.Equal(1, Count(Screen, "\"Acme Foods\""));
+        Assert.DoesNotContain("Maple Goods", Screen);
+        Assert.DoesNotContain("Acme Foods", Do("type 8 blue"));
 
-            Do("type 8 \"\"", "pick 7 Inactive");
-            Assert.Contains("\"Harbor Supply\"", Screen);
-            Assert.Contains("viewdocument\n", Screen); // no delete icon without DeleteOnly
-            Do("tap 9/0 branchadmin");
-            Assert.Contains("page: CustomerAdminsPage", Screen);
-            Assert.Contains("\"harboradmin\" | \"Email\" | \"hana@harbor.com\" | \"Full Name\" | \"Hana Harbor\" | key | editicon\n", Screen);
-        }
-        finally
-        {
-            Utility.InnerPermissionsList = before;
-        }
+        Do("type 8 \"\"", "pick 7 Inactive");
+        Assert.Contains("\"Harbor Supply\"", Screen);
+        Assert.Contains("viewdocument\n", Screen); // no delete icon without DeleteOnly
+        Do("tap 9/0 branchadmin");
+        Assert.Contains("page: CustomerAdminsPage", Screen);
+        Assert.Contains("\"harboradmin\" | \"Email\" | \"hana@harbor.com\" | \"Full Name\" | \"Hana Harbor\" | key | editicon\n", Screen);
     }
 }

@@ -23,6 +23,7 @@ public class DispatchTests(ServerFixture server) : AppTest(server)
     [Fact]
     public void DispatchSheet_AssignsAndRemovesAnEmployee_AndMailsTheCustomer()
     {
+        Row("orders", "id", 102)["containers"][0]["companyContainerId"] = 1101; // an id of more than one digit
         LogIn("admin", "Admin@1");
         Assert.Contains("\"Warehouse B\" | \"Order Date\" | \"" + Today() + "\"", OpenSheet());
 
@@ -30,7 +31,7 @@ public class DispatchTests(ServerFixture server) : AppTest(server)
             "tap #lstUnassignedEmployees/1 [5]", "type #lstUnassignedEmployees/1 Note \"bring gloves\"", "tap Save");
         Assert.Contains("The order request has been sent to the selected employees.", Screen);
         var offer = Offer(102, 7);
-        Assert.Equal(("Offered", "Solo", 1, 2, "bring gloves"), (offer["status"].ToString(), offer["type"].ToString(), (int)offer["count"], (int)offer["companyContainerId"], offer["note"].ToString()));
+        Assert.Equal(("Offered", "Solo", 1, 1101, "bring gloves"), (offer["status"].ToString(), offer["type"].ToString(), (int)offer["count"], (int)offer["companyContainerId"], offer["note"].ToString()));
 
         Assert.Matches("0: \"Ella Employee\" \\| check\\s+1: \"Ben Worker\" \\| deleteIcon", Do("answer Ok", "tap #lstDispatchSheet/1 eyeIcon"));
         Assert.Contains("The employee has been removed from the order.", Do("tap #lstAssignedEmployees/1 deleteIcon"));

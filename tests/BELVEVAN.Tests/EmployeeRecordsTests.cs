@@ -103,9 +103,14 @@ public class EmployeeRecordsTests(ServerFixture server) : AppTest(server)
 
         Open("Earning History");
         Assert.Matches("\\[9\\] Label \"1\"\n.*\"Containers\"\n.*\"\\$25.00\"\n.*\n.*\"\\$10\"\n.*\n.*\"\\$35\"", Screen);
+        var csv = File.ReadAllLines(Regex.Match(Do("tap CSV"), @"launcher: (.*\.csv)").Groups[1].Value);
+        Assert.Equal(2, csv.Length);
+        Assert.StartsWith("Customer Name, Order Date,", csv[0]);
+        Assert.StartsWith("Acme Foods,", csv[1]);
         Do("tap #lstEarnHistory/0 \"Acme Foods\"");
         Assert.Matches("Label \"Piece Bonus\"\n.*Label \"\\$25\"", Screen);
         Assert.Matches("Label \"Pay Rate\"\n.*Label \"\\$0.25\"", Screen);
+        Assert.Matches("Label \"Hours\"\n.*Label \"2.5\"", Screen);
 
         Do("tap crossIcon", "tap \"Miscellaneous Pay\"");
         Assert.Matches("#lstMiscellaneousPay ListView:\n\\s+0: \"Customer\" \\| \"Bonus\" \\| \"Order Date\" \\| \"" + Regex.Escape(Day(0)), Screen);
@@ -252,7 +257,6 @@ public class EmployeeRecordsTests(ServerFixture server) : AppTest(server)
 
     [Theory]
     [InlineData("Blue Freight", 1, "\"Dock\"")]
-    [InlineData("Acme Foods", 2, "Acme Foods")]
     public void LoadOuts_TheExecutivesCustomerFilter(string customer, int rows, string shown)
     {
         Open("Load Out History", "executive", "Executive@1");

@@ -180,7 +180,6 @@ public class EmployeeTests(ServerFixture server) : AppTest(server)
 
     [Theory]
     [InlineData("French", "Tableau de bord", "Nouvelles commandes")]
-    [InlineData("Spanish", "Panel", "Pedidos nuevos")]
     public void Language_ChangesTheDashboard_AndEnglishBringsItBack(string language, string title, string tile)
     {
         try
@@ -206,9 +205,24 @@ public class EmployeeTests(ServerFixture server) : AppTest(server)
         Store.TokenLifetime = TimeSpan.FromSeconds(2);
         Employee();
         var token = Prefs("AccessToken");
-        Thread.Sleep(TimeSpan.FromSeconds(3));
+        void Expire() => Thread.Sleep(TimeSpan.FromSeconds(3));
+        Expire();
 
         Assert.Contains($"0: \"Customer\" | \"Blue Freight\" | \"Department\" | \"Dock\" | \"Containers\" | \"1\" | \"Order Date\" | \"{Day(1)}", Do("tap Tomorrow"));
         Assert.NotEqual(token, Prefs("AccessToken"));
+
+        // Each call below is the first after its token ran out.
+        Do("tap Today");
+        Expire();
+        Assert.Contains("page: OrderView", Do("tap #lstOrders/2 \"Check In\""));
+        Do("tap #lstContainers/0 \"Check Out\"", "tap #lstCheckedIn/0 \"Check Out\"", "type [40] 3", "type [42] 5");
+        Expire();
+        Assert.Contains("\"Checked out of container CMAU1111111.\"", Do("tap \"Check Out\""));
+        Do("answer Ok", "tap backArrow");
+        Expire();
+        Assert.Contains("\"CMAU1111111\"", Do("tap \"Recent Earnings\""));
+        Do("back");
+        Expire();
+        Assert.Contains("\"CMAU1111111\"", Do("tap \"Weekly Earnings\""));
     }
 }

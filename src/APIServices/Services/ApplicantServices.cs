@@ -511,11 +511,9 @@ namespace BELVEVAN.APIServices.Services
             VerifyEmailandPhoneNumberResponseModel VerifyApplicantPhoneNumberCodeResponse = null;
             try
             {
-                // One request checks the phone code and passes the e-mail along with it. Only the
-                // phone code is sent as Otp, and VerificationEmailCode is not placed in the
-                // request.
+                // One request checks both codes: the phone code as Otp, the e-mail code as EmailOtp.
                 var jsonRequest = JsonConvert.SerializeObject(VerificationPhoneNumberCode);
-                var _response = await serviceHelper.PostRequest(jsonRequest, $"/api/ValidateBothOTP?Phone={PhoneNumber}&&Otp={VerificationPhoneNumberCode}&Email={EmailId}", false, string.Empty);
+                var _response = await serviceHelper.PostRequest(jsonRequest, $"/api/ValidateBothOTP?Phone={PhoneNumber}&&Otp={VerificationPhoneNumberCode}&Email={EmailId}&EmailOtp={VerificationEmailCode}", false, string.Empty);
                 if (_response.IsSuccess && _response.Data != null)
                 {
                     var Response = JsonConvert.DeserializeObject<VerifyEmailandPhoneNumberResponseModel>(_response.Data);

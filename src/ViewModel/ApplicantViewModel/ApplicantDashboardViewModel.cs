@@ -247,7 +247,7 @@ public partial class ApplicantDashboardViewModel : BindableObject
             if (Helper.Utility.CheckConnection())
             {
                 ApplicantDashboardPage.IsLoading = true;
-                var response = await Helper.Utility.ApplicantServiceProvider.ViewDocumentForSign(Helper.Utility.DocumentId);
+                var response = await Helper.Utility.ApplicantServiceProvider.ViewDocumentForSign(Helper.Utility.userid);
                 if (response != null)
                 {
                     ApplicantDashboardPage.HTMLText = response.data.documentContent;

@@ -767,6 +767,7 @@ namespace BELVEVAN.ViewModel.ApplicantViewModel
                         // method. An unmatched method hides the details frame and shows nothing
                         // new.
                         ApplicantSignupPage.IsVisibleDeatilsFrame = false;
+                        ApplicantSignupPage.IsvisibleFrameStepThree = false;
                         if (CommunicationMethod == "Email")
                         {
                             // The verify field is refreshed from the current value, so it shows

@@ -641,10 +641,9 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                     Utility.AlertMethod(LanguageResources.MELVAVEL.AlertText, LanguageResources.MELVAVEL.TextMinimumContainerCount);
                                     return;
                                 }
-                                // containerId is the first character of the container's value
-                                // parsed as a number. For example, "7" gives 7, and "12" also
-                                // gives 1. Solo or Team comes from the job-type checkbox.
-                                selectedEmployeeList.Add(new AssignOrderEmployeeModel { id = item.employeeID, containerId = Convert.ToInt32(item.selectedContainerType.value[0].ToString()), count = item.selectedContainerCount, type = item.IsSoloJobTypeChecked ? "Solo" : "Team", note = item.employeeNote });
+                                // containerId is the container's value parsed as a number. Solo
+                                // or Team comes from the job-type checkbox.
+                                selectedEmployeeList.Add(new AssignOrderEmployeeModel { id = item.employeeID, containerId = Convert.ToInt32(item.selectedContainerType.value), count = item.selectedContainerCount, type = item.IsSoloJobTypeChecked ? "Solo" : "Team", note = item.employeeNote });
                             }
                         }
                         // The service is called only when at least one employee is checked. The
@@ -739,10 +738,9 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                     x.containerCountList = CountainerCountList;
                     x.containerTypeList = containerTypeListResponse.data.containers;
                     // With exactly one container type, it is preselected. Otherwise the type whose
-                    // first value character, read as a number, equals the employee's containerId
-                    // is chosen. If none matches, the type stays null and saving is blocked for
-                    // that row.
-                    x.selectedContainerType = containerTypeListResponse.data.containers.Count == 1 ? containerTypeListResponse.data.containers.FirstOrDefault() : containerTypeListResponse.data.containers.Where(y => Convert.ToInt32(y.value[0].ToString()) == x.containerId).FirstOrDefault();
+                    // value, read as a number, equals the employee's containerId is chosen. If
+                    // none matches, the type stays null and saving is blocked for that row.
+                    x.selectedContainerType = containerTypeListResponse.data.containers.Count == 1 ? containerTypeListResponse.data.containers.FirstOrDefault() : containerTypeListResponse.data.containers.Where(y => Convert.ToInt32(y.value) == x.containerId).FirstOrDefault();
                     // Employees who already have a request are shown ticked and cannot be
                     // unticked, because their checkbox is disabled.
                     x.isItemChecked = x.isRequestSent;

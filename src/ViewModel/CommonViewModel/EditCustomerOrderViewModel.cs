@@ -999,7 +999,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                     {
                         // A container and a department must both be chosen before a row can be
                         // added or merged.
-                        if (this.CompanyContainersSelected != null && this.DepartmentSelected != null)
+                        if (this.CompanyContainersSelected != null && this.CompanyDepartmentSelected != null)
                         {
                             // Only a count of 1 or more adds anything. A negative count gets the
                             // invalid-count message, and zero gets the enter-container message.
@@ -1011,8 +1011,8 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                     OrderContainerID = 0,
                                     CompanyContainerID = Convert.ToInt32(this.CompanyContainersSelected.Value),
                                     CompanyContainer = this.CompanyContainersSelected.Text,
-                                    ContainerDepartmentID = Convert.ToInt32(this.DepartmentSelected.Value),
-                                    ContainerDepartment = this.DepartmentSelected.Text,
+                                    ContainerDepartmentID = Convert.ToInt32(this.CompanyDepartmentSelected.Value),
+                                    ContainerDepartment = this.CompanyDepartmentSelected.Text,
                                     Count = this.ContainerCount,
                                     Pieces = 0,
                                     RemoveCommand = this.CommandRemove,
@@ -1023,7 +1023,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 // that row instead of adding a second row. For example, 4 more of
                                 // an existing row with 2 gives one row with 6.
                                 var duplicate = this.ContainerItemsLst.Where(x => x.CompanyContainerID == Convert.ToInt32(this.CompanyContainersSelected.Value)
-                                && x.ContainerDepartmentID == Convert.ToInt32(this.DepartmentSelected.Value)).FirstOrDefault();
+                                && x.ContainerDepartmentID == Convert.ToInt32(this.CompanyDepartmentSelected.Value)).FirstOrDefault();
                                 if (duplicate != null)
                                 {
                                     // The rows go into a new collection, so the list binding gets
@@ -1088,16 +1088,16 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                     // Popup Show And Close
                     this.CompanyContainersSelected = null;
 
-                    if (this.DepartmentSelected != null && this.CompanyDepartmentList != null)
+                    if (this.CompanyDepartmentSelected != null && this.CompanyDepartmentList != null)
                     {
                         // Looks up the selected department again by Value in the current
                         // CompanyDepartmentList, so the picker holds an instance from that list.
                         // If no entry matches, the selection becomes null.
-                        this.DepartmentSelected = this.CompanyDepartmentList.Where(x => x.Value == this.DepartmentSelected.Value).FirstOrDefault();
+                        this.CompanyDepartmentSelected = this.CompanyDepartmentList.Where(x => x.Value == this.CompanyDepartmentSelected.Value).FirstOrDefault();
                     }
                     else
                     {
-                        this.DepartmentSelected = null;
+                        this.CompanyDepartmentSelected = null;
                     }
 
                     // Resetting the count to 0 means the next add needs a new count to be entered.

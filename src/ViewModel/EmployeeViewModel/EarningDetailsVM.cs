@@ -123,10 +123,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                         {
                                             if (loginResponse.Code == 200)
                                             {
-                                                // The result of this repeated request is never
-                                                // assigned to the model, so after a refresh the
-                                                // screen keeps its earlier values.
-                                                var weeklyEarning = await Helper.Utility.EmployeeDashboardServiceProvider.GetRecentEarning(string.Empty);
+                                                await GetRecentEarning();
                                             }
                                             else
                                             {
@@ -223,11 +220,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                         {
                                             if (loginResponse.Code == 200)
                                             {
-                                                // After a successful refresh, this line repeats the
-                                                // recent-earning request rather than the weekly one,
-                                                // and the result is discarded. The weekly list stays
-                                                // empty.
-                                                var weeklyEarning = await Helper.Utility.EmployeeDashboardServiceProvider.GetRecentEarning(string.Empty);
+                                                await GetWeeklyEarning();
                                             }
                                             else
                                             {

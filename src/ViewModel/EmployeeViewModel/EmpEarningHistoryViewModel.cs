@@ -241,7 +241,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
         }));
 
         private Command commandExportToCSV;
-        public Command CommandExportToCSV => commandExportToCSV ?? (commandExportToCSV = new Command((object req) =>
+        public Command CommandExportToCSV => commandExportToCSV ?? (commandExportToCSV = new Command(async (object req) =>
         {
             var lines = new List<string>();
            
@@ -256,8 +256,11 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 line = item.CustomerName + "," + item.OrderDate +"," + item.Size + "," + item.Pieces + "," + item.WaitTime + "," + item.NumberofSKU + "," + item.Pallet + "," + item.Weight  + "," + item.Hours + "," + item.FlatRate + "," + item.PieceBonus + "," + item.SkuBonus + "," + item.WaitTimePay + "," + item.PerPallet + "," + item.PerWeight + "," + item.PerHour + "," + item.TotalPay;
                 lines.Add(line);
             }
-           
-            
+
+            // The lines go to a file in the app's cache folder, which the phone is asked to open.
+            var file = Path.Combine(Microsoft.Maui.Storage.FileSystem.CacheDirectory, "EarningHistory.csv");
+            File.WriteAllLines(file, lines);
+            await Microsoft.Maui.ApplicationModel.Launcher.OpenAsync(new Microsoft.Maui.ApplicationModel.OpenFileRequest("Earning History", new Microsoft.Maui.Storage.ReadOnlyFile(file)));
         }));
 
         /// <summary>

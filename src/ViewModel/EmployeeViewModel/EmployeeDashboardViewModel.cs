@@ -1731,7 +1731,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.EmployeeDashboardServiceProvider.IsCheckIn(orderId);
+                                            await IsCheckIn(orderId);
                                         }
                                         else
                                         {
