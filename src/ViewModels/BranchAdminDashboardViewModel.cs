@@ -16,12 +16,9 @@ namespace BELVEVAN.ViewModels
     /// </summary>
     public class BranchAdminDashboardViewModel : BindableObject
     {
-        private string headerText;
         private string userName;
         private string userRole;
         private bool isBusy;
-        private bool isMenuVisible;
-        private Command commandOnMenu;
         private Command navigateCommand;
         private Command logoutCommand;
 
@@ -32,11 +29,9 @@ namespace BELVEVAN.ViewModels
         }
 
         #region Properties
-        public string HeaderText { get => headerText; set { headerText = value; OnPropertyChanged(nameof(HeaderText)); } }
         public string UserName { get => userName; set { userName = value; OnPropertyChanged(nameof(UserName)); } }
         public string UserRole { get => userRole; set { userRole = value; OnPropertyChanged(nameof(UserRole)); } }
         public bool IsBusy { get => isBusy; set { isBusy = value; OnPropertyChanged(nameof(IsBusy)); } }
-        public bool IsMenuVisible { get => isMenuVisible; set { isMenuVisible = value; OnPropertyChanged(nameof(IsMenuVisible)); } }
         #endregion
 
         #region Methods
@@ -61,24 +56,15 @@ namespace BELVEVAN.ViewModels
         }
 
         /// <summary>
-        /// Names the page: the header shows the title and the menu header the role.
+        /// Names the page: the menu header shows the role.
         /// </summary>
         public void CreateNewPage(string title, string description, string pageName, string role)
         {
-            HeaderText = title;
             UserRole = role;
         }
         #endregion
 
         #region Commands
-        /// <summary>
-        /// Opens or closes the navigation menu.
-        /// </summary>
-        public Command CommandOnMenu => commandOnMenu ?? (commandOnMenu = new Command(() =>
-        {
-            IsMenuVisible = !IsMenuVisible;
-        }));
-
         /// <summary>
         /// Opens the page named by the menu item or card. The customer orders page has its own menu,
         /// so it replaces the stack as the other dashboards do; the others are pushed.
@@ -87,7 +73,6 @@ namespace BELVEVAN.ViewModels
         {
             try
             {
-                IsMenuVisible = false;
                 IsBusy = true;
                 switch (Convert.ToString(req))
                 {
@@ -133,7 +118,6 @@ namespace BELVEVAN.ViewModels
         {
             try
             {
-                IsMenuVisible = false;
                 IsBusy = true;
                 await Utility.Logout();
                 IsBusy = false;
