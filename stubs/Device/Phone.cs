@@ -1,6 +1,6 @@
 // Stands in for the phone itself: it starts the app the way the platform does (UI thread and
 // dispatcher first, Essentials, the app's own MauiProgram.CreateMauiApp(), CreateWindow,
-// handlers) and then runs the commands of PLAN.md ("The phone's commands") one at a time, each
+// handlers) and then runs the commands the README lists ("The phone's commands") one at a time, each
 // followed by a wait until the app is idle and the screen as text. Used by Program.cs and by tests.
 using System.Net;
 using System.Text;

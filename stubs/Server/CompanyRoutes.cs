@@ -52,7 +52,8 @@ public static class CompanyRoutes
             Reply.Ok(Node(store.Rows("orderAssignments").Where(a => Store.Same(a["orderId"], o["id"]) && Str(a, "status") != "Declined").Select(a =>
             {
                 var emp = store.Find("users", "id", (int)a["employeeId"]);
-                var ci = CheckIns(store, o).Where(c => Store.Same(c["employeeId"], a["employeeId"])).OrderBy(c => (int)c["id"]).FirstOrDefault();
+                // The employee's open check-in, else his first one.
+                var ci = CheckIns(store, o).Where(c => Store.Same(c["employeeId"], a["employeeId"])).OrderBy(c => (bool?)c["isCheckOut"] == true).ThenBy(c => (int)c["id"]).FirstOrDefault();
                 return new
                 {
                     employeeID = (int)a["employeeId"], fullName = $"{Str(emp, "firstName")} {Str(emp, "lastName")}", email = Str(emp, "email"), phone = Str(emp, "phone"),
@@ -220,11 +221,13 @@ public static class CompanyRoutes
                 var emp = store.Find("users", "id", (int?)c["employeeId"] ?? 0);
                 var job = store.Rows("orderAssignments").FirstOrDefault(a => Store.Same(a["orderId"], i.Order["id"]) && Store.Same(a["employeeId"], c["employeeId"]));
                 var images = ((c["images"] as JsonArray) ?? []).Count;
+                // A check-in's photos are approved with it (isApproved).
+                var approved = (bool?)c["isApproved"] == true ? images : 0;
                 return new
                 {
                     employeeName = $"{Str(emp, "firstName")} {Str(emp, "lastName")}", sku = Str(c, "sku"), pieces = Str(c, "pieces"), weight = Str(c, "weight"),
                     pallet = Str(c, "pallet"), payType = PayType(store, i, c), waitTime = Str(c, "waitTime"), note = Str(c, "note"),
-                    orderContainerItemID = i.Id.ToString(), orderCheckInID = Str(c, "id"), imageCount = images, approvedImageCount = images,
+                    orderContainerItemID = i.Id.ToString(), orderCheckInID = Str(c, "id"), imageCount = images, approvedImageCount = approved,
                     modifiedBy = Str(c, "modifiedBy") ?? $"{Str(emp, "firstName")} {Str(emp, "lastName")}", modifiedDate = Str(c, "modifiedDate") ?? Str(c, "endTime") ?? "",
                     isAssignedByAdmin = false, jobType = Str(job, "type"),
                 };
@@ -311,7 +314,7 @@ public static class CompanyRoutes
             if (o == null || !Companies(store, user).Any(x => Store.Same(x["id"], o["companyId"])))
                 return Reply.Fail(400, "Unknown line.");
             var n = 0;
-            return Reply.Ok(Node(((c["images"] as JsonArray) ?? []).Select(u => new { orderImageID = ++n, image = u?.ToString(), isApproved = true })));
+            return Reply.Ok(Node(((c["images"] as JsonArray) ?? []).Select(u => new { orderImageID = ++n, image = u?.ToString(), isApproved = (bool?)c["isApproved"] == true })));
         });
 
         app.MapPost("/api/CompleteOrder", (HttpContext ctx, string orderId) => WithOrder(store, ctx, orderId, o =>

@@ -30,6 +30,9 @@ public static class DispatchRoutes
         {
             if (store.User(ctx) == null)
                 return Reply.Unauthorized();
+            // Branch 0: none picked yet, so no customers.
+            if (ctx.Request.Query["LocationID"] == "0")
+                return Reply.Ok(new JsonArray());
             var branch = store.Find("branches", "id", ctx.Request.Query["LocationID"].ToString());
             if (branch == null)
                 return Reply.Fail(400, "Unknown branch.");

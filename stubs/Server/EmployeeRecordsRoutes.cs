@@ -45,7 +45,7 @@ public static class EmployeeRecordsRoutes
             return Reply.Ok(new JsonObject { ["TotalRows"] = rows.Count, ["Orders"] = new JsonArray(rows.Skip((page - 1) * PageSize).Take(PageSize).ToArray<JsonNode>()) });
         });
 
-        // shared with issue 10 (the branch admin's dashboard reads the staff of an order here too)
+        // The staff of an order: the employee's history reads it, and so do the branch admin's and the company's pages
         app.MapGet("/api/GetOrderHistoryInnerData", (HttpContext ctx, string orderId) =>
         {
             if (store.User(ctx) == null) return Reply.Unauthorized();
@@ -132,7 +132,7 @@ public static class EmployeeRecordsRoutes
             }).ToArray()));
         });
 
-        // shared with issue 8 (the applicant's signed copy)
+        // The signed copy of a sent document, for the employee and the applicant alike
         app.MapGet("/api/GetApplicantSignedDocument", (HttpContext ctx, string sendDocumentID) =>
         {
             var user = store.User(ctx);

@@ -15,6 +15,8 @@ public static class LoginRoutes
                 Store.Same(u["userName"], body.Str("userName")) && u["password"]?.ToString() == body.Str("password"));
             if (user == null)
                 return Reply.Fail(400, "Invalid user name or password.");
+            if ((bool?)user["isActive"] == false)
+                return Reply.Fail(400, "This account is no longer active.");
             return Reply.Ok(Session(store, user));
         });
 

@@ -27,6 +27,7 @@ using System.Globalization;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.StaticFiles;
 
 namespace BELVEVAN.Server;
 
@@ -47,7 +48,7 @@ public sealed class Store
     /// <summary>How long a token lasts (the TokenLifetimeSeconds setting).</summary>
     public TimeSpan TokenLifetime { get; set; }
 
-    /// <summary>What the server would have mailed or texted, in order; each line is also printed.</summary>
+    /// <summary>What the server would have mailed or texted, in order; each line is also printed on standard error.</summary>
     public List<string> Outbox { get; } = new();
 
     public object Lock { get; } = new();
@@ -91,8 +92,10 @@ public sealed class Store
     public string SaveFile(HttpRequest request, string fileName, byte[] data, string contentType = null)
     {
         var name = Guid.NewGuid().ToString("N")[..8] + "-" + Path.GetFileName(fileName ?? "file");
+        if (string.IsNullOrEmpty(contentType) && !new FileExtensionContentTypeProvider().TryGetContentType(name, out contentType))
+            contentType = "application/octet-stream";
         lock (files)
-            files[name] = (data, contentType ?? "application/octet-stream");
+            files[name] = (data, contentType);
         return $"{request.Scheme}://{request.Host}/files/{Uri.EscapeDataString(name)}";
     }
 
@@ -113,7 +116,7 @@ public sealed class Store
     {
         lock (Outbox)
             Outbox.Add(line);
-        Console.WriteLine(line);
+        Console.Error.WriteLine(line);
     }
 
     public string Issue(JsonObject user)

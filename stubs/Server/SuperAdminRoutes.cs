@@ -82,7 +82,7 @@ public static class SuperAdminRoutes
             return Reply.Ok(null, "The branch admin has been deleted.");
         });
 
-        // Also the customer admins' change password (issue 11).
+        // Also the customer admins' change password (the key icon on their list).
         app.MapPost("/api/UpdatePassword", (HttpContext ctx, string userName, string password) =>
         {
             if (store.User(ctx) == null)

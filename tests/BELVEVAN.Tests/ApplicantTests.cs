@@ -129,7 +129,9 @@ public class ApplicantTests(ServerFixture server) : AppTest(server)
         Assert.Contains("0: \"Document Type\" | \"Work Permit\" | \"Document Name\" | \"Permit front\" | \"Document Note\" | \"Valid to 2030\"", Screen);
         var saved = Row("additionalDocuments", "name", "Permit front");
         Assert.Equal(5, (int)saved["userId"]);
-        Assert.Equal(new byte[] { 1, 2, 3 }, new HttpClient().GetByteArrayAsync(saved["url"].ToString()).Result);
+        var file = new HttpClient().GetAsync(saved["url"].ToString()).Result.Content;
+        Assert.Equal("image/png", file.Headers.ContentType?.MediaType);
+        Assert.Equal(new byte[] { 1, 2, 3 }, file.ReadAsByteArrayAsync().Result);
     }
 
     [Theory]

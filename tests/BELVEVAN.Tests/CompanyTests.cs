@@ -40,7 +40,8 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     {
         LogInCompany();
         Assert.Matches(@"#lstEmployee ListView:\s+0: .*Ella Employee.*\n\s+1: .*Ben Worker", Do("tap #lstOrders/0 \"Assigned Employees\""));
-        Assert.Matches(@"#lstEmployee ListView:\s+0: .*Ben Worker.*Checked-Out.*7:05 AM", Do("tap crossIcon", "tap Approved", "tap #lstApprovedOrders/0 \"Assigned Employees\""));
+        // Ben Worker checked out OOLU4455667 at 7:05 and is checked in to CMAU7001234 since 10:00.
+        Assert.Matches(@"#lstEmployee ListView:\s+0: .*Ben Worker.*Checked-In.*10:00 AM", Do("tap crossIcon", "tap Approved", "tap #lstApprovedOrders/0 \"Assigned Employees\""));
     }
 
     [Fact]
@@ -179,6 +180,25 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         Assert.Equal(new[] { (1001, 2), (line, 1) }, ((JsonArray)order["containers"]).Select(c => ((int)c["id"], (int)c["noOfContainer"])));
     }
 
+    [Fact]
+    public void NewOrder_TheBranchAdminPicksTheBranch_ThenItsCustomers()
+    {
+        LogIn("admin", "Admin@1");
+        var errors = new StringWriter();
+        var stderr = Console.Error;
+        Console.SetError(errors);
+        try
+        {
+            Assert.Contains("Picker \"\" title=\"Select Customer\" of []", Do("tap #menuButton", "tap \"Customer Orders\"", "tap floatingMenu", "tap \"New Order\""));
+        }
+        finally
+        {
+            Console.SetError(stderr);
+        }
+        Assert.Equal("", errors.ToString());
+        Assert.Contains("Picker \"\" title=\"Select Customer\" of [Acme Foods, Blue Freight, Harbor Supply]", Do("pick [4] Newark"));
+    }
+
     /// <summary>Dashboard, View on the order in progress (109).</summary>
     string ViewOrder() => Do("tap #lstOrders/2 View");
 
@@ -232,7 +252,9 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
 
         LogInCompany();
         ViewOrder();
-        Assert.Matches(@"CollectionView:\s+0: ""Employee Name"" \| ""Ben Worker"".*""Door 2"".*""Images""", Do("tap #lstContainers/0 Employees"));
+        Assert.DoesNotContain("\"Images\"", Do("tap #lstContainers/0 Employees"));
+        Row("checkIns", "id", 5005)["isApproved"] = true; // its photos are approved with it
+        Assert.Matches(@"CollectionView:\s+0: ""Employee Name"" \| ""Ben Worker"".*""Door 2"".*""Images""", Do("tap crossIcon", "tap #lstContainers/0 Employees"));
         var list = Regex.Match(Screen, @"\[(\d+)\] CollectionView").Groups[1].Value;
         Assert.Contains(url, Do($"tap [{list}]/0 Images"));
     }

@@ -287,7 +287,7 @@ public class CustomerTests(ServerFixture server) : AppTest(server)
         try
         {
             LogIn("admin", "Admin@1");
-            // The admin's permissions, as the code reads them (issue 9 loads them after the login).
+            // The admin's permissions, as the code reads them, in place of those the app loaded after the login.
             Utility.InnerPermissionsList = new ObservableCollection<Userpermissiondetails>
             {
                 new() { Menus = "Customers", Values = ["EditOnly"] },
