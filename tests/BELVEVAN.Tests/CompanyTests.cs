@@ -173,7 +173,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
         Assert.Matches(@"#lblTitle Label ""Edit Order""[\s\S]*Picker ""Receiving""[\s\S]*Picker ""8:00 AM""[\s\S]*Picker ""4:00 PM""[\s\S]*0: ""20ft Container"" \| ""Receiving"" \| ""2""",
             Do("tap #lstOrders/0 Edit"));
         var line = Store.Rows("orders").SelectMany(o => (JsonArray)o["containers"]).Max(c => (int)c["id"]) + 1;
-        Do($"pick [8] {Day(1)}", "pick [12] \"5:00 PM\"", "pick [6] \"Warehouse B\"", "tap \"Add Container\"", "pick [24] \"40ft Container\"", "type [28] 1", "tap Add", "tap Save");
+        Do($"pick [8] {Day(1)}", "pick [12] \"5:00 PM\"", "pick [6] \"Warehouse B\"", "tap \"Add Container\"", "pick [24] \"40ft Container\"", "pick [26] \"Warehouse B\"", "type [28] 1", "tap Add", "tap Save");
         Assert.Contains("Order updated successfully.", Screen);
         var order = Row("orders", "id", 101);
         Assert.Equal($"{Day(1)} 5:00 PM 2", $"{order["orderDate"]} {order["endTime"]} {order["departmentId"]}");
