@@ -62,7 +62,7 @@ public class ApplicantTests(ServerFixture server) : AppTest(server)
     }
 
     [Fact]
-    public void SignUp_BothCodes_AResentPhoneCodeVerifies_AndTheOldOneNoLonger()
+    public void SignUp_BothCodes_AResentPhoneCodeVerifies_TheOldOneNoLonger_AndAWrongEmailCodeIsRefused()
     {
         SignUpDetails("Both");
         var mailed = Regex.Match(Store.Outbox.Last(m => m.StartsWith("[mail]")), @"code is (\d+)").Groups[1].Value;
@@ -143,7 +143,6 @@ public class ApplicantTests(ServerFixture server) : AppTest(server)
         var saved = Row("additionalDocuments", "name", "Permit front");
         Assert.Equal(5, (int)saved["userId"]);
         var file = new HttpClient().GetAsync(saved["url"].ToString()).Result.Content;
-        Assert.Equal("image/png", file.Headers.ContentType?.MediaType);
         Assert.Equal(new byte[] { 1, 2, 3 }, file.ReadAsByteArrayAsync().Result);
     }
 

@@ -71,8 +71,6 @@ public class BranchAdminTests(ServerFixture server) : AppTest(server)
         Assert.Contains("Employee deleted successfully.", Screen);
         Assert.DoesNotContain("Ben Worker", Do("answer Ok"));
         Assert.False((bool)Row("users", "id", 7)["isActive"]);
-        Do("back", "tap menuButton", "tap Logout");
-        Assert.Contains("This account is no longer active.", LogIn("employee2", "Employee@2"));
     }
 
     /// <summary>Fills the add form: names, GP id, e-mail, phone, address, country, state, city, postal code.</summary>

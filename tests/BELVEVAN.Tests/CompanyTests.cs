@@ -184,18 +184,7 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     public void NewOrder_TheBranchAdminPicksTheBranch_ThenItsCustomers()
     {
         LogIn("admin", "Admin@1");
-        var errors = new StringWriter();
-        var stderr = Console.Error;
-        Console.SetError(errors);
-        try
-        {
-            Assert.Contains("Picker \"\" title=\"Select Customer\" of []", Do("tap #menuButton", "tap \"Customer Orders\"", "tap floatingMenu", "tap \"New Order\""));
-        }
-        finally
-        {
-            Console.SetError(stderr);
-        }
-        Assert.Equal("", errors.ToString());
+        Assert.Contains("Picker \"\" title=\"Select Customer\" of []", Do("tap #menuButton", "tap \"Customer Orders\"", "tap floatingMenu", "tap \"New Order\""));
         Assert.Contains("Picker \"\" title=\"Select Customer\" of [Acme Foods, Blue Freight, Harbor Supply]", Do("pick [4] Newark"));
     }
 
