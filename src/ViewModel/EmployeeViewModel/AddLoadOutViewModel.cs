@@ -5,7 +5,6 @@ using BELVEVAN.Helper;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Model.EmployeeModel;
 using BELVEVAN.Models;
-using BELVEVAN.View.LoginView;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
 
@@ -121,7 +120,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         Utility.AlertMethod(MELVAVEL.AlertText, response.Message);
                         break;
                     case 401:
-                        await RefreshTokenOrLogin();
+                        await LoadOutHistoryViewModel.RefreshTokenOrLogin();
                         break;
                     case null:
                         Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
@@ -156,7 +155,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 }
                 else if (response?.Code == 401)
                 {
-                    await RefreshTokenOrLogin();
+                    await LoadOutHistoryViewModel.RefreshTokenOrLogin();
                 }
             }
             catch (Exception ex)
@@ -200,15 +199,6 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             finally
             {
                 LoadOutModel.IsLoading = false;
-            }
-        }
-
-        private static async Task RefreshTokenOrLogin()
-        {
-            LoginResponse result = await Utility.ServiceProvider.RefreshToken();
-            if (result == null || result.Code != 200)
-            {
-                Application.Current.MainPage = new NavigationPage(new LoginPage());
             }
         }
     }

@@ -3,7 +3,6 @@ using BELVEVAN.APIServices.APIModels.ResponseModels;
 using BELVEVAN.Helper;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Model.EmployeeModel;
-using BELVEVAN.View.LoginView;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
 
@@ -100,7 +99,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         Utility.AlertMethod(MELVAVEL.AlertText, response.Message);
                         break;
                     case 401:
-                        await RefreshTokenOrLogin();
+                        await LoadOutHistoryViewModel.RefreshTokenOrLogin();
                         break;
                     default:
                         Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
@@ -179,7 +178,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         Utility.AlertMethod(MELVAVEL.AlertText, response.Message);
                         break;
                     case 401:
-                        await RefreshTokenOrLogin();
+                        await LoadOutHistoryViewModel.RefreshTokenOrLogin();
                         break;
                     default:
                         Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
@@ -193,15 +192,6 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             finally
             {
                 JoinModel.IsLoading = false;
-            }
-        }
-
-        private static async Task RefreshTokenOrLogin()
-        {
-            LoginResponse result = await Utility.ServiceProvider.RefreshToken();
-            if (result == null || result.Code != 200)
-            {
-                Application.Current.MainPage = new NavigationPage(new LoginPage());
             }
         }
     }

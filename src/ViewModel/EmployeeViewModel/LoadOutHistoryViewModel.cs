@@ -427,7 +427,11 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             }
         }
 
-        private static async Task RefreshTokenOrLogin()
+        /// <summary>
+        /// After a 401: a new token, or the login page when none is given. The add and join load-out
+        /// pages use it too.
+        /// </summary>
+        internal static async Task RefreshTokenOrLogin()
         {
             if (Utility.CheckConnection())
             {
