@@ -645,11 +645,10 @@ namespace BELVEVAN.APIServices.Services
         /// </summary>
         public async Task<ForcefullyCompleteOrderModel> CompleteOrderForcefully(int orderID)
         {
-            // Unlike the other methods, this one starts from an empty model instead of null. A
-            // failed request or a caught exception therefore returns a default-valued object, and
-            // callers cannot use a null check to detect failure. It only returns null if the
-            // response body itself deserializes to null.
-            ForcefullyCompleteOrderModel forcefullyCompleteOrder = new ForcefullyCompleteOrderModel();
+            // Like the other methods, this one starts from null. A failed request or a caught
+            // exception therefore returns null, and callers can use a null check to detect
+            // failure.
+            ForcefullyCompleteOrderModel forcefullyCompleteOrder = null;
             try
             {
                 string accessToken = Utility.GetAccessToken();
