@@ -29,6 +29,11 @@ public class EmployeeTests(ServerFixture server) : AppTest(server)
 
         Do("tap filtericon", "tap Reset");
         Assert.Contains("0: \"Customer\" | \"Acme Foods\" | \"Department\" | \"Receiving\"", Screen);
+
+        Row("companies", "id", 1)["name"] = "Blue & Green Foods";
+        Do("tap searchicon", $"pick [21] {Day(-7)}", $"pick [23] {Day(7)}", "type [26] Blue & Green", "tap Search");
+        Assert.Contains("\"Blue & Green Foods\"", Screen);
+        Assert.DoesNotContain("\"Blue Freight\"", Screen);
     }
 
     [Fact]

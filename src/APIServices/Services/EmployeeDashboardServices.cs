@@ -52,10 +52,10 @@ namespace BELVEVAN.APIServices.Services
             DashboardResponse dashboardResponse = null;
             try
             {
-                // The values are put into the query as they are, with no URL encoding, so a search
-                // key containing '&', '=' or '#' changes the query the server sees. The client's
+                // The search key is URL encoded so characters such as '&', '=' or '#' stay part of
+                // the search value; the other values are put into the query as they are. The client's
                 // time-zone offset is always added so the server can interpret the date range.
-                string queryVariable = $"searchValue={searchKey}&startDate={startDate}&endDate={endDate}&companyId={companyID}&LocationID={LocationId}&timeZoneOffset={Utility.GetTimeZone()}";
+                string queryVariable = $"searchValue={Uri.EscapeDataString(searchKey ?? string.Empty)}&startDate={startDate}&endDate={endDate}&companyId={companyID}&LocationID={LocationId}&timeZoneOffset={Utility.GetTimeZone()}";
                string accesstoken = Utility.GetAccessToken();
                 ResponseModel result = await serviceHelper.GetRequest($"/api/GetDashboardData?" + queryVariable, true, accesstoken);
                 if (result.IsSuccess && result.Data != null)
@@ -188,9 +188,8 @@ namespace BELVEVAN.APIServices.Services
             try
             {
                 string accesstoken = Utility.GetAccessToken();
-                // searchkeyword is appended without encoding; the same query-string rule applies
-                // as for the dashboard search.
-                ResponseModel result = await serviceHelper.GetRequest("/api/GetWeeklyEarning?searchValue="+ searchkeyword, true, accesstoken);
+                // searchkeyword is URL encoded, as the dashboard search is.
+                ResponseModel result = await serviceHelper.GetRequest("/api/GetWeeklyEarning?searchValue="+ Uri.EscapeDataString(searchkeyword ?? string.Empty), true, accesstoken);
                 if (result.IsSuccess && result.Data != null)
                 {
                     var obp = JsonConvert.DeserializeObject<WeeklyResponse>(result.Data);
@@ -211,7 +210,7 @@ namespace BELVEVAN.APIServices.Services
             try
             {
                 string accesstoken = Utility.GetAccessToken();
-                ResponseModel result = await serviceHelper.GetRequest("/api/GetRecentEarning?searchValue=" + searchkeyword, true, accesstoken);
+                ResponseModel result = await serviceHelper.GetRequest("/api/GetRecentEarning?searchValue=" + Uri.EscapeDataString(searchkeyword ?? string.Empty), true, accesstoken);
                 if (result.IsSuccess && result.Data != null)
                 {
                     var obp = JsonConvert.DeserializeObject<RecentModel>(result.Data);
