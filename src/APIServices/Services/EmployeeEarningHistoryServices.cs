@@ -73,10 +73,10 @@ public class EmployeeEarningHistoryServices : IEmployeeEarningHistoryServices
         try
         {
             
-            // searchKey is joined in without URL encoding, so "&", "#", "+" or spaces in it change
-            // or cut off the query. A null searchKey joins in as an empty value.
+            // searchKey is URL encoded, so "&", "#", "+" or spaces stay part of the search value.
+            // A null searchKey is sent as an empty value.
             var URL = "/api/GetHistoryDataByPageIndex?pageIndex=" +
-                      pageIndex + "&searchValue=" + searchKey;
+                      pageIndex + "&searchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty);
             string Token = Utility.GetAccessToken();
             ResponseModel _apiResponse = await serviceHelper.GetRequest(URL, true, Token);
             if (_apiResponse.IsSuccess && _apiResponse.Data != null)
@@ -153,7 +153,7 @@ public class EmployeeEarningHistoryServices : IEmployeeEarningHistoryServices
             // The order here is orderId then searchValue, unlike GetHistory. Query parameters are
             // named, so order doesn't matter, but the encoding rule still applies.
             var URL = "/api/GetViewScreenData?orderId=" +
-                            orderId + "&searchValue=" + searchKey;
+                            orderId + "&searchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty);
             string Token = Utility.GetAccessToken();
             ResponseModel _apiResponse = await serviceHelper.GetRequest(URL, true, Token);
             if (_apiResponse.IsSuccess && _apiResponse.Data != null)
@@ -179,7 +179,7 @@ public class EmployeeEarningHistoryServices : IEmployeeEarningHistoryServices
             // ever reordered, or StartDate is lost. Example: start "2024-01-01", end "2024-01-31",
             // page 2 gives
             // "...?StartDate=2024-01-01&EndDate=2024-01-31&SearchValue=...&pageIndex=2...".
-            string DateTimeUrl = startDate + "&EndDate=" + endDate + "&SearchValue=" + searchKey +
+            string DateTimeUrl = startDate + "&EndDate=" + endDate + "&SearchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty) +
                                    "&pageIndex=" + pageIndex + "&countType=" + countType +
                                    "&companyId=" + companyID + "&timeZoneOffset=" + Utility.GetTimeZone();
             var URL = "/api/GetLoadOutHistoryDataByPageIndex?StartDate=" +
