@@ -99,9 +99,11 @@ namespace BELVEVAN.APIServices.Services
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
-                // On failure this returns whatever responseModel a previous call left behind, or
-                // null if there was none. Callers may therefore see stale data.
-                return responseModel;
+                // On failure this returns a model with IsSuccess set to false.
+                return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
+                {
+                    IsSuccess = false
+                };
             }
         }
         
@@ -136,7 +138,10 @@ namespace BELVEVAN.APIServices.Services
 			catch (Exception ex)
 			{
 				Crashes.TrackError(ex);
-				return responseModel;
+				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
+				{
+					IsSuccess = false
+				};
 			}
 		}
 		/// <summary>
@@ -181,8 +186,8 @@ namespace BELVEVAN.APIServices.Services
 				HttpResponseMessage response = null;
 
 				response = await httpClient.PostAsync(new Uri(StrUrl), multiPartDataContent);
-				// Unlike PostRequest, a non-success status here leaves responseModel unchanged.
-				// That means either the previous result or null.
+				// Unlike PostRequest, a non-success status here returns a model with IsSuccess
+				// set to false.
 				if (response.IsSuccessStatusCode)
 				{
 					strResult = response.Content.ReadAsStringAsync().Result;
@@ -195,12 +200,18 @@ namespace BELVEVAN.APIServices.Services
 
 				}
 
-				return responseModel;
+				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
+				{
+					IsSuccess = false
+				};
             }
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
-                return responseModel;
+                return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
+                {
+                    IsSuccess = false
+                };
             }
 
         }
@@ -255,13 +266,19 @@ namespace BELVEVAN.APIServices.Services
 
 				}
 
-				return responseModel;
+				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
+				{
+					IsSuccess = false
+				};
 			
 			}
 			catch (Exception ex)
 			{
 				Crashes.TrackError(ex);
-				return responseModel;
+				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
+				{
+					IsSuccess = false
+				};
 			}
 
 		}
