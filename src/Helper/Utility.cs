@@ -490,9 +490,8 @@ namespace BELVEVAN.Helper
         {
             try
             {
-                // Requires a two- or three-letter word part after each dot, so a top-level domain
-                // longer than three characters is rejected.
-                Regex regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                // Requires a word part of at least two characters after each dot.
+                Regex regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
                 if (regex.IsMatch(emailid))
                 {
                     return true;
@@ -605,7 +604,7 @@ namespace BELVEVAN.Helper
 
         /// <summary>
         /// Returns minutes to add to local time to reach UTC, for example -330 for UTC+5:30; it
-        /// uses the base offset, so daylight saving is ignored.
+        /// uses the current offset, so daylight saving is included.
         /// </summary>
         public static int GetTimeZone()
         {
@@ -614,7 +613,7 @@ namespace BELVEVAN.Helper
             try
             {
 
-                timeZoneOffset = Convert.ToInt32(TimeZoneInfo.Local.BaseUtcOffset.TotalMinutes);
+                timeZoneOffset = Convert.ToInt32(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalMinutes);
                 timeZoneOffset = timeZoneOffset * -1;
 
 
@@ -676,6 +675,11 @@ namespace BELVEVAN.Helper
             catch (FormatException fex)
             {
                 Crashes.TrackError(fex);
+                return false;
+            }
+            catch (ArgumentException aex)
+            {
+                Crashes.TrackError(aex);
                 return false;
             }
         }
