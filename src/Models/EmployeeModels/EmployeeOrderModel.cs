@@ -559,10 +559,10 @@ namespace BELVEVAN.Models.EmployeeModels
                 {
                     TimeSpan addTime = TimeSpan.FromHours(3);
                     TimeSpan newtime = _CheckInTime;
-                    // The sum is not wrapped at 24 hours. For example, 22:30 plus three hours
-                    // gives 1.01:30:00, which compares greater than 22:30. This path therefore
-                    // does not trigger the next-day rule in _CheckOutTime.
-                    var addedTime = newtime.Add(addTime);
+                    // The sum is wrapped at 24 hours. For example, 22:30 plus three hours
+                    // gives 01:30, which compares less than 22:30. This path therefore
+                    // triggers the next-day rule in _CheckOutTime.
+                    var addedTime = TimeSpan.FromTicks(newtime.Add(addTime).Ticks % TimeSpan.TicksPerDay);
                     _CheckOutTime = addedTime;
                 }
             }
