@@ -49,17 +49,17 @@ namespace BELVEVAN.View.BranchAdminView
             BELVEVAN.Module.Navigation.NavigationService.NavigateToPage(this);
             InitializeComponent();
             string userId = SessionManager.UserId;
-            // The query must return a row for this user, because an empty list makes branches[0]
-            // throw. LIMIT 1 keeps only the first branch if the user manages several. The ?
+            // The query may return no row for this user, in which case the branch fields stay
+            // null. LIMIT 1 keeps only the first branch if the user manages several. The ?
             // placeholder binds userId as a parameter.
             var branches = DatabaseService.Connection.Query<Branch>(
                             "SELECT B.BranchId AS Id,B.BranchName AS Name,B.Location FROM BranchManagers BM JOIN Branches B ON B.BranchId = BM.BranchId WHERE BM.UserId = ? LIMIT 1", userId);
             BranchAdminData BAD = new BranchAdminData()
             {
                 UserId = userId,
-                BranchId = branches[0].Id,
-                BranchName = branches[0].Name,
-                BranchLocation = branches[0].Location
+                BranchId = branches.FirstOrDefault()?.Id,
+                BranchName = branches.FirstOrDefault()?.Name,
+                BranchLocation = branches.FirstOrDefault()?.Location
             };
         }
     }
