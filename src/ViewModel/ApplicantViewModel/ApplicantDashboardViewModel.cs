@@ -525,7 +525,9 @@ public partial class ApplicantDashboardViewModel : BindableObject
                 });
                 if (file == null)
                     return;
-                _ = file.Path;
+                ApplicantDashboardPage.UploadFile = File.ReadAllBytes(file.Path);
+                ApplicantDashboardPage.UploadedFileName = Path.GetFileName(file.Path);
+                ApplicantDashboardPage.IsVisibleGreenTick = true;
             }
             else
             {
