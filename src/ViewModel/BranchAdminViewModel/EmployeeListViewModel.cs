@@ -220,10 +220,9 @@ namespace BELVEVAN.ViewModel.BranchAdminViewModel
                                     {
                                         if (res2.Code == 200)
                                         {
-                                            // The repeated request's response is not read here, so
-                                            // the list shown stays the empty collection created
-                                            // above.
-                                            await Utility.EmployeeServiceProvider.GetEmployeeList(locationId);
+                                            // The list is requested again through this method, so
+                                            // the repeated response fills the collection.
+                                            await GetEmployeeList(locationId);
                                         }
                                         else
                                         {
