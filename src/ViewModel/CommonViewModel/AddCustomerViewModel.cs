@@ -627,6 +627,10 @@ public class AddCustomerViewModel : BindableObject
             {
                 emptyStrings.Add("Branch");
             }
+            if (this.CustomerSelected == null)
+            {
+                emptyStrings.Add("Customer Type");
+            }
             if (string.IsNullOrEmpty(this.CustomerEmail))
             {
                 emptyStrings.Add("Email");
