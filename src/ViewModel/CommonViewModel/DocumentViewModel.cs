@@ -125,6 +125,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                             {
                                                 imageBytes = System.IO.File.ReadAllBytes(file.FullPath);
                                             }
+                                            IsLoading = false;
                                     
                                 }
                                 else
@@ -976,6 +977,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
 
                         else if (response.code == 401)
                         {
+                            IsLoading = false;
                             if (Utility.CheckConnection())
                             {
                                 LoginResponse RefreshTokenResponse = null;
@@ -985,7 +987,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 {
                                     if (RefreshTokenResponse.Code == 200)
                                     {
-                                        await Utility.BranchDashboardServiceProvider.GetDocumentByEmployee(EmpId);
+                                        GetAttachment(EmpId);
                                     }
                                 }
                             }
@@ -1053,6 +1055,11 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 }
                             }
                             IsLoading = false;
+                        }
+                        else
+                        {
+                            IsLoading = false;
+                            Utility.AlertMethod(LanguageResources.MELVAVEL.AlertText, LanguageResources.MELVAVEL.ProcessingRequestText);
                         }
                     }
                     else
