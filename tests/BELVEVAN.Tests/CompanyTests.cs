@@ -181,6 +181,16 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     }
 
     [Fact]
+    public void EditOrder_StartedMeanwhile_IsRefusedWithAnAlert_AndThePageStays()
+    {
+        LogInCompany();
+        Do("tap #lstOrders/0 Edit", $"pick [8] {Day(1)}");
+        Row("orders", "id", 101)["status"] = "In-Progress";
+        Assert.Contains("We could not process your request. Please try again.", Do("tap Save"));
+        Assert.Contains("page: EditCustomerOrder", Screen);
+    }
+
+    [Fact]
     public void NewOrder_TheBranchAdminPicksTheBranch_ThenItsCustomers()
     {
         LogIn("admin", "Admin@1");

@@ -1501,7 +1501,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                         {
                                             if (loginResponse.Code == 200)
                                             {
-                                                await Utility.EmployeeOrderServiceProvider.GetEditOrderData(EditCustomerOrder.OrderId, EditCustomerOrder.PageType);
+                                                await this.GetEditOrder();
                                             }
                                             else
                                             {
@@ -1650,7 +1650,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                         {
                                             if (loginResponse.Code == 200)
                                             {
-                                                await Utility.EmployeeOrderServiceProvider.GetEditOrderData(EditCustomerOrder.OrderId, EditCustomerOrder.PageType);
+                                                await this.GetEditOrder();
                                             }
                                             else
                                             {
@@ -1910,7 +1910,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 {
                                     if (loginResponse.Code == 200)
                                     {
-                                        await Utility.EmployeeOrderServiceProvider.GetEditOrderData(EditCustomerOrder.OrderId, EditCustomerOrder.PageType);
+                                        await this.GetEditorderByBranchId();
                                     }
                                     else
                                     {
@@ -2174,11 +2174,15 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 }
                             }
                         }
+                        else if (response.Code == 401 && (await Utility.ServiceProvider.RefreshToken())?.Code == 200)
+                        {
+                            await this.AddUpdateOrder(addOrderRequest);
+                        }
                         else
                         {
-                            // Any response code other than 200 just leaves the page, with no
-                            // message.
-                            await Microsoft.Maui.Controls.Application.Current.MainPage.Navigation.PopAsync();
+                            // Any other response code shows the generic processing message and
+                            // keeps the page, so the entered data stays.
+                            Utility.AlertMethod(MAS.AlertText, MAS.ProcessingRequestText);
                         }
                     }
                     else
@@ -2242,7 +2246,8 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 {
                                     if (loginResponse.Code == 200)
                                     {
-                                        await Utility.EmployeeOrderServiceProvider.GetCompanyContainerList(customerID);
+                                        await this.ContainerAndDepartmentList(customerID);
+                                        return;
                                     }
                                     else
                                     {
@@ -2285,7 +2290,8 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 {
                                     if (loginResponse.Code == 200)
                                     {
-                                        await Utility.EmployeeOrderServiceProvider.GetCompanyDepartmentList(customerID);
+                                        await this.ContainerAndDepartmentList(customerID);
+                                        return;
                                     }
                                     else
                                     {
