@@ -117,6 +117,22 @@ public class EmployeeRecordsTests(ServerFixture server) : AppTest(server)
     }
 
     [Fact]
+    public void EarningHistory_RecentPayIsTheLatestDaysJobs_NotTheWholeWeek()
+    {
+        Store.Table("checkIns").Clear();
+        Store.Table("miscPay").Clear();
+        var sunday = -(int)DateTime.Today.DayOfWeek;
+        foreach (var (id, day) in new[] { (9001, Day(sunday)), (9002, Day(sunday + 6)) })
+            Store.Table("checkIns").Add(JsonNode.Parse($$"""
+                { "id": {{id}}, "orderId": 104, "orderContainerId": 1004, "employeeId": 1, "containerNumber": "TEST000000{{id % 10}}", "startTime": "{{day}} 08:00",
+                  "endTime": "{{day}} 10:30", "isCheckOut": true, "sku": 2, "pieces": 100, "weight": 0, "pallet": 0, "foot": 0, "waitTime": 0, "note": "", "images": [] }
+                """));
+
+        Open("Earning History");
+        Assert.Matches("Label \"\\$25.00\"\n.*\"Recent Pay\"\n(.*\n){2}.*\"\\$50\"\n.*\"Weekly Earnings\"", Screen);
+    }
+
+    [Fact]
     public void EarningHistory_AnotherYear_LoadsItsLatestWeek()
     {
         Open("Earning History");

@@ -431,10 +431,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                         switch (obj.Code)
                                         {
                                             case 200:
-                                                // After a refresh the request is sent again, but its
-                                                // response is not read here, so the list keeps its
-                                                // earlier contents.
-                                                await Utility.EmployeeEarningHistoryServiceProvider.GetMisPayList(Employeeid, startDate.Date.ToString("MM/dd/yyyy"), endDate.Date.ToString("MM/dd/yyyy"));
+                                                // After a refresh the whole load runs again, so the
+                                                // list is filled from the new response.
+                                                await GetMiscellaneousPay(Employeeid, startDate, endDate);
                                                 break;
                                             default:
                                                 App.Current.MainPage = new NavigationPage(new View.LoginView.LoginPage());
@@ -592,9 +591,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                         var value1 = Convert.ToDouble(string.Format("{0:0.00}", totalWeeklypay));
                                         EarningHistoryModel.WeeklyPay = "$" + value1.ToString();
                                         // This label keeps the two-decimal string, so 120.5 shows
-                                        // as $120.50. It is built from the total of the job rows,
-                                        // which leaves out the miscellaneous pay.
-                                        var strRecentPay = string.Format("{0:0.00}", totalPay);
+                                        // as $120.50. It is built from the pay of the rows on the
+                                        // most recent order date.
+                                        var strRecentPay = string.Format("{0:0.00}", RecentPay);
                                         var value = Convert.ToDouble(strRecentPay);
                                         EarningHistoryModel.RecentPay = "$" + strRecentPay;
                                         // The order count is the number of records minus one. For
@@ -619,9 +618,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                         switch (obj.Code)
                                         {
                                             case 200:
-                                                // As with the miscellaneous list, the response to
-                                                // this repeated request is not applied to the model.
-                                                await Utility.EmployeeEarningHistoryServiceProvider.GetEarninghistoryEmployee(Employeeid, startDate.Date.ToString("MM/dd/yyyy"), endDate.Date.ToString("MM/dd/yyyy"));
+                                                // As with the miscellaneous list, the whole load runs
+                                                // again after the refresh.
+                                                await GetRecentEarningForEmployee(Employeeid, startDate, endDate);
                                                 break;
                                             default:
                                                 App.Current.MainPage = new NavigationPage(new View.LoginView.LoginPage());
