@@ -221,9 +221,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                 {
                                     if (result.Code == 200)
                                     {
-                                        // The result of this second request is not used to fill
-                                        // the model.
-                                        await Utility.EmployeeLoadOutProvider.GetLoadOutViewData(loadOutOrder);
+                                        // Repeats the request so its result fills the model.
+                                        await GetLoadOutViewScreenData(loadOutOrder);
                                     }
                                     else
                                     {
