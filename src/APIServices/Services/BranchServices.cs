@@ -463,11 +463,11 @@ namespace BELVEVAN.APIServices.Services
             try
             {
                 string accessToken = Utility.GetAccessToken();
-                // All filters are appended as given, and timeZoneOffset is read from
+                // The filters are appended as given, the search text URL encoded, and timeZoneOffset is read from
                 // Utility.GetTimeZone on every call, so the same dates can return different rows
                 // on devices in different zones.
                 ResponseModel response = await this.serviceHelper.GetRequest("/api/GetLoadFilteredBillingData?startDate=" + startDate + "&endDate=" + endDate + "&companyId=" + companyID.ToString()
-                    + "&locationId=" + locationID.ToString() + "&billingTypeId=" + typeID.ToString() + "&searchValue=" + searchValue + "&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
+                    + "&locationId=" + locationID.ToString() + "&billingTypeId=" + typeID.ToString() + "&searchValue=" + Uri.EscapeDataString(searchValue ?? string.Empty) + "&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess)
                 {
                     if (response.Data != null)
