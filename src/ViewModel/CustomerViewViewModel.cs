@@ -750,8 +750,8 @@ namespace BELVEVAN.ViewModel
                         }
                         else if (response.Code == (int)System.Net.HttpStatusCode.Unauthorized)
                         {
-                            // On an expired session the token is refreshed and the same request is
-                            // issued once more. There is no further retry.
+                            // On an expired session the token is refreshed and the whole step runs
+                            // again, so its result is shown.
                             if (Utility.CheckConnection())
                             {
                                 LoginResponse access = null;
@@ -759,7 +759,7 @@ namespace BELVEVAN.ViewModel
 
                                 if (access != null && access.Code == 200)
                                 {
-                                    await Utility.CustomerServiceProvider.GetCustomerViewData(string.Empty, View.CustomerView.OrderId);
+                                    await GetCustomerDetails();
                                 }
                             }
                             else
@@ -898,8 +898,8 @@ namespace BELVEVAN.ViewModel
                         }
                         else if (response.Code == (int)System.Net.HttpStatusCode.Unauthorized)
                         {
-                            // On an expired session the token is refreshed and the same request is
-                            // issued once more. There is no further retry.
+                            // On an expired session the token is refreshed and the whole step runs
+                            // again, so its result is shown.
                             if (Utility.CheckConnection())
                             {
                                 LoginResponse access = null;
@@ -907,7 +907,7 @@ namespace BELVEVAN.ViewModel
 
                                 if (access != null && access.Code == 200)
                                 {
-                                    await Utility.CustomerServiceProvider.GetOrderInnerData(orderid, orderContainerItemId);
+                                    await GetOrderInnerData(orderid, orderContainerItemId);
                                 }
                             }
                             else
@@ -1117,8 +1117,8 @@ namespace BELVEVAN.ViewModel
                         }
                         else if (response.Code == (int)System.Net.HttpStatusCode.Unauthorized)
                         {
-                            // On an expired session the token is refreshed and the same request is
-                            // issued once more. There is no further retry.
+                            // On an expired session the token is refreshed and the whole step runs
+                            // again, so its result is shown.
                             if (Utility.CheckConnection())
                             {
                                 LoginResponse access = null;
@@ -1126,7 +1126,7 @@ namespace BELVEVAN.ViewModel
 
                                 if (access != null && access.Code == 200)
                                 {
-                                    await Utility.CustomerServiceProvider.GetCompletedOrderDetails(orderid, orderContainerItemId, containerNumber);
+                                    await GetCompletedOrder(orderid, orderContainerItemId, containerNumber);
                                 }
                             }
                             else
@@ -1244,8 +1244,8 @@ namespace BELVEVAN.ViewModel
                         }
                         else if (response.Code == (int)System.Net.HttpStatusCode.Unauthorized)
                         {
-                            // On an expired session the token is refreshed and the same request is
-                            // issued once more. There is no further retry.
+                            // On an expired session the token is refreshed and the whole step runs
+                            // again, so its result is shown.
                             if (Utility.CheckConnection())
                             {
                                 LoginResponse access = null;
@@ -1253,7 +1253,7 @@ namespace BELVEVAN.ViewModel
 
                                 if (access != null && access.Code == 200)
                                 {
-                                    await Utility.CustomerServiceProvider.UpdateContainerItem(request);
+                                    await UpdateCompletedOrder(orderId);
                                 }
                             }
                             else
@@ -1311,8 +1311,8 @@ namespace BELVEVAN.ViewModel
                         }
                         else if (response.Code == (int)System.Net.HttpStatusCode.Unauthorized)
                         {
-                            // On an expired session the token is refreshed and the same request is
-                            // issued once more. There is no further retry.
+                            // On an expired session the token is refreshed and the whole step runs
+                            // again, so its result is shown.
                             if (Utility.CheckConnection())
                             {
                                 LoginResponse access = null;
@@ -1320,7 +1320,7 @@ namespace BELVEVAN.ViewModel
 
                                 if (access != null && access.Code == 200)
                                 {
-                                    await Utility.CustomerServiceProvider.ApproveContainerItme(orderId, orderContainerItemId);
+                                    await ApproveOrderContainerItem(orderId, orderContainerItemId);
                                 }
                             }
                             else
@@ -1489,8 +1489,8 @@ namespace BELVEVAN.ViewModel
                         }
                         else if (response.Code == (int)System.Net.HttpStatusCode.Unauthorized)
                         {
-                            // On an expired session the token is refreshed and the same request is
-                            // issued once more. There is no further retry.
+                            // On an expired session the token is refreshed and the whole step runs
+                            // again, so its result is shown.
                             if (Utility.CheckConnection())
                             {
                                 LoginResponse access = null;
@@ -1498,7 +1498,7 @@ namespace BELVEVAN.ViewModel
 
                                 if (access != null && access.Code == 200)
                                 {
-                                    await Utility.CustomerServiceProvider.GetContainerImage(orderidCheckinId, 0);
+                                    await GetContainerImage(orderidCheckinId);
                                 }
                             }
                             else

@@ -1271,7 +1271,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 loginResponse = await Utility.ServiceProvider.RefreshToken();
                                 if (loginResponse != null && loginResponse.Code == 200)
                                 {
-                                    await Utility.EmployeeServiceProvider.CreateUserName(PFirstName, PLastName);
+                                    await GetUserName();
                                     return;
                                 }
                             }
@@ -1529,7 +1529,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 loginResponse = await Utility.ServiceProvider.RefreshToken();
                                 if (loginResponse != null && loginResponse.Code == 200)
                                 {
-                                    await Utility.EmployeeServiceProvider.SaveEmployee(createEmployeeModel);
+                                    await SaveEmployeeDetails();
                                 }
                             }
                             else
@@ -1693,7 +1693,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                                 loginResponse = await Utility.ServiceProvider.RefreshToken();
                                 if (loginResponse != null && loginResponse.Code == 200)
                                 {
-                                    await Utility.EmployeeServiceProvider.editEmployee(createEmployeeModel, EmployeeId);
+                                    await EditEmployeeDetails();
                                 }
                             }
                             else
@@ -1760,7 +1760,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                             loginResponse = await Utility.ServiceProvider.RefreshToken();
                             if (loginResponse != null && loginResponse.Code == 200)
                             {
-                                await Utility.EmployeeServiceProvider.GetCustomer();
+                                await GetCustomerData();
                             }
                         }
                     }

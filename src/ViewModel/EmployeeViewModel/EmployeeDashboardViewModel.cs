@@ -979,7 +979,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetSubReason(1);
+                                            CommandDeleteCustOrderDash.Execute(req);
                                         }
                                         else
                                         {
@@ -2350,7 +2350,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.DeleteCustomerOrder(orderId, false, 0, 0);
+                                            await DeleteCustomerOrder(orderId);
                                         }
                                         else
                                         {
@@ -2435,7 +2435,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                         {
                                             if (result.Code == 200)
                                             {
-                                                await Utility.EmployeeDashboardServiceProvider.GetContainer(orderId);
+                                                await GetAddContainerItems(orderId);
                                             }
                                             else
                                             {
@@ -2529,7 +2529,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.ApproveCustomerOrder(orderId);
+                                            await ApproveCustomerOrder(orderId);
                                         }
                                         else
                                         {
@@ -2646,8 +2646,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetInProcessOrder(EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                                            EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), EmpModel.SearchKey, companyID, LocationId);
+                                            await GetInProcOrder();
                                         }
                                         else
                                         {
@@ -2765,8 +2764,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetCompletedOrder(EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), EmpModel.SearchKey, companyID, LocationId);
+                                            await GetCompletedOrder();
                                         }
                                         else
                                         {
@@ -2940,8 +2938,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetApprovedOrdersUpdated(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                                            EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), companyID, LocationId);
+                                            await GetApprovedOrders();
                                         }
                                         else
                                         {
@@ -3123,7 +3120,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetCompletedOrderDetails(orderid, orderContainerItemId, containerNumber);
+                                            await GetCompletedOrderForComapany(orderid, orderContainerItemId, containerNumber);
                                         }
                                         else
                                         {
@@ -3401,8 +3398,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetApprovedOrders(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                                            EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), companyID, LocationId);
+                                            await GetDashboardApproveItem();
                                         }
                                         else
                                         {
@@ -3500,7 +3496,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetInnerEmployee(orderId, 0);
+                                            await GetInnerEmployee(orderId);
                                         }
                                         else
                                         {
@@ -3679,7 +3675,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (result.Code == 200)
                                         {
-                                            await Utility.CompanyDashboardServiceProvider.GetCompletedOrderDetails(orderid, orderContainerItemId, containerNumber);
+                                            await GetCompletedOrder(orderid, orderContainerItemId, containerNumber);
                                         }
                                         else
                                         {
@@ -3765,7 +3761,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                 {
                                     if (result.Code == 200)
                                     {
-                                        await Utility.ExecutiveDashboardServiceProvider.GetAllExecutiveCompanies();
+                                        GetData();
                                     }
                                     else
                                     {

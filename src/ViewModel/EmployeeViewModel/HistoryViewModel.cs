@@ -457,9 +457,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (refreshToken.Code == 200)
                                         {
-                                            // The response of this repeated request is not read,
-                                            // so the list stays as it was after the clear above.
-                                            await Utility.EmployeeEarningHistoryServiceProvider.GetHistory(SearchKeyword, EmpEarningHistoryModel.PageIndex);
+                                            // The load runs again, so the list is filled from the
+                                            // repeated request.
+                                            await GetHistory();
                                         }
                                         else
                                         {
@@ -589,9 +589,10 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (refreshToken.Code == 200)
                                         {
-                                            // The response of this repeated request is not read,
-                                            // so nothing from the retried page is appended.
-                                            await Utility.EmployeeEarningHistoryServiceProvider.GetHistory(SearchKeyword, EmpEarningHistoryModel.PageIndex);
+                                            // The page index is stepped back so the same page is
+                                            // asked for again and appended.
+                                            EmpEarningHistoryModel.PageIndex -= 1;
+                                            await GetHistoryWithIndex();
                                         }
                                         else
                                         {
@@ -678,9 +679,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                 {
                                     if (refreshToken.Code == 200)
                                     {
-                                        // The response of this repeated request is not read, so
-                                        // the list stays empty after a token refresh.
-                                        await Utility.EmployeeEarningHistoryServiceProvider.GetInnerEmployee(OrderId, 0);
+                                        // The load runs again, so the list is filled after a
+                                        // token refresh.
+                                        await GetInnerEmployee(OrderId);
                                     }
                                     else
                                     {

@@ -225,11 +225,10 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (rootObject.Code == (int)HttpStatusCode.OK)
                                         {
-                                            // After a successful token refresh the same request is
-                                            // sent again with the same empty first argument and
-                                            // the same order id, so the retry asks for exactly the
-                                            // data the first call did.
-                                            result = await Helper.Utility.EmployeeEarningHistoryServiceProvider.GetViewScreenData("", View.EmployeeView.HistoryView.ViewOrderId);
+                                            // After a successful token refresh the whole load runs
+                                            // again, so the retry asks for exactly the data the
+                                            // first call did and fills the list from it.
+                                            await GetHistoryViewData();
                                         }
                                         else
                                         {
@@ -385,7 +384,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (rootObject.Code == (int)HttpStatusCode.OK)
                                         {
-                                            res = await Helper.Utility.EmployeeEarningHistoryServiceProvider.GetOrderInnerData(orderid, orderContainerItemId);
+                                            await GetOrderInnerData(orderid, orderContainerItemId);
                                         }
                                         else
                                         {
@@ -547,7 +546,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (rootObject.Code == (int)HttpStatusCode.OK)
                                         {
-                                            res = await Helper.Utility.EmployeeEarningHistoryServiceProvider.GetCompletedOrderDetails(orderid, orderContainerItemId, containerNumber);
+                                            await GetCompletedOrder(orderid, orderContainerItemId, containerNumber);
                                         }
                                         else
                                         {
