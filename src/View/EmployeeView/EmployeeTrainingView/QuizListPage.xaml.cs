@@ -14,7 +14,7 @@ public partial class QuizListPage : ContentPage
     public QuizListPage()
 	{
 		InitializeComponent();
-		// The quiz card is built in code (QuizListPage.3.xaml.cs); it replaces the XAML template.
+		// The quiz card is built in code (QuizListPage.QuizCard.xaml.cs); it replaces the XAML template.
 		lstQuizReportDetails.ItemTemplate = CreateQuizTemplate();
 	}
     protected override void OnAppearing()
