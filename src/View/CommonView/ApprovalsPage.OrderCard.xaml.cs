@@ -6,7 +6,7 @@ namespace BELVEVAN.View.CommonView
 {
     public partial class ApprovalsPage : ContentPage
     {
-        private sealed partial class dx
+        private sealed partial class OrderCardTemplate
         {
             /// <summary>
             /// Builds one list cell per order: a 14-row, two-column grid of header/value pairs

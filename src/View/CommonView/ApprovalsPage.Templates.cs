@@ -2,7 +2,7 @@ namespace BELVEVAN.View.CommonView;
 
 public partial class ApprovalsPage : ContentPage
 {
-    private sealed partial class dx
+    private sealed partial class OrderCardTemplate
     {
         /// <summary>
         /// The elements whose resources the card's styles are looked up in before the
@@ -13,14 +13,14 @@ public partial class ApprovalsPage : ContentPage
     }
 
     /// <summary>
-    /// An unload order card (dx.LoadDataTemplate).
+    /// An unload order card (OrderCardTemplate.LoadDataTemplate).
     /// </summary>
-    private object CreateUnloadOrderItem() => new dx { root = this, parentValues = new object[] { this } }.LoadDataTemplate();
+    private object CreateUnloadOrderItem() => new OrderCardTemplate { root = this, parentValues = new object[] { this } }.LoadDataTemplate();
 
     /// <summary>
     /// A load-out order card; it shows the same fields as an unload order.
     /// </summary>
-    private object CreateLoadoutOrderItem() => new dx { root = this, parentValues = new object[] { this } }.LoadDataTemplate();
+    private object CreateLoadoutOrderItem() => new OrderCardTemplate { root = this, parentValues = new object[] { this } }.LoadDataTemplate();
 
     /// <summary>
     /// One row of the employees popup: full name, status and check-in time.

@@ -8,7 +8,7 @@ namespace BELVEVAN.View.CommonView;
 
 public partial class CustomerContainerPage : ContentPage
 {
-	private sealed partial class ec
+	private sealed partial class ContainerCardTemplate
 	{
 		/// <summary>
 		/// Builds one ViewCell per list item; every value label binds to a property on the item's

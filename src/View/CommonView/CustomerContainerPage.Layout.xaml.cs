@@ -103,7 +103,7 @@ public partial class CustomerContainerPage : ContentPage
         };
         Grid.SetRow(lstcontainerdetails, 2);
         lstcontainerdetails.SetBinding(ListView.ItemsSourceProperty, "CompanyConatinerList");
-        lstcontainerdetails.ItemTemplate = new DataTemplate(() => new ec().LoadDataTemplate());
+        lstcontainerdetails.ItemTemplate = new DataTemplate(() => new ContainerCardTemplate().LoadDataTemplate());
         contentGrid.Children.Add(lstcontainerdetails);
 
         // No record label

@@ -5,7 +5,7 @@ namespace BELVEVAN.View.CommonView;
 
 public partial class CustomerPage : ContentPage
 {
-    private sealed partial class eh
+    private sealed partial class CustomerCardTemplate
     {
         private object[] parentValues;
 

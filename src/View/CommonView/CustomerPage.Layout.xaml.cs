@@ -227,7 +227,7 @@ public partial class CustomerPage : ContentPage
         lstcustomerDetails.SetBinding(ListView.RefreshCommandProperty, new Binding("RefreshCommand"));
         Grid.SetRow(lstcustomerDetails, 2);
         lstcustomerDetails.SetBinding(ListView.ItemsSourceProperty, new Binding("CustomerList"));
-        lstcustomerDetails.ItemTemplate = new DataTemplate(() => new eh().LoadDataTemplate());
+        lstcustomerDetails.ItemTemplate = new DataTemplate(() => new CustomerCardTemplate().LoadDataTemplate());
         pageGrid.Children.Add(lstcustomerDetails);
 
         var noRecordLabel = new Label
