@@ -203,7 +203,7 @@ namespace BELVEVAN.APIServices.Services
                 fileContent.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data")
                 {
                     Name = "file",
-                    FileName = Convert.ToString(ApplicantId + ".png")
+                    FileName = ApplicantId + ".png"
                 };
                 multipartFormDataContent.Add(fileContent);
                 var accessToken = Utility.GetAccessToken();
@@ -420,7 +420,7 @@ namespace BELVEVAN.APIServices.Services
                 fileContent.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data")
                 {
                     Name = "file",
-                    FileName = Convert.ToString(EmployeeId + ".png")
+                    FileName = EmployeeId + ".png"
                 };
                 multipartFormDataContent.Add(fileContent);
                  var client = new HttpClient();

@@ -178,7 +178,7 @@ namespace BELVEVAN.APIServices.Services
 					fileContent.Headers.ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data")
 					{
 						Name = "Image",
-						FileName = Convert.ToString(item.Id.ToString() + "_" + orderCheckInId + "." + item.ImageExtn)
+						FileName = item.Id.ToString() + "_" + orderCheckInId + "." + item.ImageExtn
 					};
 					multiPartDataContent.Add(fileContent);
 				}
@@ -247,7 +247,7 @@ namespace BELVEVAN.APIServices.Services
 					fileContent.Headers.ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data")
 					{
 						Name = "file",
-						FileName = Convert.ToString(addDoc.employeeID.ToString() + "." + "png")
+						FileName = addDoc.employeeID.ToString() + "." + "png"
 					};
 					multiPartDataContent.Add(fileContent);
 				strResult = string.Empty;

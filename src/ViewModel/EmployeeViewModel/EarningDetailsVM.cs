@@ -98,15 +98,15 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                             // default ToString. For example, 12.5 becomes "$12.5",
                                             // with no fixed decimals and no culture currency
                                             // format.
-                                            EmpEarningModel.ContainerPay = Convert.ToString("$" + recentModel.Data[0].ContainerPay.ToString());
-                                            EmpEarningModel.SKUBonus = Convert.ToString("$" + recentModel.Data[0].SkuBonus.ToString());
-                                            EmpEarningModel.PieceBonus = Convert.ToString("$" + recentModel.Data[0].PieceBonus.ToString());
-                                            EmpEarningModel.WaitTimePay = Convert.ToString("$" + recentModel.Data[0].WaitTimePay.ToString());
-                                            EmpEarningModel.PalletPay = Convert.ToString("$" + recentModel.Data[0].PerPallet.ToString());
-                                            EmpEarningModel.HourlyPay = Convert.ToString("$" + recentModel.Data[0].PerHour.ToString());
-                                            EmpEarningModel.WeightPay = Convert.ToString("$" + recentModel.Data[0].PerWeight.ToString());
-                                            EmpEarningModel.MiscPay = Convert.ToString("$" + recentModel.Data[0].MiscPay.ToString());
-                                            EmpEarningModel.TotalPay = Convert.ToString("$" + recentModel.Data[0].TotalPay.ToString());
+                                            EmpEarningModel.ContainerPay = "$" + recentModel.Data[0].ContainerPay.ToString();
+                                            EmpEarningModel.SKUBonus = "$" + recentModel.Data[0].SkuBonus.ToString();
+                                            EmpEarningModel.PieceBonus = "$" + recentModel.Data[0].PieceBonus.ToString();
+                                            EmpEarningModel.WaitTimePay = "$" + recentModel.Data[0].WaitTimePay.ToString();
+                                            EmpEarningModel.PalletPay = "$" + recentModel.Data[0].PerPallet.ToString();
+                                            EmpEarningModel.HourlyPay = "$" + recentModel.Data[0].PerHour.ToString();
+                                            EmpEarningModel.WeightPay = "$" + recentModel.Data[0].PerWeight.ToString();
+                                            EmpEarningModel.MiscPay = "$" + recentModel.Data[0].MiscPay.ToString();
+                                            EmpEarningModel.TotalPay = "$" + recentModel.Data[0].TotalPay.ToString();
                                         }
                                     }
                                     break;
@@ -202,7 +202,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                             // TotalPay is rewritten in place, so the same item
                                             // would get a second "$" if it were processed again.
                                             // For example, "40" becomes "$40".
-                                            item.TotalPay = Convert.ToString("$" + item.TotalPay);
+                                            item.TotalPay = "$" + item.TotalPay;
                                             EmpEarningModel.WeeklyDetailsList.Add(item);
                                         }
                                     }

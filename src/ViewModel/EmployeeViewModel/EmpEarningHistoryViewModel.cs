@@ -539,24 +539,24 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                                         Size = data.Size,
                                                         WaitTime = Convert.ToString(data.WaitTime),
                                                         NumberofSKU = data.NumberofSKU.ToString(),
-                                                        FlatRate = Convert.ToString("$" + data.FlatRate.ToString()),
-                                                        SkuBonus = Convert.ToString("$" + data.SkuBonus.ToString()),
-                                                        PieceBonus = Convert.ToString("$" + data.PieceBonus.ToString()),
-                                                        WaitTimePay = Convert.ToString("$" + data.WaitTimePay.ToString()),
-                                                        MiscPay = Convert.ToString("$" + data.MiscPay.ToString()),
-                                                        TotalPay = Convert.ToString("$" + data.TotalPay.ToString()),
+                                                        FlatRate = "$" + data.FlatRate.ToString(),
+                                                        SkuBonus = "$" + data.SkuBonus.ToString(),
+                                                        PieceBonus = "$" + data.PieceBonus.ToString(),
+                                                        WaitTimePay = "$" + data.WaitTimePay.ToString(),
+                                                        MiscPay = "$" + data.MiscPay.ToString(),
+                                                        TotalPay = "$" + data.TotalPay.ToString(),
                                                     };
 
                                                     EarningList.OrderDateType = data.OrderDate;
                                                     EarningList.Hours = Convert.ToString(data.Hours);
-                                                    EarningList.PerHour = Convert.ToString("$" + data.PerHour.ToString());
-                                                    EarningList.PayRate = Convert.ToString("$" + data.PayRate.ToString());
-                                                    EarningList.PerWeight = Convert.ToString("$" + data.PerWeight.ToString());
-                                                    EarningList.PerPallet = Convert.ToString("$" + data.PerPallet.ToString());
+                                                    EarningList.PerHour = "$" + data.PerHour.ToString();
+                                                    EarningList.PayRate = "$" + data.PayRate.ToString();
+                                                    EarningList.PerWeight = "$" + data.PerWeight.ToString();
+                                                    EarningList.PerPallet = "$" + data.PerPallet.ToString();
                                                     EarningList.Pallet = Convert.ToString(data.Pallet);
                                                     EarningList.Weight = Convert.ToString(data.Weight);
                                                     // totalPay adds up only the job rows. Miscellaneous
-                                                    // pay is added once, at line 516.
+                                                    // pay is added once, to the weekly total below.
                                                     totalPay += data.TotalPay;
                                                     EarningList.RecentPay = data.TotalPay;
                                                     EarningList.ViewOrderCommand = CommandEarningDetails;

@@ -1853,8 +1853,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                             {
                                                 if (EmpModel.DashboardItems.Count == 3)
                                                 {
-                                                    EmpModel.DashboardItems[1].ItemValue = Convert.ToString("$" + response.Data.SummaryDetails.RecentEarning);
-                                                    EmpModel.DashboardItems[2].ItemValue = Convert.ToString("$" + response.Data.SummaryDetails.WeeklyEarning);
+                                                    EmpModel.DashboardItems[1].ItemValue = "$" + response.Data.SummaryDetails.RecentEarning;
+                                                    EmpModel.DashboardItems[2].ItemValue = "$" + response.Data.SummaryDetails.WeeklyEarning;
                                                     EmpModel.DashboardItems[0].ItemValue = Convert.ToString(response.Data.SummaryDetails.AvailableJobs);
                                                 }
                                             }
@@ -1875,7 +1875,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                                 {
                                                     Name = LanguageResourceKey.MELVAVEL.TextHoursWorked,
                                                     BgColor = Color.FromArgb("#8B0000"),
-                                                    ItemValue = Convert.ToString("$" + response.Data.SummaryDetails.RecentEarning),
+                                                    ItemValue = "$" + response.Data.SummaryDetails.RecentEarning,
                                                     EarningDtlCommand = CommandEarningDetails,
                                                     CmdParm = 0,
                                                     SelectedColor = Color.FromArgb("#ffffff"),
@@ -1884,7 +1884,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                                 {
                                                     Name = LanguageResourceKey.MELVAVEL.TextTotalEarning,
                                                     BgColor = Color.FromArgb(LanguageResourceKey.MELVAVEL.TextVibrantOrange),
-                                                    ItemValue = Convert.ToString("$" + response.Data.SummaryDetails.WeeklyEarning),
+                                                    ItemValue = "$" + response.Data.SummaryDetails.WeeklyEarning,
                                                     EarningDtlCommand = CommandEarningDetails,
                                                     CmdParm = 1,
                                                     SelectedColor = Color.FromArgb("#ffffff"),
@@ -3242,7 +3242,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                             {
                                                 Name = LanguageResourceKey.MELVAVEL.TextHoursWorked,
                                                 BgColor = Color.FromArgb("#8B0000"),
-                                                ItemValue = Convert.ToString("$" + response.Data.SummaryDetails.RecentEarning),
+                                                ItemValue = "$" + response.Data.SummaryDetails.RecentEarning,
                                                 EarningDtlCommand = CommandEarningDetails,
                                                 CmdParm = 0,
                                                 SelectedColor = Color.FromArgb("#ffffff"),
@@ -3251,7 +3251,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                             {
                                                 Name = LanguageResourceKey.MELVAVEL.TextTotalEarning,
                                                 BgColor = Color.FromArgb(LanguageResourceKey.MELVAVEL.TextVibrantOrange),
-                                                ItemValue = Convert.ToString("$" + response.Data.SummaryDetails.WeeklyEarning),
+                                                ItemValue = "$" + response.Data.SummaryDetails.WeeklyEarning,
                                                 EarningDtlCommand = CommandEarningDetails,
                                                 CmdParm = 1,
                                                 SelectedColor = Color.FromArgb("#ffffff"),
