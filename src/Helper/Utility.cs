@@ -34,7 +34,7 @@ namespace BELVEVAN.Helper
         public static int ID { get; set; }
         public static int status { get; set; }
         public static string UserId { get; set; }
-        public static int userid { get; set; }
+        public static int DocumentIdForSign { get; set; }
         public static int DocumentId { get; set; }
 
         public static int CompanyId { get; set; }

@@ -207,8 +207,8 @@ public partial class ApplicantDashboardViewModel : BindableObject
         // empty string.
         BaseUrl = configuration["BaseUrl:URLForDocumentForLive"]?.ToString();
         // The URL is built from the base, then the selected document id, then the code. For
-        // example, base "<base>/", userid 12 and code "A7" give "<base>/12?ApplicantCode=A7".
-        ApplicantDashboardPage.WebViewSourceUrl = BaseUrl + Helper.Utility.userid.ToString() + "?ApplicantCode=" + Helper.Utility.Applicantcode;
+        // example, base "<base>/", DocumentIdForSign 12 and code "A7" give "<base>/12?ApplicantCode=A7".
+        ApplicantDashboardPage.WebViewSourceUrl = BaseUrl + Helper.Utility.DocumentIdForSign.ToString() + "?ApplicantCode=" + Helper.Utility.Applicantcode;
     }
     /// <summary>
     /// To view the already signed doucments
@@ -247,7 +247,7 @@ public partial class ApplicantDashboardViewModel : BindableObject
             if (Helper.Utility.CheckConnection())
             {
                 ApplicantDashboardPage.IsLoading = true;
-                var response = await Helper.Utility.ApplicantServiceProvider.ViewDocumentForSign(Helper.Utility.userid);
+                var response = await Helper.Utility.ApplicantServiceProvider.ViewDocumentForSign(Helper.Utility.DocumentIdForSign);
                 if (response != null)
                 {
                     ApplicantDashboardPage.HTMLText = response.data.documentContent;
@@ -705,9 +705,9 @@ public partial class ApplicantDashboardViewModel : BindableObject
         {
             var res = e;
             ApplicantDashboardPage.SelectedIdOfDocumentforSign = res.DocumentID;
-            // Helper.Utility.userid holds the selected document id. GetWebViewUrl reads it to
+            // Helper.Utility.DocumentIdForSign holds the selected document id. GetWebViewUrl reads it to
             // build the signing page URL.
-            Helper.Utility.userid = ApplicantDashboardPage.SelectedIdOfDocumentforSign;
+            Helper.Utility.DocumentIdForSign = ApplicantDashboardPage.SelectedIdOfDocumentforSign;
             await ViewDocumemntForSign();
             await Application.Current.MainPage.Navigation.PushAsync(new DocumentForApplicantSign());
 

@@ -239,7 +239,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 {
                     var item = e as SignDocument;
                     EmpModel.SelectedIdOfDocumentforSign = item.DocumentID;
-                    Utility.userid = EmpModel.SelectedIdOfDocumentforSign;
+                    Utility.DocumentIdForSign = EmpModel.SelectedIdOfDocumentforSign;
                     Application.Current.MainPage.Navigation.PushAsync(new EmployeeDocumentForSign());
                 });
             }
@@ -1366,7 +1366,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             string ApplicantCode = Preferences.Get("UserId", string.Empty);
             var _configuration = IPlatformApplication.Current.Services.GetService<IConfiguration>();
             BaseUrl = _configuration["BaseUrl:URLForDocumentForLive"]?.ToString();
-            WebViewSourceURL = BaseUrl + Utility.userid.ToString() + "?ApplicantCode=" + ApplicantCode;
+            WebViewSourceURL = BaseUrl + Utility.DocumentIdForSign.ToString() + "?ApplicantCode=" + ApplicantCode;
         }
         public async Task ViewSignedDocument()
         {
