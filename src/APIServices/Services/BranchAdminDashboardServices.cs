@@ -246,7 +246,7 @@ namespace BELVEVAN.APIServices.Services
 
                 // Unlike the other order lists, this one sends no LocationID. Only the company
                 // filters it.
-                var response = await serviceHelper.GetRequest($"/api/GetUnassignedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={Uri.EscapeDataString(searchValue ?? string.Empty)}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetUnassignedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={CustomerServices.EscapeQueryValue(searchValue)}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     unassignedResponse = JsonConvert.DeserializeObject<UnassignedAndUnacceptedResponse>(response.Data);
@@ -271,7 +271,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetCancelledAndMissedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={Uri.EscapeDataString(searchValue ?? string.Empty)}&LocationID={LocationId}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetCancelledAndMissedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={CustomerServices.EscapeQueryValue(searchValue)}&LocationID={LocationId}&CompanyID={companyID}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     cancelledResponse = JsonConvert.DeserializeObject<CancelledResponse>(response.Data);
@@ -296,7 +296,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetUnacceptedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={Uri.EscapeDataString(searchValue ?? string.Empty)}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetUnacceptedOrders?StartDate={startDate}&EndDate={endDate}&SearchValue={CustomerServices.EscapeQueryValue(searchValue)}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     unacceptedOrdersResponse = JsonConvert.DeserializeObject<UnassignedAndUnacceptedResponse>(response.Data);
@@ -322,7 +322,7 @@ namespace BELVEVAN.APIServices.Services
                 // "StartDate=" is supplied by the request path below, so the two must stay in
                 // step. For example, a startDate of "2024-01-01" gives
                 // "...?StartDate=2024-01-01&EndDate=...".
-                var url = $"{startDate}&EndDate={endDate}&SearchValue={Uri.EscapeDataString(searchKey ?? string.Empty)}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone();
+                var url = $"{startDate}&EndDate={endDate}&SearchValue={CustomerServices.EscapeQueryValue(searchKey)}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone();
 
                 var accessToken = Utility.GetAccessToken();
 
@@ -351,7 +351,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 // Starts with the raw start-date value because "StartDate=" is prefixed in the
                 // request path below.
-                var url = $"{startDate}&EndDate={endDate}&SearchValue={Uri.EscapeDataString(searchKey ?? string.Empty)}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone();
+                var url = $"{startDate}&EndDate={endDate}&SearchValue={CustomerServices.EscapeQueryValue(searchKey)}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone();
 
                 var accessToken = Utility.GetAccessToken();
 
@@ -378,7 +378,7 @@ namespace BELVEVAN.APIServices.Services
             ApprovedOrderResponse approvedOrderResponse = null;
             try
             {
-                var url = $"searchValue={Uri.EscapeDataString(searchKey ?? string.Empty)}&startDate={startDate}&endDate={endDate}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone();
+                var url = $"searchValue={CustomerServices.EscapeQueryValue(searchKey)}&startDate={startDate}&endDate={endDate}&CompanyID={companyID}&LocationID={LocationId}&timeZoneOffset=" + Utility.GetTimeZone();
 
                 var accessToken = Utility.GetAccessToken();
 
@@ -634,7 +634,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 var accessToken = Utility.GetAccessToken();
 
-                var response = await serviceHelper.GetRequest($"/api/GetUnAssignedEmployee?orderId={orderID}&SearchValue={Uri.EscapeDataString(searchValue ?? string.Empty)}", true, accessToken);
+                var response = await serviceHelper.GetRequest($"/api/GetUnAssignedEmployee?orderId={orderID}&SearchValue={CustomerServices.EscapeQueryValue(searchValue)}", true, accessToken);
                 if (response.IsSuccess && response.Data != null)
                 {
                     unassignedEmployeeResponse = JsonConvert.DeserializeObject<GetUnassignedEmployeeResponse>(response.Data);
@@ -782,7 +782,7 @@ namespace BELVEVAN.APIServices.Services
             CustomerOrderResponse customerOrderResponse = null;
             try
             {
-                var url = $"searchValue={Uri.EscapeDataString(searchKey ?? string.Empty)}&startDate={startDate}&endDate={endDate}&companyId={companyID}&LocationID={locationId}&timeZoneOffset=" + Utility.GetTimeZone();
+                var url = $"searchValue={CustomerServices.EscapeQueryValue(searchKey)}&startDate={startDate}&endDate={endDate}&companyId={companyID}&LocationID={locationId}&timeZoneOffset=" + Utility.GetTimeZone();
 
                 var accessToken = Utility.GetAccessToken();
                 var response = await serviceHelper.GetRequest($"/api/GetOrderIndexData?{url}", true, accessToken);

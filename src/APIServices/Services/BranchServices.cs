@@ -467,7 +467,7 @@ namespace BELVEVAN.APIServices.Services
                 // Utility.GetTimeZone on every call, so the same dates can return different rows
                 // on devices in different zones.
                 ResponseModel response = await this.serviceHelper.GetRequest("/api/GetLoadFilteredBillingData?startDate=" + startDate + "&endDate=" + endDate + "&companyId=" + companyID.ToString()
-                    + "&locationId=" + locationID.ToString() + "&billingTypeId=" + typeID.ToString() + "&searchValue=" + Uri.EscapeDataString(searchValue ?? string.Empty) + "&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
+                    + "&locationId=" + locationID.ToString() + "&billingTypeId=" + typeID.ToString() + "&searchValue=" + CustomerServices.EscapeQueryValue(searchValue) + "&timeZoneOffset=" + Utility.GetTimeZone(), true, accessToken);
                 if (response.IsSuccess)
                 {
                     if (response.Data != null)

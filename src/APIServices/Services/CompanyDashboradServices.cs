@@ -76,7 +76,7 @@ namespace BELVEVAN.APIServices.Services
                 // The string starts with the StartDate value because the path below already ends
                 // in "StartDate="; reordering either side breaks the query. The search text is
                 // URL encoded; the other values are concatenated as they are.
-                var data1 = startDate + "&EndDate=" + endDate + "&SearchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty) + "&CompanyID=" + companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
+                var data1 = startDate + "&EndDate=" + endDate + "&SearchValue=" + CustomerServices.EscapeQueryValue(searchKey) + "&CompanyID=" + companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
                 var data = Helper.Utility.GetAccessToken();
                 // Passing true and the access token asks ServiceHelpers to make an authenticated
                 // request; a missing token still sends the request.
@@ -100,7 +100,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 // Same query layout as the in-process list, with StartDate supplied by the path
                 // prefix below.
-                var data1 = startDate + "&EndDate=" + endDate + "&SearchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty) + "&CompanyID=" + companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
+                var data1 = startDate + "&EndDate=" + endDate + "&SearchValue=" + CustomerServices.EscapeQueryValue(searchKey) + "&CompanyID=" + companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
                 var data = Helper.Utility.GetAccessToken();
                 var responseModel = await serviceHelper.GetRequest("/api/GetCompletedOrders?StartDate=" + data1, true, data);
                 if (responseModel.IsSuccess && responseModel.Data != null)
@@ -123,7 +123,7 @@ namespace BELVEVAN.APIServices.Services
                 // Parameter order differs from the in-process and completed lists: searchKey comes
                 // first here, so callers must pass arguments in this method's order. The device
                 // time zone offset is appended so the server can interpret the date range locally.
-                var data = "searchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty) + "&startDate=" + startDate + "&endDate=" + endDate + "&CompanyID=" + companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
+                var data = "searchValue=" + CustomerServices.EscapeQueryValue(searchKey) + "&startDate=" + startDate + "&endDate=" + endDate + "&CompanyID=" + companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
                 var token = Helper.Utility.GetAccessToken();
                 var responseModel = await serviceHelper.GetRequest("/api/GetApprovedOrdersUpdated?" + data, true, token);
                 if (responseModel.IsSuccess && responseModel.Data != null)
@@ -166,7 +166,7 @@ namespace BELVEVAN.APIServices.Services
             DashboardResponse dashboardResponse = null;
             try
             {
-                var data = "searchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty) + "&startDate=" + startDate + "&endDate=" + endDate + "&CompanyID="+ companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
+                var data = "searchValue=" + CustomerServices.EscapeQueryValue(searchKey) + "&startDate=" + startDate + "&endDate=" + endDate + "&CompanyID="+ companyID + "&LocationID=" + LocationId + "&timeZoneOffset=" + Helper.Utility.GetTimeZone();
                 var token= Helper.Utility.GetAccessToken();
                 var responseModel = await serviceHelper.GetRequest("/api/GetApprovedOrders?" + data, true, token);
                 if (responseModel.IsSuccess && responseModel.Data != null)

@@ -32,7 +32,7 @@ namespace BELVEVAN.APIServices.Services
         /// empty parameter instead of throwing. Reserved characters such as "&amp;", "=", "+" and
         /// spaces are encoded, so they cannot split or alter the query string.
         /// </summary>
-        private static string EscapeQueryValue(string value)
+        internal static string EscapeQueryValue(string value)
         {
             return Uri.EscapeDataString(value ?? string.Empty);
         }

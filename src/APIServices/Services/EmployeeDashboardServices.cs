@@ -55,7 +55,7 @@ namespace BELVEVAN.APIServices.Services
                 // The search key is URL encoded so characters such as '&', '=' or '#' stay part of
                 // the search value; the other values are put into the query as they are. The client's
                 // time-zone offset is always added so the server can interpret the date range.
-                string queryVariable = $"searchValue={Uri.EscapeDataString(searchKey ?? string.Empty)}&startDate={startDate}&endDate={endDate}&companyId={companyID}&LocationID={LocationId}&timeZoneOffset={Utility.GetTimeZone()}";
+                string queryVariable = $"searchValue={CustomerServices.EscapeQueryValue(searchKey)}&startDate={startDate}&endDate={endDate}&companyId={companyID}&LocationID={LocationId}&timeZoneOffset={Utility.GetTimeZone()}";
                string accesstoken = Utility.GetAccessToken();
                 ResponseModel result = await serviceHelper.GetRequest($"/api/GetDashboardData?" + queryVariable, true, accesstoken);
                 if (result.IsSuccess && result.Data != null)
@@ -189,7 +189,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 string accesstoken = Utility.GetAccessToken();
                 // searchkeyword is URL encoded, as the dashboard search is.
-                ResponseModel result = await serviceHelper.GetRequest("/api/GetWeeklyEarning?searchValue="+ Uri.EscapeDataString(searchkeyword ?? string.Empty), true, accesstoken);
+                ResponseModel result = await serviceHelper.GetRequest("/api/GetWeeklyEarning?searchValue="+ CustomerServices.EscapeQueryValue(searchkeyword), true, accesstoken);
                 if (result.IsSuccess && result.Data != null)
                 {
                     var obp = JsonConvert.DeserializeObject<WeeklyResponse>(result.Data);
@@ -210,7 +210,7 @@ namespace BELVEVAN.APIServices.Services
             try
             {
                 string accesstoken = Utility.GetAccessToken();
-                ResponseModel result = await serviceHelper.GetRequest("/api/GetRecentEarning?searchValue=" + Uri.EscapeDataString(searchkeyword ?? string.Empty), true, accesstoken);
+                ResponseModel result = await serviceHelper.GetRequest("/api/GetRecentEarning?searchValue=" + CustomerServices.EscapeQueryValue(searchkeyword), true, accesstoken);
                 if (result.IsSuccess && result.Data != null)
                 {
                     var obp = JsonConvert.DeserializeObject<RecentModel>(result.Data);

@@ -76,7 +76,7 @@ public class EmployeeEarningHistoryServices : IEmployeeEarningHistoryServices
             // searchKey is URL encoded, so "&", "#", "+" or spaces stay part of the search value.
             // A null searchKey is sent as an empty value.
             var URL = "/api/GetHistoryDataByPageIndex?pageIndex=" +
-                      pageIndex + "&searchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty);
+                      pageIndex + "&searchValue=" + CustomerServices.EscapeQueryValue(searchKey);
             string Token = Utility.GetAccessToken();
             ResponseModel _apiResponse = await serviceHelper.GetRequest(URL, true, Token);
             if (_apiResponse.IsSuccess && _apiResponse.Data != null)
@@ -153,7 +153,7 @@ public class EmployeeEarningHistoryServices : IEmployeeEarningHistoryServices
             // The order here is orderId then searchValue, unlike GetHistory. Query parameters are
             // named, so order doesn't matter, but the encoding rule still applies.
             var URL = "/api/GetViewScreenData?orderId=" +
-                            orderId + "&searchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty);
+                            orderId + "&searchValue=" + CustomerServices.EscapeQueryValue(searchKey);
             string Token = Utility.GetAccessToken();
             ResponseModel _apiResponse = await serviceHelper.GetRequest(URL, true, Token);
             if (_apiResponse.IsSuccess && _apiResponse.Data != null)
@@ -179,7 +179,7 @@ public class EmployeeEarningHistoryServices : IEmployeeEarningHistoryServices
             // ever reordered, or StartDate is lost. Example: start "2024-01-01", end "2024-01-31",
             // page 2 gives
             // "...?StartDate=2024-01-01&EndDate=2024-01-31&SearchValue=...&pageIndex=2...".
-            string DateTimeUrl = startDate + "&EndDate=" + endDate + "&SearchValue=" + Uri.EscapeDataString(searchKey ?? string.Empty) +
+            string DateTimeUrl = startDate + "&EndDate=" + endDate + "&SearchValue=" + CustomerServices.EscapeQueryValue(searchKey) +
                                    "&pageIndex=" + pageIndex + "&countType=" + countType +
                                    "&companyId=" + companyID + "&timeZoneOffset=" + Utility.GetTimeZone();
             var URL = "/api/GetLoadOutHistoryDataByPageIndex?StartDate=" +

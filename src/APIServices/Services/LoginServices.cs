@@ -214,7 +214,7 @@ namespace BELVEVAN.APIServices.Services
             {                
                 // Only the note is escaped. The id is an int and needs no escaping. Example: id 42
                 // with note "a b" gives "42&employeeNote=a%20b".
-                string resourceName = loadOutOrderId.ToString()+"&employeeNote=" +Uri.EscapeDataString(note ?? string.Empty);
+                string resourceName = loadOutOrderId.ToString()+"&employeeNote=" +CustomerServices.EscapeQueryValue(note);
                 string accessToken = Utility.GetAccessToken();
 
                 var serializedobj = JsonConvert.SerializeObject(null);

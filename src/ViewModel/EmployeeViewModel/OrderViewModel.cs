@@ -790,7 +790,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 string count = Convert.ToString(EmpOrderModel.containerModel?.NoOfContainer ?? 0);
                 string itemId = Convert.ToString(item.OrderContainerItemID);
                 string checkInId = Convert.ToString(item.OrderCheckInID);
-                string checkInTime = Uri.EscapeDataString(item.CheckInTime ?? string.Empty);
+                string checkInTime = APIServices.Services.CustomerServices.EscapeQueryValue(item.CheckInTime);
                 var response = await Utility.EmployeeOrderServiceProvider.GetCheckOutData(containerId, orderId, count, item.ContainerNumber, itemId, checkInId, checkInTime, employeeId);
                 if (response?.Code == (int)HttpStatusCode.Unauthorized)
                 {
