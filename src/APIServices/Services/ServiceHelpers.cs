@@ -60,6 +60,13 @@ namespace BELVEVAN.APIServices.Services
         #endregion
 
         /// <summary>
+        /// The model a failed request returns: IsSuccess false and no data, never the shared
+        /// responseModel of an earlier call.
+        /// </summary>
+        private static BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel Failed() =>
+            new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel() { IsSuccess = false };
+
+        /// <summary>
         /// IsSuccess is set true for any completed HTTP exchange, whatever the status code. Data
         /// holds the raw body.
         /// </summary>
@@ -100,10 +107,7 @@ namespace BELVEVAN.APIServices.Services
             {
                 Crashes.TrackError(ex);
                 // On failure this returns a model with IsSuccess set to false.
-                return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
-                {
-                    IsSuccess = false
-                };
+                return Failed();
             }
         }
         
@@ -138,10 +142,7 @@ namespace BELVEVAN.APIServices.Services
 			catch (Exception ex)
 			{
 				Crashes.TrackError(ex);
-				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
-				{
-					IsSuccess = false
-				};
+				return Failed();
 			}
 		}
 		/// <summary>
@@ -200,18 +201,12 @@ namespace BELVEVAN.APIServices.Services
 
 				}
 
-				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
-				{
-					IsSuccess = false
-				};
+				return Failed();
             }
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
-                return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
-                {
-                    IsSuccess = false
-                };
+                return Failed();
             }
 
         }
@@ -266,19 +261,13 @@ namespace BELVEVAN.APIServices.Services
 
 				}
 
-				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
-				{
-					IsSuccess = false
-				};
+				return Failed();
 			
 			}
 			catch (Exception ex)
 			{
 				Crashes.TrackError(ex);
-				return new BELVEVAN.APIServices.APIModels.ResponseModels.ResponseModel()
-				{
-					IsSuccess = false
-				};
+				return Failed();
 			}
 
 		}
