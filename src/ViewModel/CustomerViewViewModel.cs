@@ -5,6 +5,7 @@ using BELVEVAN.LanguageResources;
 using BELVEVAN.Models;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
+using System.Globalization;
 
 namespace BELVEVAN.ViewModel
 {
@@ -1218,8 +1219,8 @@ namespace BELVEVAN.ViewModel
                     // Both dates are sent as month/day/year text taken from the combined values,
                     // not from the CheckInDate and CheckOutDate properties. For example, 5 March
                     // 2024 becomes "03/05/2024".
-                    request.CheckInDate = startDateTime.Date.ToString("MM/dd/yyyy");
-                    request.CheckOutDate = endDateTime.Date.ToString("MM/dd/yyyy");
+                    request.CheckInDate = startDateTime.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                    request.CheckOutDate = endDateTime.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                     UpdateContResponse response = null;
                     response = await Utility.CustomerServiceProvider.UpdateContainerItem(request);
                     if (response != null)

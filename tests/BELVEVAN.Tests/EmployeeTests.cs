@@ -1,3 +1,4 @@
+using System.Globalization;
 using BELVEVAN.LanguageResources;
 using Xunit;
 
@@ -34,6 +35,12 @@ public class EmployeeTests(ServerFixture server) : AppTest(server)
         Do("tap searchicon", $"pick [21] {Day(-7)}", $"pick [23] {Day(7)}", "type [26] Blue & Green", "tap Search");
         Assert.Contains("\"Blue & Green Foods\"", Screen);
         Assert.DoesNotContain("\"Blue Freight\"", Screen);
+
+        // A phone whose culture writes dates as 17-12-2026 still sends the server MM/dd/yyyy.
+        var culture = CultureInfo.DefaultThreadCurrentCulture;
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.GetCultureInfo("nl-NL");
+        try { Assert.Contains("0: \"Customer\"", Start()); }
+        finally { CultureInfo.DefaultThreadCurrentCulture = culture; }
     }
 
     [Fact]

@@ -4,6 +4,7 @@ using BELVEVAN.Helper;
 using BELVEVAN.Model.EmployeeModel;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
+using System.Globalization;
 
 namespace BELVEVAN.ViewModel.CommonViewModel
 {
@@ -533,8 +534,8 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                 {
                     IsLoading = true;
                     var result = await Utility.BranchServicesProvider.GetBillingOrders(
-                        StartDate.ToString(LanguageResources.MELVAVEL.TextDateFormat),
-                        EndDate.ToString(LanguageResources.MELVAVEL.TextDateFormat),
+                        StartDate.ToString(LanguageResources.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
+                        EndDate.ToString(LanguageResources.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
                         CustomerListSelectedItem?.Value ?? 0,
                         BranchListSelectedItem == null ? 0 : Convert.ToInt32(BranchListSelectedItem.value),
                         TypeListSelectedItem?.Value ?? 0,

@@ -17,6 +17,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using BELVEVAN.LanguageResources;
 using BELVEVAN.Helper;
+using System.Globalization;
 
 namespace BELVEVAN.ViewModel.CommonViewModel
 {
@@ -335,8 +336,8 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                     // The range is sent as two strings in the localized date format, so the server
                     // must parse that same format; changing TextDateFormat changes the request.
                     // With the defaults both dates are today, giving a one-day range.
-                    var response = await Utility.BranchDashboardServiceProvider.GetCustomerOrderData(OrderModelForPage.SearchKey, (OrderModelForPage.FromDate).ToString(LanguageResources.MELVAVEL.TextDateFormat),
-                    (OrderModelForPage.ToDate).ToString(LanguageResources.MELVAVEL.TextDateFormat), companyId, index);
+                    var response = await Utility.BranchDashboardServiceProvider.GetCustomerOrderData(OrderModelForPage.SearchKey, (OrderModelForPage.FromDate).ToString(LanguageResources.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
+                    (OrderModelForPage.ToDate).ToString(LanguageResources.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture), companyId, index);
                     if (response != null && response.Code == 200 && response.Data != null)
                     {
                         foreach (var item in response.Data)

@@ -372,7 +372,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 
                 if (Utility.CheckConnection())
                 {
-                    var result = await Utility.EmployeeEarningHistoryServiceProvider.GetMisPayList(Employeeid, startDate.Date.ToString("MM/dd/yyyy"), endDate.Date.ToString("MM/dd/yyyy"));
+                    var result = await Utility.EmployeeEarningHistoryServiceProvider.GetMisPayList(Employeeid, startDate.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
 
                     if (result != null)
                     {
@@ -485,7 +485,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                     EarningHistoryModel.TotalContainer = "0";
                     EarningHistoryModel.WeeklyPay = "0";
                     EarningHistoryModel.RecentPay = "0";
-                    var result = await Utility.EmployeeEarningHistoryServiceProvider.GetEarninghistoryEmployee(Employeeid, startDate.Date.ToString("MM/dd/yyyy"), endDate.Date.ToString("MM/dd/yyyy"));
+                    var result = await Utility.EmployeeEarningHistoryServiceProvider.GetEarninghistoryEmployee(Employeeid, startDate.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), endDate.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
                     if (result != null)
                     {
                         switch (result.Code)

@@ -1835,8 +1835,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         companyID = string.IsNullOrEmpty(CustomerListSelectedItem.Value) ? 0 : Convert.ToInt32(CustomerListSelectedItem.Value);
                     }
 
-                    var response = await Utility.EmployeeDashboardServiceProvider.GetDashboardData(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), companyID, LocationId);
+                    var response = await Utility.EmployeeDashboardServiceProvider.GetDashboardData(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
+                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture), companyID, LocationId);
 
                     if (response != null)
                     {
@@ -2598,8 +2598,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         companyID = string.IsNullOrEmpty(CustomerListSelectedItem.Value) ? 0 : Convert.ToInt32(CustomerListSelectedItem.Value);
                     }
 
-                    var response = await Utility.CompanyDashboardServiceProvider.GetInProcessOrder(EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), EmpModel.SearchKey, companyID, LocationId);
+                    var response = await Utility.CompanyDashboardServiceProvider.GetInProcessOrder(EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
+                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture), EmpModel.SearchKey, companyID, LocationId);
 
                     if (response != null)
                     {
@@ -2716,8 +2716,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         companyID = string.IsNullOrEmpty(CustomerListSelectedItem.Value) ? 0 : Convert.ToInt32(CustomerListSelectedItem.Value);
                     }
 
-                    var response = await Utility.CompanyDashboardServiceProvider.GetCompletedOrder(EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), EmpModel.SearchKey, companyID, LocationId);
+                    var response = await Utility.CompanyDashboardServiceProvider.GetCompletedOrder(EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
+                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture), EmpModel.SearchKey, companyID, LocationId);
 
                     if (response != null)
                     {
@@ -2836,8 +2836,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         companyID = string.IsNullOrEmpty(CustomerListSelectedItem.Value) ? 0 : Convert.ToInt32(CustomerListSelectedItem.Value);
                     }
 
-                    var response = await Utility.CompanyDashboardServiceProvider.GetApprovedOrdersUpdated(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), companyID, LocationId);
+                    var response = await Utility.CompanyDashboardServiceProvider.GetApprovedOrdersUpdated(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
+                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture), companyID, LocationId);
 
                     if (response != null)
                     {
@@ -3215,8 +3215,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                         companyID = string.IsNullOrEmpty(CustomerListSelectedItem.Value) ? 0 : Convert.ToInt32(CustomerListSelectedItem.Value);
                     }
                     EmpModel.OrderList = new ObservableCollection<OrderModel>();
-                    var response = await Utility.CompanyDashboardServiceProvider.GetApprovedOrders(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat),
-                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat), companyID, LocationId);
+                    var response = await Utility.CompanyDashboardServiceProvider.GetApprovedOrders(EmpModel.SearchKey, EmpModel.FromDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture),
+                        EmpModel.ToDate.ToString(LanguageResourceKey.MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture), companyID, LocationId);
 
                     if (response != null)
                     {

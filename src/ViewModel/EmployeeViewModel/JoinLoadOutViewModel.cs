@@ -5,6 +5,7 @@ using BELVEVAN.LanguageResources;
 using BELVEVAN.Model.EmployeeModel;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
+using System.Globalization;
 
 namespace BELVEVAN.ViewModel.EmployeeViewModel
 {
@@ -50,7 +51,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
         [RelayCommand]
         private async Task Search()
         {
-            await GetLoadOuts(JoinModel.ToDate.ToString(MELVAVEL.TextDateFormat));
+            await GetLoadOuts(JoinModel.ToDate.ToString(MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture));
         }
 
         [RelayCommand]

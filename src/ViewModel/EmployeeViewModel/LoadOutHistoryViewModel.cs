@@ -8,6 +8,7 @@ using BELVEVAN.View.EmployeeView;
 using BELVEVAN.View.LoginView;
 using Microsoft.AppCenter.Crashes;
 using System.Collections.ObjectModel;
+using System.Globalization;
 
 namespace BELVEVAN.ViewModel.EmployeeViewModel
 {
@@ -325,8 +326,8 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
             {
                 companyID = string.IsNullOrEmpty(CustomerListSelectedItem.Value) ? 0 : Convert.ToInt32(CustomerListSelectedItem.Value);
             }
-            string startDate = isDateFilter ? EmpLoadOutModel.FromDate.ToString(MELVAVEL.TextDateFormat) : string.Empty;
-            string endDate = isDateFilter ? EmpLoadOutModel.ToDate.ToString(MELVAVEL.TextDateFormat) : string.Empty;
+            string startDate = isDateFilter ? EmpLoadOutModel.FromDate.ToString(MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture) : string.Empty;
+            string endDate = isDateFilter ? EmpLoadOutModel.ToDate.ToString(MELVAVEL.TextDateFormat, CultureInfo.InvariantCulture) : string.Empty;
             var response = await Utility.EmployeeEarningHistoryServiceProvider.GetLoadOutHistoryDataByPageIndex(startDate, endDate, EmpLoadOutModel.SearchKey,
                 EmpLoadOutModel.PageIndex, EmpLoadOutModel.CountType, companyID);
             if (response != null)
