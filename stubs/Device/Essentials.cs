@@ -1,5 +1,6 @@
 // Stands in for the phone's Essentials (Microsoft.Maui.Essentials has no implementation on plain
-// net10.0): Preferences in a JSON file, Connectivity online, DeviceInfo an Android phone,
+// net10.0): Preferences in a JSON file, SecureStorage (the phone's keystore) in a second file beside
+// it that only this user can read, not encrypted, Connectivity online, DeviceInfo an Android phone,
 // VersionTracking, MediaPicker (the "photo" file), Launcher (printed), FileSystem (a cache folder
 // beside the preferences file), Geolocation and Geocoding (a fixed place), Permissions (all granted), named font sizes (Android's). Installed through MAUI's internal SetDefault/SetCurrent.
 using System.Globalization;
@@ -21,6 +22,7 @@ static class Essentials
     public static void Install(PhoneOptions options, Action<string> print)
     {
         Set(typeof(Preferences), "SetDefault", new JsonFilePreferences(options.PrefsFile));
+        Set(typeof(SecureStorage), "SetDefault", new FileSecureStorage(Path.ChangeExtension(options.PrefsFile, ".secure.json")));
         Set(typeof(Connectivity), "SetCurrent", new OnlineConnectivity());
         Set(typeof(DeviceInfo), "SetCurrent", new AndroidPhone());
         Set(typeof(VersionTracking), "SetDefault", new FixedVersionTracking());
@@ -145,6 +147,31 @@ sealed class JsonFilePreferences : IPreferences
         Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_path))!);
         File.WriteAllText(_path, JsonSerializer.Serialize(_values, new JsonSerializerOptions { WriteIndented = true }));
     }
+}
+
+/// <summary>SecureStorage kept as the preferences are, in its own file with owner-only access.</summary>
+sealed class FileSecureStorage(string path) : ISecureStorage
+{
+    readonly JsonFilePreferences _values = new(path);
+
+    public Task<string> GetAsync(string key) => Task.FromResult(_values.Get<string>(key, null));
+
+    public Task SetAsync(string key, string value)
+    {
+        _values.Set(key, value);
+        if (!OperatingSystem.IsWindows())
+            File.SetUnixFileMode(path, UnixFileMode.UserRead | UnixFileMode.UserWrite);
+        return Task.CompletedTask;
+    }
+
+    public bool Remove(string key)
+    {
+        var had = _values.ContainsKey(key);
+        _values.Remove(key);
+        return had;
+    }
+
+    public void RemoveAll() => _values.Clear();
 }
 
 sealed class OnlineConnectivity : IConnectivity

@@ -83,5 +83,6 @@ public abstract class AppTest : IDisposable
     {
         Phone?.Stop();
         File.Delete(PrefsFile);
+        File.Delete(Path.ChangeExtension(PrefsFile, ".secure.json"));
     }
 }

@@ -51,10 +51,11 @@ public class LoginTests(ServerFixture server) : AppTest(server)
     {
         Do("tap [9]");
         LogIn("employee", "Employee@1");
+        Assert.Null(Prefs("Password")); // kept in the phone's secure storage, not in the plain preferences
         Store.Reset(); // the session ends: the next call is refused and the app goes back to the login
 
         Assert.Contains("#txtUsername Entry \"employee\"", Start());
-        Do("tap Login");
+        Assert.Contains("page: Dashboard", Do("tap Login"));
         Assert.Equal("True", Prefs("Isrememberme"));
     }
 

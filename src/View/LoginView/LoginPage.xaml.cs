@@ -24,7 +24,7 @@ public partial class LoginPage : ContentPage
     {
         stklogin.Margin = new Thickness(0, 0, 0, 0);
     }
-    protected override void OnAppearing()
+    protected override async void OnAppearing()
     {
         base.OnAppearing();
         // Fields are filled only when remember-me was saved as true; otherwise the view model
@@ -32,7 +32,7 @@ public partial class LoginPage : ContentPage
         if (Preferences.Get("Isrememberme", false))
         {
             VM.LoginModel.Username = Preferences.Get("UserName", string.Empty);
-            VM.LoginModel.Password = Preferences.Get("Password", string.Empty);
+            VM.LoginModel.Password = await SecureStorage.Default.GetAsync("Password") ?? string.Empty;
             VM.LoginModel.CheckIcon = "check.png";
         }
         VM.LoginModel.IsClicked = true;

@@ -143,7 +143,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                         Preferences.Set("UserId", response.Data.UserId);
                                         Preferences.Set("AccessToken", response.Data.AccessToken);
                                         Preferences.Set("UserName", LoginModel.Username);
-                                        Preferences.Set("Password", LoginModel.Password);
+                                        await SecureStorage.Default.SetAsync("Password", LoginModel.Password);
                                         Preferences.Set("LogedIn", true);
                                         Preferences.Set("LoginType", "Emp");
                                         Helper.Utility.EmployeeID = response.Data.UserId;
@@ -156,7 +156,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                         Preferences.Set("UserId", response.Data.UserId);
                                         Preferences.Set("AccessToken", response.Data.AccessToken);
                                         Preferences.Set("UserName", LoginModel.Username);
-                                        Preferences.Set("Password", LoginModel.Password);
+                                        await SecureStorage.Default.SetAsync("Password", LoginModel.Password);
                                         Preferences.Set("LogedIn", true);
                                         Preferences.Set("LoginType", "Admin");
                                         Application.Current.MainPage = new NavigationPage(new BranchAdminDashboard());
@@ -170,7 +170,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                         Preferences.Set("UserId", response.Data.UserId);
                                         Preferences.Set("AccessToken", response.Data.AccessToken);
                                         Preferences.Set("UserName", LoginModel.Username);
-                                        Preferences.Set("Password", LoginModel.Password);
+                                        await SecureStorage.Default.SetAsync("Password", LoginModel.Password);
                                         Preferences.Set("LogedIn", true);
                                         Preferences.Set("LoginType", "Comp");
                                         Preferences.Set("Executive", response.Data.Role);
@@ -183,7 +183,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                         Preferences.Set("UserId", response.Data.UserId);
                                         Preferences.Set("AccessToken", response.Data.AccessToken);
                                         Preferences.Set("UserName", LoginModel.Username);
-                                        Preferences.Set("Password", LoginModel.Password);
+                                        await SecureStorage.Default.SetAsync("Password", LoginModel.Password);
                                         Preferences.Set("LogedIn", true);
                                         Preferences.Set("LoginType", "SuperAdmin");
                                         Application.Current.MainPage = new NavigationPage(new SuperAdminDashboard());
@@ -195,7 +195,7 @@ namespace BELVEVAN.ViewModel.LoginViewModel
                                             Preferences.Set("UserId", response.Data.UserId);
                                             Preferences.Set("AccessToken", response.Data.AccessToken);
                                             Preferences.Set("UserName", LoginModel.Username);
-                                            Preferences.Set("Password", LoginModel.Password);
+                                            await SecureStorage.Default.SetAsync("Password", LoginModel.Password);
                                             Preferences.Set("LogedIn", true);
                                             Preferences.Set("LoginType", "Applicant");
                                             Application.Current.MainPage = new NavigationPage(new ApplicantDashBoard());
