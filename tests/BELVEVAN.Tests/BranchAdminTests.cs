@@ -110,6 +110,7 @@ public class BranchAdminTests(ServerFixture server) : AppTest(server)
         FillNewEmployee(email, "United States", "New Jersey", postalCode);
         Assert.Contains(message, Do("tap #btnAdd"));
         Assert.Equal(users, Store.Rows("users").Count());
+        Assert.Matches(@"page: EmployeeEditPage[\s\S]*Entry ""Anna""", Do("answer Ok")); // the form stays as filled
     }
 
     [Fact]

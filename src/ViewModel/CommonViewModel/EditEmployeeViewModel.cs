@@ -1534,11 +1534,10 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                             }
                             else
                             {
-                                // Any code other than 200 or 401 shows a generic alert and leaves
-                                // the page. The null-response branch below shows the alert but
-                                // stays on the page.
+                                // Any code other than 200 or 401 shows a generic alert and stays
+                                // on the page, with what the user entered, as the null-response
+                                // branch below does.
                                 Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
-                                await Application.Current.MainPage.Navigation.PopAsync();
                             }
                         }
                         else
@@ -1698,7 +1697,7 @@ namespace BELVEVAN.ViewModel.CommonViewModel
                             }
                             else
                             {
-                                // Unlike the add path, other error codes alert without leaving the
+                                // As on the add path, other error codes alert without leaving the
                                 // page.
                                 Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
                             }
