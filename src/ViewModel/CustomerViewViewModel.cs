@@ -1280,6 +1280,9 @@ namespace BELVEVAN.ViewModel
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
+                // A field that can't be read (no container or department chosen, an empty or
+                // non-numeric count) stops the save: the user is told it was not saved.
+                Utility.AlertMethod(MELVAVEL.AlertText, MELVAVEL.ProcessingRequestText);
             }
         }
 

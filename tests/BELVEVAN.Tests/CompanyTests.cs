@@ -227,6 +227,17 @@ public class CompanyTests(ServerFixture server) : AppTest(server)
     }
 
     [Fact]
+    public void OrderView_ALineWithItsFootCleared_IsNotSaved_AndSaysSo()
+    {
+        Row("companyContainers", "id", 2)["payType"] = "Per Foot";
+        LogInCompany();
+        ViewOrder();
+        Assert.Contains("[30] Entry \"0\"", Do("tap #lstContainers/0 View", "tap Edit"));
+        Assert.Contains("We could not process your request. Please try again.", Do("type [26] 5", "type [30] ", "tap Save"));
+        Assert.Equal("2", Row("checkIns", "id", 5005)["sku"].ToString());
+    }
+
+    [Fact]
     public void OrderView_ApprovesALine_AndCompletesTheOrder()
     {
         LogInCompany();
