@@ -516,17 +516,18 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
         {
             try
             {
-                // The page is advanced before the connection check, so the index moves forward
-                // even when the device is offline.
-                EmpEarningHistoryModel.PageIndex += 1;
+                // The index moves to the next page only once that page has arrived, so an offline
+                // or failed load asks for the same page next time.
+                var pageIndex = EmpEarningHistoryModel.PageIndex + 1;
                 if (Utility.CheckConnection() == true)
                 {
-                    var empEranings = await Utility.EmployeeEarningHistoryServiceProvider.GetHistory(SearchKeyword, EmpEarningHistoryModel.PageIndex);
+                    var empEranings = await Utility.EmployeeEarningHistoryServiceProvider.GetHistory(SearchKeyword, pageIndex);
                     if (empEranings != null)
                     {
                         switch (empEranings.Code)
                         {
                             case 200:
+                                EmpEarningHistoryModel.PageIndex = pageIndex;
                                 if (empEranings.Data != null)
                                 {
                                     EmpEarningHistoryModel.TotalCount = empEranings.Data.TotalRows;
@@ -589,9 +590,7 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                                     {
                                         if (refreshToken.Code == 200)
                                         {
-                                            // The page index is stepped back so the same page is
-                                            // asked for again and appended.
-                                            EmpEarningHistoryModel.PageIndex -= 1;
+                                            // The same page is asked for again and appended.
                                             await GetHistoryWithIndex();
                                         }
                                         else
