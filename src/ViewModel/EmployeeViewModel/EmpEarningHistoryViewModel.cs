@@ -481,7 +481,9 @@ namespace BELVEVAN.ViewModel.EmployeeViewModel
                 if (Utility.CheckConnection())
                 {
                     // The totals are reset to "0" before the request. A failed call or a non-200
-                    // response therefore leaves them at zero instead of showing the previous week.
+                    // response therefore leaves them at zero instead of showing the previous week,
+                    // and a week without a miscellaneous record adds none of the previous one's.
+                    Mispay = 0;
                     EarningHistoryModel.TotalContainer = "0";
                     EarningHistoryModel.WeeklyPay = "0";
                     EarningHistoryModel.RecentPay = "0";
