@@ -313,7 +313,7 @@ namespace BELVEVAN.Model.ApplicantModel
                 firstname = value;
                 // Only a value that is exactly one space is turned into an empty string. Other
                 // leading or trailing whitespace is stored unchanged.
-                if (firstname.Length >= 0 && firstname == " ")
+                if (firstname?.Length >= 0 && firstname == " ")
                 {
                     firstname = firstname.Trim();
                 }
@@ -348,7 +348,7 @@ namespace BELVEVAN.Model.ApplicantModel
             {
                 lastname = value;
                 // Same single-space rule as FirstName.
-                if (lastname.Length >= 0 && lastname == " ")
+                if (lastname?.Length >= 0 && lastname == " ")
                 {
                     lastname = lastname.Trim();
                 }
@@ -382,7 +382,7 @@ namespace BELVEVAN.Model.ApplicantModel
             set
             {
                 emailid = value;
-                if (emailid.Length >= 0 && emailid == " ")
+                if (emailid?.Length >= 0 && emailid == " ")
                 {
                     emailid = emailid.Trim();
                 }
@@ -483,7 +483,7 @@ namespace BELVEVAN.Model.ApplicantModel
                 address = value;
                 // Same single-space rule as FirstName. Multi-line or padded text passes through as
                 // entered.
-                if (address.Length >= 0 && address == " ")
+                if (address?.Length >= 0 && address == " ")
                 {
                     address = address.Trim();
                 }
@@ -516,7 +516,7 @@ namespace BELVEVAN.Model.ApplicantModel
             {
                 city = value;
                 // Same single-space rule as FirstName.
-                if (city.Length >= 0 && city == " ")
+                if (city?.Length >= 0 && city == " ")
                 {
                     city = city.Trim();
                 }
@@ -532,7 +532,7 @@ namespace BELVEVAN.Model.ApplicantModel
                 zipcode = value;
                 // Same single-space rule as FirstName. The zip code is kept as a string, so
                 // leading zeros survive.
-                if (zipcode.Length >= 0 && zipcode == " ")
+                if (zipcode?.Length >= 0 && zipcode == " ")
                 {
                     zipcode = zipcode.Trim();
                 }
